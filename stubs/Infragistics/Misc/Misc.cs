@@ -1,0 +1,37 @@
+// Stand-in for the Infragistics WinForms controls, written for this project from the project's callers.
+// Infragistics.Win.Misc: the button and the label.
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Infragistics.Win.Misc
+{
+	public class UltraButton : Button
+	{
+		readonly AppearanceSlot app;
+		public UltraButton() { app = new AppearanceSlot(this); }
+		public Appearance Appearance { get { return app.Get(); } set { app.Set(value); } }
+		public Appearance HotTrackAppearance { get; set; }
+		public Appearance PressedAppearance { get; set; }
+		public UIElementButtonStyle ButtonStyle { get; set; }
+		public bool SupportThemes { get; set; }
+		public bool ShowFocusRect { get; set; }
+		public bool ShowOutline { get; set; }
+		public Size ImageSize { get; set; }
+		public Color ImageTransparentColor { get; set; }
+	}
+
+	public class UltraLabel : Label
+	{
+		readonly AppearanceSlot app;
+		public UltraLabel() { app = new AppearanceSlot(this); }
+		public Appearance Appearance { get { return app.Get(); } set { app.Set(value); } }
+		public Appearance HotTrackAppearance { get; set; }
+		public UIElementBorderStyle BorderStyleInner { get; set; }
+		public UIElementBorderStyle BorderStyleOuter { get; set; }
+		public Size ImageSize { get; set; }
+		public Color ImageTransparentColor { get; set; }
+		public new Size Padding { get { return new Size(base.Padding.Left, base.Padding.Top); } set { base.Padding = new System.Windows.Forms.Padding(value.Width, value.Height, value.Width, value.Height); } }
+		public bool WrapText { get; set; }
+		public bool UseMnemonic2 { get; set; }
+	}
+}
