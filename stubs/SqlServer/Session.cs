@@ -91,9 +91,9 @@ namespace SqlServerStandIn
 				case 0x10: Login7(m.Data); return;
 				case 0x06: Out.Done(0xFD, 0x20, 0, 0); break;
 				case 0x01: case 0x03: case 0x0E:
-					if ((m.Status & 0x18) != 0) ResetConnection((m.Status & 0x08) != 0);
 					try
 					{
+						if ((m.Status & 0x18) != 0) ResetConnection((m.Status & 0x08) != 0);
 						CheckAttached();
 						if (m.Type == 0x01) { var r = new TdsIn(m.Data); r.SkipAllHeaders(); SqlBatch(Encoding.Unicode.GetString(r.B, r.P, r.B.Length - r.P)); }
 						else if (m.Type == 0x03) Rpc(m.Data);
@@ -200,7 +200,7 @@ namespace SqlServerStandIn
 		void ResetConnection(bool tran)
 		{
 			if (tran && TranCount > 0) { TranCount = 0; Exec("ROLLBACK"); }
-			foreach (var t in Rows("SELECT name FROM temp.sqlite_master WHERE type='table'", null).Select(r => (string)r[0]).ToList())
+			foreach (var t in Rows("SELECT name FROM temp.sqlite_master WHERE type='table' AND name NOT LIKE 'sqlite%'", null).Select(r => (string)r[0]).ToList())
 				Exec("DROP TABLE temp.[" + t + "]");
 			Database = Catalog.DbFile(LoginDatabase) != null ? LoginDatabase : "master";
 			NoCount = false; RowCountLimit = 0; ActiveAppRole = null; Identity = null; Error = 0;
@@ -276,7 +276,10 @@ namespace SqlServerStandIn
 				{
 					var a = new Arg { Name = r.BVarChar(), Ordinal = args.Count };
 					int st = r.U8(); a.Output = (st & 1) != 0; a.Default = (st & 2) != 0;
-					var tv = r.TypedValue(); a.Type = tv.type; a.Value = a.Default ? null : tv.value;
+					int at = r.P;
+					(SqlType type, object value, byte tds, int maxLen) tv;
+					try { tv = r.TypedValue(); }
+					catch (ArgumentException) { Console.Error.WriteLine("bad RPC parameter " + a.Name + ": " + BitConverter.ToString(r.B, at, Math.Min(40, r.B.Length - at))); throw; } a.Type = tv.type; a.Value = a.Default ? null : tv.value;
 					args.Add(a);
 				}
 				bool error = false; int rc = 0;

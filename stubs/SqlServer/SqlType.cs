@@ -16,7 +16,7 @@ namespace SqlServerStandIn
 		public byte Precision = 18, Scale;
 		public string Name = "nvarchar"; // T-SQL type name as declared (for SQLite column declarations)
 
-		public SqlType(TK k) { Kind = k; Name = k.ToString().ToLowerInvariant(); }
+		public SqlType(TK k) { Kind = k; Name = k == TK.Guid ? "uniqueidentifier" : k.ToString().ToLowerInvariant(); }
 		public static readonly SqlType Int = new SqlType(TK.Int), BigInt = new SqlType(TK.BigInt), Bit = new SqlType(TK.Bit),
 			DateTime = new SqlType(TK.DateTime), Float = new SqlType(TK.Float), Guid = new SqlType(TK.Guid),
 			NVarChar = new SqlType(TK.NVarChar), VarBinary = new SqlType(TK.VarBinary) { Name = "varbinary" },

@@ -78,7 +78,8 @@ namespace SqlServerStandIn
 				case 0xA5: case 0xAD: maxLen = U16(); plp = maxLen == 0xFFFF; st = new SqlType(TK.VarBinary) { Length = plp ? -1 : maxLen }; break;
 				case 0x22: case 0x23: case 0x63:
 					{
-						maxLen = I32(); if (t != 0x22) enc = t == 0x63 ? Encoding.Unicode : Tds.AnsiEncoding(Bytes(5)); else Bytes(0);
+						maxLen = I32();
+						if (t != 0x22) { var tc = Bytes(5); enc = t == 0x63 ? Encoding.Unicode : Tds.AnsiEncoding(tc); }
 						st = t == 0x22 ? new SqlType(TK.VarBinary) : new SqlType(TK.NVarChar);
 						int len = I32(); if (len == -1) return (st, null, t, maxLen);
 						var d = Bytes(len); return (st, enc == null ? d : (object)enc.GetString(d), t, maxLen);
@@ -94,7 +95,7 @@ namespace SqlServerStandIn
 				v = d == null ? null : enc == null ? d : (object)enc.GetString(d);
 				return (st, v, t, maxLen);
 			}
-			int l = t == 0x28 ? U8() : U8();
+			int l = U8();
 			if (l == 0) return (st, null, t, maxLen);
 			var b = Bytes(l);
 			switch (t)
@@ -141,12 +142,14 @@ namespace SqlServerStandIn
 		public void Done(int token, int status, int curCmd, long count)
 		{
 			U8(token); lastDone = (int)M.Length; U16(status | 1); U16(curCmd); I64(count);
+			doneEnd = (int)M.Length;
 		}
+		int doneEnd = -1;
 		public bool AnyDone => lastDone >= 0;
 		// The last DONE of a response must not carry DONE_MORE.
 		public void Finish()
 		{
-			if (lastDone < 0) Done(0xFD, 0, 0, 0);
+			if (lastDone < 0 || doneEnd != M.Length) Done(0xFD, 0, 0, 0);
 			var b = M.GetBuffer(); b[lastDone] &= 0xFE;
 		}
 
@@ -289,7 +292,7 @@ namespace SqlServerStandIn
 				Buffer.BlockCopy(b, off, p, 8, n); s.Write(p, 0, n + 8); off += n;
 			} while (off < len);
 			s.Flush();
-			M.SetLength(0); lastDone = -1;
+			M.SetLength(0); lastDone = doneEnd = -1;
 		}
 	}
 

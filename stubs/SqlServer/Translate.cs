@@ -325,6 +325,7 @@ namespace SqlServerStandIn
 				case StringLiteral s: return Q(s.Value);
 				case BinaryLiteral b: { string h = b.Value.Substring(2); return "X'" + (h.Length % 2 == 1 ? "0" + h : h) + "'"; }
 				case MoneyLiteral m: return m.Value.TrimStart('$');
+				case IdentifierLiteral il: return Q(il.Value);
 				case Literal l: return l.Value;
 				case VariableReference v: return Var(v.Name);
 				case GlobalVariableExpression g: return Global(g.Name);
@@ -441,7 +442,8 @@ namespace SqlServerStandIn
 			if (!simple.TryGetValue(n, out var fn)) throw new TsqlError(195, "'" + f.FunctionName.Value + "' is not a recognized built-in function name.", 15, true);
 			var args = new List<string>();
 			for (int i = 0; i < ps.Count; i++)
-				args.Add(i == 0 && fn.StartsWith("t_date") && ps[0] is ColumnReferenceExpression dp && dp.MultiPartIdentifier?.Count == 1 ? Q(dp.MultiPartIdentifier.Identifiers[0].Value) : Expr(ps[i]));
+				args.Add(i == 0 && fn.StartsWith("t_date") && ps[0] is ColumnReferenceExpression dp && dp.MultiPartIdentifier?.Count == 1 ? Q(dp.MultiPartIdentifier.Identifiers[0].Value)
+					: i == 0 && fn.StartsWith("t_date") && ps[0] is IdentifierLiteral il ? Q(il.Value) : Expr(ps[i]));
 			string call = fn + "(" + (f.UniqueRowFilter == UniqueRowFilter.Distinct ? "DISTINCT " : "") + string.Join(", ", args) + ")";
 			if (n == "AVG" && TypeOf(ps[0])?.IsInteger == true) call = "CAST(" + call + " AS INTEGER)";
 			if (f.OverClause != null)
