@@ -84,7 +84,7 @@ namespace DesignUIP.DBSetup
             {
                 if (CheckSQL(connstr))
                 {
-                    cfgConnStr = string.Format("database=workstation id=FIRESTAT;user={0};password={1};" + 
+                    cfgConnStr = string.Format("workstation id=FIRESTAT;user={0};password={1};" + 
                         "data source={2};initial catalog=FireStat;integrated security=False;" + 
                         "persist security info=False;packet size=4096", txtUser.Text, txtPass.Text, txtServer.Text);
                     hasloggedin = true;
@@ -244,6 +244,9 @@ namespace DesignUIP.DBSetup
                     return;
                 }
             }
+
+            // The program opens its database with the connection written beside it
+            File.WriteAllText(Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "FireStat.cfg"), cfgConnStr);
         }
 
         /// <summary>

@@ -1,0 +1,119 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Windows.Forms;
+
+namespace Tests
+{
+	/// <summary>
+	/// Acts on the program's windows as a user would: runs code that shows modal dialogs and,
+	/// from a timer inside their message loop, takes one step on each dialog that comes up.
+	/// </summary>
+	public static class UI
+	{
+		/// <summary>
+		/// Runs the action; each step gets the newest open form that was not open before it.
+		/// </summary>
+		public static void Drive(Action action, params Action<Form>[] steps)
+		{
+			var seen = new HashSet<Form>();
+			foreach (Form f in Application.OpenForms)
+				seen.Add(f);
+			var queue = new Queue<Action<Form>>(steps);
+			Exception failure = null;
+			var timer = new Timer { Interval = 50 };
+			timer.Tick += (s, e) =>
+			{
+				Form top = null;
+				foreach (Form f in Application.OpenForms)
+					if (!seen.Contains(f) && f.Visible)
+						top = f;
+				if (top == null || Busy.Contains(top))
+					return;
+				if (queue.Count == 0)
+				{
+					failure = failure ?? new Exception("unexpected window: " + top.Text + " " + Texts(top));
+					top.Close();
+					return;
+				}
+				timer.Stop();
+				try
+				{
+					queue.Dequeue()(top);
+				}
+				catch (Exception ex)
+				{
+					failure = ex;
+					top.Close();
+				}
+				Application.DoEvents();
+				timer.Start();
+			};
+			timer.Start();
+			try
+			{
+				action();
+			}
+			finally
+			{
+				timer.Stop();
+				timer.Dispose();
+			}
+			if (failure != null)
+				throw new Exception("UI step failed", failure);
+			if (queue.Count > 0)
+				throw new Exception(queue.Count + " UI step(s) not taken");
+		}
+
+		public static T Find<T>(Control parent, string name) where T : Control
+		{
+			Control[] found = parent.Controls.Find(name, true);
+			if (found.Length == 0)
+				throw new Exception("no control " + name + " in " + parent.Name);
+			return (T)found[0];
+		}
+
+		public static void SetText(Control parent, string name, string text)
+		{
+			Find<Control>(parent, name).Text = text;
+		}
+
+		/// <summary>
+		/// Forms whose click is still being handled: no step is taken on them meanwhile.
+		/// </summary>
+		static readonly HashSet<Form> Busy = new HashSet<Form>();
+
+		/// <summary>
+		/// Clicks the control once the current step is over, so that a dialog it opens gets
+		/// the next step.
+		/// </summary>
+		public static void Click(Control parent, string name)
+		{
+			Control c = Find<Control>(parent, name);
+			Form form = c.FindForm();
+			c.BeginInvoke(new MethodInvoker(() =>
+			{
+				Busy.Add(form);
+				try
+				{
+					if (c is IButtonControl b)
+						b.PerformClick();
+					else
+						typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, new object[] { EventArgs.Empty });
+				}
+				finally
+				{
+					Busy.Remove(form);
+				}
+			}));
+		}
+
+		static string Texts(Control c)
+		{
+			string s = "";
+			foreach (Control child in c.Controls)
+				s += child.Text + "|" + Texts(child);
+			return s;
+		}
+	}
+}
