@@ -4,6 +4,7 @@
 #   ./start.sh            the program
 #   ./start.sh install    the database setup (the installer's custom action, as installutil runs it)
 #   ./start.sh uninstall  the database removal (the custom action's Uninstall, as the installer calls it)
+#   ./start.sh controllertest  004's ControllerTest.exe on the installed database (FireStat.cfg)
 set -euo pipefail
 cd "$(dirname "$0")"
 PORT=${SQL_PORT:-1433}
@@ -24,5 +25,6 @@ export MONO_EVENTLOG_TYPE=${MONO_EVENTLOG_TYPE:-local:$DATA/eventlog}
 case "${1:-}" in
   install)   exec mono /usr/lib/mono/4.5/installutil.exe "$BIN/DesignUIP.exe" ;;
   uninstall) exec csharp -r:"$BIN/DesignUIP.exe" -e 'new DesignUIP.DBSetup.DBInstaller().Uninstall(null);' ;;
+  controllertest) cp "$BIN/FireStat.cfg" 004_ControllerTest/bin/Debug/ && exec mono 004_ControllerTest/bin/Debug/ControllerTest.exe ;;
   *)         exec mono "$BIN/DesignUIP.exe" ;;
 esac

@@ -91,4 +91,11 @@ namespace ControllerTest
 		public int UserID;
 		public string Name;
 	}
+
+	public enum DocumentState
+	{
+		Opened,
+		Created,
+		Deleted
+	}
 }

@@ -4,6 +4,7 @@ using System.Data.SqlClient;
 using System.Windows.Forms;
 using BelveTro.Common;
 using BelveTro.Common.UI;
+using Controller = BelveTro.Common.Controller;
 
 namespace ControllerTest
 {

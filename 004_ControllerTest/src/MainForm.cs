@@ -9,6 +9,7 @@ namespace ControllerTest
 	using BelveTro.Common;
 	using BelveTro.Common.UI;
 	using BelveTro.Common.Controller;
+	using IController = BelveTro.Common.IController2;
 	
 
 	public class MainForm : System.Windows.Forms.Form
@@ -290,6 +291,7 @@ namespace ControllerTest
 	[STAThread]
 	static void Main() 
 	{
+		BelveTro.Context.ConfigFileName = "FireStat.cfg";
 		Application.Run(new MainForm());
 	}
 
