@@ -46,7 +46,6 @@ namespace Tests
 					failure = ex;
 					top.Close();
 				}
-				Application.DoEvents();
 				timer.Start();
 			};
 			timer.Start();
@@ -91,9 +90,9 @@ namespace Tests
 		{
 			Control c = Find<Control>(parent, name);
 			Form form = c.FindForm();
+			Busy.Add(form);
 			c.BeginInvoke(new MethodInvoker(() =>
 			{
-				Busy.Add(form);
 				try
 				{
 					if (c is IButtonControl b)
