@@ -129,7 +129,7 @@ namespace Infragistics.Win.UltraWinGrid
 			base.OnKeyDown(e);
 		}
 		protected override void OnKeyPress(KeyPressEventArgs e) { if (ReadOnly) e.Handled = true; base.OnKeyPress(e); }
-		protected override void OnBindingContextChanged(EventArgs e) { base.OnBindingContextChanged(e); if (dataSource != null) data.Attach(); }
+		protected override void OnBindingContextChanged(EventArgs e) { base.OnBindingContextChanged(e); data.CheckContext(); }
 
 		GridData IGridOwner.Data { get { return data; } }
 		UltraGridLayout IGridOwner.Layout { get { return layout; } }
@@ -176,7 +176,7 @@ namespace Infragistics.Win.UltraWinGrid
 		public UltraGridLayout DisplayLayout { get { return layout; } }
 		public RowsCollection Rows { get; private set; }
 		public event InitializeRowEventHandler InitializeRow;
-		protected override void OnBindingContextChanged(EventArgs e) { base.OnBindingContextChanged(e); if (dataSource != null) data.Attach(); }
+		protected override void OnBindingContextChanged(EventArgs e) { base.OnBindingContextChanged(e); data.CheckContext(); }
 
 		GridData IGridOwner.Data { get { return data; } }
 		UltraGridLayout IGridOwner.Layout { get { return layout; } }

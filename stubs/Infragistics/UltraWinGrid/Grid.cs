@@ -17,7 +17,7 @@ namespace Infragistics.Win.UltraWinGrid
 		readonly GridData data;
 		readonly List<UltraGridRow> selected = new List<UltraGridRow>();
 		readonly UltraGridUIElement root;
-		UltraGridRow active;
+		UltraGridRow active, editRow;
 		UltraGridCell activeCell;
 		object dataSource;
 		string dataMember, colSig;
@@ -139,6 +139,7 @@ namespace Infragistics.Win.UltraWinGrid
 			syncing = true;
 			try
 			{
+				if (list != null && (listRow == null ? CurrentCell == null || RowAt(CurrentCell.RowIndex) != null : !Valid(listRow))) CloseList(false);
 				SyncColumns();
 				List<UltraGridRow> rs = data.Rows;
 				selected.RemoveAll(r => !Valid(r));
@@ -217,8 +218,6 @@ namespace Infragistics.Win.UltraWinGrid
 				dc.ReadOnly = !update || c.CellActivation != Activation.AllowEdit || (c.descriptor != null && c.descriptor.IsReadOnly);
 				dc.DefaultCellStyle.Format = c.Format;
 				dc.HeaderCell.SortGlyphDirection = c.SortIndicator == SortIndicator.Ascending ? SortOrder.Ascending : c.SortIndicator == SortIndicator.Descending ? SortOrder.Descending : SortOrder.None;
-				DataGridViewComboBoxColumn cb = dc as DataGridViewComboBoxColumn;
-				if (cb != null) { IList items = c.ValueList.GetItems(); if (cb.DataSource == null || ((IList)cb.DataSource).Count != items.Count) cb.DataSource = items; }
 			}
 		}
 
@@ -227,12 +226,9 @@ namespace Infragistics.Win.UltraWinGrid
 			DataGridViewColumn dc;
 			switch (Kind(c))
 			{
-				case "list":
-					dc = new DataGridViewComboBoxColumn { DisplayStyle = DataGridViewComboBoxDisplayStyle.Nothing, ValueMember = "DataValue", DisplayMember = "DisplayText", DataSource = c.ValueList.GetItems() };
-					break;
 				case "check": dc = new DataGridViewCheckBoxColumn(); break;
 				case "image": dc = new DataGridViewImageColumn { ImageLayout = DataGridViewImageCellLayout.Zoom }; dc.DefaultCellStyle.NullValue = null; break;
-				default: dc = new DataGridViewTextBoxColumn { ValueType = c.DataType }; break;
+				default: dc = new DataGridViewTextBoxColumn { ValueType = c.ValueList != null ? typeof(object) : c.DataType }; break;
 			}
 			dc.Name = c.Key;
 			dc.Tag = c;
@@ -266,9 +262,10 @@ namespace Infragistics.Win.UltraWinGrid
 			try
 			{
 				UltraGridColumn c = ColumnAt(e.ColumnIndex);
-				UltraGridRow r = RowAt(e.RowIndex);
+				UltraGridRow r = editRow != null && Valid(editRow) ? editRow : RowAt(e.RowIndex);
 				if (c == null) return;
-				if (r == null && e.RowIndex == data.Rows.Count && ShowTemplate)
+				if (r != null && Same(r.GetValue(c), e.Value)) return;
+				if (r == null && e.RowIndex == data.Rows.Count && ShowTemplate && !Same(null, e.Value))
 				{
 					r = data.AddNew();
 					if (r == null) return;
@@ -288,6 +285,75 @@ namespace Infragistics.Win.UltraWinGrid
 			base.OnCellValuePushed(e);
 		}
 
+		static bool Same(object a, object b)
+		{
+			if (a is DBNull || (a as string) == "") a = null;
+			if (b is DBNull || (b as string) == "") b = null;
+			return Equals(a, b);
+		}
+
+		// Edits go to the row that was being edited even when the rows were re-sorted meanwhile.
+		protected override void OnCellBeginEdit(DataGridViewCellCancelEventArgs e)
+		{
+			base.OnCellBeginEdit(e);
+			UltraGridColumn c = ColumnAt(e.ColumnIndex);
+			if (c != null && c.ValueList != null)
+			{
+				e.Cancel = true;
+				int row = e.RowIndex, col = e.ColumnIndex;
+				if (IsHandleCreated) BeginInvoke((MethodInvoker)delegate { if (CurrentCell != null && CurrentCell.RowIndex == row && CurrentCell.ColumnIndex == col) ShowList(row, col, c); });
+				return;
+			}
+			editRow = RowAt(e.RowIndex);
+		}
+
+		// Value-list cells are edited with a drop-down list laid over the cell.
+		ComboBox list;
+		UltraGridRow listRow;
+		UltraGridColumn listColumn;
+		void ShowList(int rowIndex, int columnIndex, UltraGridColumn c)
+		{
+			if (list != null && listRow == RowAt(rowIndex) && listColumn == c) return;
+			CloseList(false);
+			UltraGridRow r = RowAt(rowIndex);
+			ComboBox cb = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Font = Font, Bounds = GetCellDisplayRectangle(columnIndex, rowIndex, false) };
+			object v = r == null ? null : r.GetValue(c);
+			foreach (ValueListItem i in c.ValueList.GetItems()) { cb.Items.Add(i); if (Same(i.DataValue, v) || (v != null && i.DataValue != null && v.ToString() == i.DataValue.ToString())) cb.SelectedIndex = cb.Items.Count - 1; }
+			cb.SelectedIndexChanged += (s, e) => { if (list == cb) CommitList(); };
+			cb.Leave += (s, e) => BeginInvoke((MethodInvoker)delegate { if (list == cb && !cb.Focused && !cb.DroppedDown) CloseList(false); });
+			cb.KeyDown += (s, e) => { if (e.KeyCode == Keys.Escape) CloseList(true); else if (e.KeyCode == Keys.Return || e.KeyCode == Keys.Tab) { CommitList(); CloseList(true); } };
+			Controls.Add(cb);
+			list = cb; listRow = r; listColumn = c;
+			cb.Focus();
+		}
+		void CommitList()
+		{
+			ValueListItem item = list == null ? null : list.SelectedItem as ValueListItem;
+			if (item == null) return;
+			UltraGridRow r = listRow;
+			if (r == null)
+			{
+				if (!ShowTemplate) return;
+				r = listRow = data.AddNew();
+				if (r == null) return;
+				if (AfterRowInsert != null) AfterRowInsert(this, new RowEventArgs(r));
+			}
+			if (Same(r.GetValue(listColumn), item.DataValue)) return;
+			r.SetValue(listColumn, item.DataValue);
+			if (AfterCellUpdate != null) AfterCellUpdate(this, new CellEventArgs(r.Cell(listColumn)));
+		}
+		void CloseList(bool focusGrid)
+		{
+			if (list == null) return;
+			ComboBox cb = list;
+			list = null;
+			Controls.Remove(cb);
+			cb.Dispose();
+			if (focusGrid) Focus();
+		}
+		internal void DropDownEditor() { if (list != null) list.DroppedDown = true; else if (EditingControl is ComboBox) ((ComboBox)EditingControl).DroppedDown = true; }
+		protected override void OnCellEndEdit(DataGridViewCellEventArgs e) { base.OnCellEndEdit(e); editRow = null; }
+
 		protected override void OnRowValidated(DataGridViewCellEventArgs e)
 		{
 			base.OnRowValidated(e);
@@ -300,6 +366,7 @@ namespace Infragistics.Win.UltraWinGrid
 
 		void SetActive(UltraGridRow r, bool moveList)
 		{
+			data.CheckContext();
 			if (r == active && (r == null || Valid(r))) return;
 			active = r;
 			if (moveList && r != null && data.cm != null && data.cm.Position != r.listIndex && r.listIndex < data.cm.Count)
@@ -331,6 +398,7 @@ namespace Infragistics.Win.UltraWinGrid
 				UltraGridRow r = cc == null ? null : RowAt(cc.RowIndex);
 				if (r != null && r != active) SetActive(r, true);
 				activeCell = r == null ? null : r.Cell(ColumnAt(cc.ColumnIndex));
+				if (list != null && (cc == null || list.Bounds != GetCellDisplayRectangle(cc.ColumnIndex, cc.RowIndex, false))) CloseList(false);
 			}
 			finally { callbacks--; }
 			if (AfterCellActivate != null) AfterCellActivate(this, EventArgs.Empty);
@@ -340,8 +408,11 @@ namespace Infragistics.Win.UltraWinGrid
 		{
 			base.OnSelectionChanged(e);
 			if (syncing) return;
+			List<UltraGridRow> now = new List<UltraGridRow>();
+			foreach (DataGridViewRow dr in SelectedRows) { UltraGridRow r = RowAt(dr.Index); if (r != null) now.Add(r); }
+			if (now.Count == selected.Count && now.TrueForAll(selected.Contains)) return;
 			selected.Clear();
-			foreach (DataGridViewRow dr in SelectedRows) { UltraGridRow r = RowAt(dr.Index); if (r != null) selected.Add(r); }
+			selected.AddRange(now);
 			if (AfterSelectChange != null) AfterSelectChange(this, new AfterSelectChangeEventArgs(typeof(UltraGridRow)));
 		}
 
@@ -352,6 +423,7 @@ namespace Infragistics.Win.UltraWinGrid
 			UltraGridColumn c = ColumnAt(e.ColumnIndex);
 			if (c == null) return;
 			if (r == null) { e.CellStyle.BackColor = Color.FromArgb(245, 245, 255); return; }
+			if (c.ValueList != null && e.Value != null) { e.Value = c.ValueList.GetText(e.Value) ?? e.Value.ToString(); e.FormattingApplied = true; }
 			Apply(e.CellStyle, c.CellAppearance);
 			Apply(e.CellStyle, r.AppearanceOrNull);
 			UltraGridCell cell = r.CellOrNull(c);
@@ -395,6 +467,14 @@ namespace Infragistics.Win.UltraWinGrid
 			UltraGridColumn c = ColumnAt(e.ColumnIndex);
 			if (r != null && c != null && ClickCell != null) ClickCell(this, new ClickCellEventArgs(r.Cell(c)));
 			if (r == null && e.RowIndex >= 0 && e.ColumnIndex >= 0 && !base[e.ColumnIndex, e.RowIndex].ReadOnly) BeginEdit(true);
+		}
+
+		protected override void OnMouseDown(MouseEventArgs e)
+		{
+			base.OnMouseDown(e);
+			HitTestInfo h = HitTest(e.X, e.Y);
+			UltraGridRow r = h.Type == DataGridViewHitTestType.RowHeader ? RowAt(h.RowIndex) : null;
+			if (r != null && r != ActiveRow) SetActive(r, true);
 		}
 
 		protected override void OnCellDoubleClick(DataGridViewCellEventArgs e)
@@ -464,11 +544,11 @@ namespace Infragistics.Win.UltraWinGrid
 			UltraGridRow a = ActiveRow;
 			switch (action)
 			{
-				case UltraGridAction.EnterEditMode: return BeginEdit(true);
+				case UltraGridAction.EnterEditMode: return BeginEdit(true) || list != null;
 				case UltraGridAction.EnterEditModeAndDropdown:
 				case UltraGridAction.ToggleDropdown:
-					if (!BeginEdit(true)) return false;
-					if (EditingControl is ComboBox) ((ComboBox)EditingControl).DroppedDown = true;
+					BeginEdit(true);
+					DropDownEditor();
 					return true;
 				case UltraGridAction.ExitEditMode: return EndEdit();
 				case UltraGridAction.CommitRow: UpdateData(); return true;
@@ -494,10 +574,10 @@ namespace Infragistics.Win.UltraWinGrid
 		protected override void OnBindingContextChanged(EventArgs e)
 		{
 			base.OnBindingContextChanged(e);
-			if (dataSource != null && !initializing) data.Attach();
+			if (!initializing) data.CheckContext();
 		}
 
-		protected override void OnHandleCreated(EventArgs e) { base.OnHandleCreated(e); SyncNow(); }
+		protected override void OnHandleCreated(EventArgs e) { base.OnHandleCreated(e); data.CheckContext(); SyncNow(); }
 
 		public void BeginInit() { initializing = true; }
 		public void EndInit() { initializing = false; data.Attach(); SyncNow(); }

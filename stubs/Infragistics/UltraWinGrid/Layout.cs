@@ -159,10 +159,8 @@ namespace Infragistics.Win.UltraWinGrid
 		public void DropDown()
 		{
 			UltraGrid g = column.Band == null || column.Band.Layout == null ? null : column.Band.Layout.Grid as UltraGrid;
-			ComboBox c = g == null ? null : g.EditingControl as ComboBox;
-			if (c != null) c.DroppedDown = true;
+			if (g != null) g.DropDownEditor();
 		}
-		public void CloseUp() { UltraGrid g = column.Band.Layout.Grid as UltraGrid; ComboBox c = g == null ? null : g.EditingControl as ComboBox; if (c != null) c.DroppedDown = false; }
 	}
 
 	public class UltraGridColumn : IKeyed

@@ -21,14 +21,14 @@ namespace Infragistics.Win.UltraWinGrid
 		readonly UltraGridLayout layout;
 		object source;
 		string member;
-		BindingContext own;
+		BindingContext own, used;
 		internal CurrencyManager cm;
 		internal IList list;
 		PropertyDescriptorCollection props;
 		List<UltraGridRow> rows = new List<UltraGridRow>();
 		Dictionary<object, UltraGridRow> byKey = new Dictionary<object, UltraGridRow>();
 		readonly HashSet<object> reinit = new HashSet<object>();
-		bool dirty = true, reuse = true, columnsDone, inColumns, building, inInit, pending;
+		bool dirty = true, reuse = true, columnsDone, inColumns, building, inInit, pending, setting;
 		internal event EventHandler Refreshed;
 		internal event EventHandler PositionChanged;
 
@@ -55,14 +55,14 @@ namespace Infragistics.Win.UltraWinGrid
 			columnsDone = false;
 			if (source != null)
 			{
-				BindingContext bc = host.BindingContext ?? (own ?? (own = new BindingContext()));
+				BindingContext bc = used = host.BindingContext ?? (own ?? (own = new BindingContext()));
 				try { cm = bc[source, member ?? ""] as CurrencyManager; } catch (ArgumentException) { cm = null; }
 				list = cm != null ? cm.List : ListBindingHelper.GetList(source, member) as IList;
 				props = cm != null ? cm.GetItemProperties() : ListBindingHelper.GetListItemProperties(list);
 				if (list is IBindingList) ((IBindingList)list).ListChanged += OnListChanged;
 				if (cm != null) { cm.PositionChanged += OnPosition; cm.ItemChanged += OnCmItemChanged; }
 			}
-			Invalidate(true);
+			Invalidate(false);
 		}
 
 		void OnPosition(object s, EventArgs e) { if (PositionChanged != null) PositionChanged(this, e); }
@@ -81,7 +81,7 @@ namespace Infragistics.Win.UltraWinGrid
 			switch (e.ListChangedType)
 			{
 				case ListChangedType.ItemChanged:
-					if (!inInit && e.NewIndex >= 0 && e.NewIndex < list.Count) reinit.Add(Key(list[e.NewIndex]));
+					if (!inInit && !setting && e.NewIndex >= 0 && e.NewIndex < list.Count) reinit.Add(Key(list[e.NewIndex]));
 					dirty = true;
 					break;
 				case ListChangedType.Reset:
@@ -145,8 +145,17 @@ namespace Infragistics.Win.UltraWinGrid
 			finally { inColumns = false; }
 		}
 
+		// Mono does not tell a control when it joins a form, so the binding context is checked on use.
+		internal void CheckContext()
+		{
+			if (source == null || building) return;
+			BindingContext bc = host.BindingContext;
+			if (bc != null && bc != used) Attach();
+		}
+
 		internal void EnsureRows()
 		{
+			CheckContext();
 			if (!dirty || building) return;
 			building = true;
 			dirty = false;
@@ -184,6 +193,18 @@ namespace Infragistics.Win.UltraWinGrid
 			}
 			finally { building = false; }
 			if (Refreshed != null) Refreshed(this, EventArgs.Empty);
+		}
+
+		// A bound value set through a cell raises InitializeRow for its row (not while InitializeRow itself runs).
+		internal void SetBound(UltraGridRow r, PropertyDescriptor pd, object value)
+		{
+			setting = true;
+			try { pd.SetValue(r.listObject, value); }
+			finally { setting = false; }
+			if (inInit) return;
+			inInit = true;
+			try { owner.FireInitializeRow(r, true); }
+			finally { inInit = false; }
 		}
 
 		internal void FireInitializeAll()
@@ -380,7 +401,7 @@ namespace Infragistics.Win.UltraWinGrid
 					if (value is string && (string)value == "") value = listObject is DataRowView ? (object)DBNull.Value : null;
 					else try { value = Convert.ChangeType(value, t); } catch (Exception) { }
 				}
-				c.descriptor.SetValue(listObject, value);
+				data.SetBound(this, c.descriptor, value);
 			}
 			else unbound[c.Key] = value;
 			data.Owner.InvalidateRow(this);
