@@ -358,8 +358,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				ComboBoxTool c = (ComboBoxTool)t;
 				ToolStripComboBox cb = new ToolStripComboBox { DropDownStyle = ComboBoxStyle.DropDownList };
 				if (t.InstanceProps.Width > 0) cb.Width = t.InstanceProps.Width;
-				foreach (ValueListItem v in c.ValueList.ValueListItems) cb.Items.Add(v);
-				cb.SelectedIndex = c.SelectedIndex;
+				cb.DropDown += (s, e) => Update(cb, c);
 				cb.SelectedIndexChanged += (s, e) => { if (cb.SelectedItem != null) c.Value = ((ValueListItem)cb.SelectedItem).DataValue; };
 				item = cb;
 			}
@@ -387,7 +386,14 @@ namespace Infragistics.Win.UltraWinToolbars
 			item.ToolTipText = p.ToolTipText;
 			Appearance a = p.AppearancesSmall.Appearance;
 			if (!(item is ToolStripControlHost)) item.Image = a.GetImage();
-			if (item is ToolStripComboBox) ((ToolStripComboBox)item).SelectedIndex = ((ComboBoxTool)t).SelectedIndex;
+			ToolStripComboBox cb = item as ToolStripComboBox;
+			if (cb != null)
+			{
+				ComboBoxTool c = (ComboBoxTool)t;
+				cb.Items.Clear();
+				foreach (ValueListItem v in c.ValueList.ValueListItems) cb.Items.Add(v);
+				cb.SelectedIndex = c.SelectedIndex;
+			}
 		}
 
 		internal void UpdateItems(ToolBase tool)
