@@ -16,6 +16,8 @@ namespace BelveTro.Exceptions
     {
       AppDomain currentDomain = AppDomain.CurrentDomain;
       currentDomain.UnhandledException += new UnhandledExceptionEventHandler(currentDomain_UnhandledException);
+      // errors of the windows' message loop reach the handler above too
+      Application.SetUnhandledExceptionMode(UnhandledExceptionMode.ThrowException);
 
       _appName = AppName;
     }
