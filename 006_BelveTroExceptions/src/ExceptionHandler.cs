@@ -16,8 +16,8 @@ namespace BelveTro.Exceptions
     {
       AppDomain currentDomain = AppDomain.CurrentDomain;
       currentDomain.UnhandledException += new UnhandledExceptionEventHandler(currentDomain_UnhandledException);
-      // errors of the windows' message loop reach the handler above too
-      Application.SetUnhandledExceptionMode(UnhandledExceptionMode.ThrowException);
+      // errors of the windows' message loop reach the same handler; the program goes on after them
+      Application.ThreadException += delegate(object sender, System.Threading.ThreadExceptionEventArgs e) { currentDomain_UnhandledException(sender, new UnhandledExceptionEventArgs(e.Exception, false)); };
 
       _appName = AppName;
     }

@@ -44,7 +44,7 @@ namespace IxnoDex
                 // An empty FromDisplay sends the bare address; a null one is not equal to "", so
                 // it goes into the display form.
                 if (FromDisplay != "")
-                    mm.From = "\\" + FromDisplay + "\\ <" + From + ">";
+                    mm.From = "\"" + FromDisplay + "\" <" + From + ">";
                 else
                     mm.From = From;
 

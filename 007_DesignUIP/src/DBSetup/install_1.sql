@@ -95,6 +95,7 @@ EXEC sp_addapprole 'FireStat', '<db-app-role-password>'
 GO
 INSERT INTO [dbo].[system_PARAMETERS] ([ParamKey], [ParamValue]) VALUES ('smtp_server', 'localhost')
 INSERT INTO [dbo].[master_company] ([CompanyName]) VALUES ('Radio stanica')
+INSERT INTO [dbo].[master_company_parameters] ([CompanyID], [ParamKey], [ParamValue]) VALUES (1, 'quadero_mail_from', 'radio@localhost')
 INSERT INTO [dbo].[Groups] ([GroupName], [Description]) VALUES ('Administratori', 'Sva prava')
 INSERT INTO [dbo].[Keys] ([Name], [Description]) VALUES ('key_admin', 'Administracija prava')
 INSERT INTO [dbo].[Keys] ([Name], [Description]) VALUES ('admin_modulekey', 'Modul Administracija')
