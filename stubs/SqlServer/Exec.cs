@@ -181,6 +181,9 @@ namespace SqlServerStandIn
 					Out.Error(new TsqlError(0, SqlType.ToText(Eval(pr.Expression, f) ?? ""), 0) { Proc = f.ProcName }, true);
 					break;
 				case UseStatement u: Use(u.DatabaseName.Value); break;
+				case WaitForStatement wf when wf.WaitForOption == WaitForOption.Delay:
+					System.Threading.Thread.Sleep(SqlType.ToDate(Eval(wf.Parameter, f)).TimeOfDay);
+					break;
 				case GoToStatement _: case LabelStatement _: throw new TsqlError(40000, "The SQL Server stand-in does not support GOTO.", 16, true);
 				default:
 					if (Ddl(st, f)) break;
@@ -331,6 +334,7 @@ namespace SqlServerStandIn
 			string sql = "INSERT INTO " + table + " (" + string.Join(", ", cols.Select(c => "[" + c + "]")) + ") VALUES (" + string.Join(", ", cols.Select((c, i) => "@p" + i)) + ")";
 			foreach (var row in rows)
 			{
+				if (row.Length != cols.Count) throw new TsqlError(213, "Column name or number of supplied values does not match table definition.", 16, true);
 				var t = new Tr(null, null);
 				for (int i = 0; i < cols.Count; i++) t.Params["@p" + i] = i < row.Length ? row[i] : null;
 				Exec(sql, t);

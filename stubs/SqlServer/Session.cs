@@ -104,6 +104,13 @@ namespace SqlServerStandIn
 					break;
 				default: Console.Error.WriteLine("unknown TDS message type " + m.Type); return;
 			}
+			// A cancel (ATTENTION) that came in meanwhile replaces the response with its acknowledgement.
+			var peek = new byte[1];
+			if (m.Type != 0x06 && client.Available > 0 && client.Client.Receive(peek, 0, 1, SocketFlags.Peek) == 1 && peek[0] == 0x06)
+			{
+				TdsMessage.Read(net);
+				Out.M.SetLength(0); Out.Done(0xFD, 0x20, 0, 0);
+			}
 			Out.Finish();
 			Out.Send(net, packetSize);
 		}
