@@ -1,4 +1,4 @@
-// SQL Server stand-in written for this project: databases, tables, indexes, views and stored
+// Stand-in for Microsoft SQL Server, written for this project: databases, tables, indexes, views and stored
 // procedures (CREATE/ALTER/DROP), kept as SQLite files, tables and T-SQL text.
 using System;
 using System.Collections.Generic;
@@ -96,7 +96,8 @@ namespace SqlServerStandIn
 				case ViewStatementBody vb:
 					{
 						var t = new Tr(this, f) { NoVariables = true };
-						string q = t.TableName(vb.SchemaObjectName, out _, out _);
+						string q = t.TableName(vb.SchemaObjectName, out var va, out _);
+						t.ViewAlias = va;
 						string sql = t.Select(vb.SelectStatement);
 						if (!(vb is CreateViewStatement)) Exec("DROP VIEW IF EXISTS " + q);
 						Exec("CREATE VIEW " + q + (vb.Columns.Count > 0 ? "(" + string.Join(", ", vb.Columns.Select(c => "[" + c.Value + "]")) + ")" : "") + " AS " + sql, t);

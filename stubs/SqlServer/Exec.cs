@@ -1,4 +1,4 @@
-// SQL Server stand-in written for this project: runs T-SQL batches and stored procedures
+// Stand-in for Microsoft SQL Server, written for this project: runs T-SQL batches and stored procedures
 // statement by statement (control flow, variables, results, procedure calls, errors).
 using System;
 using System.Collections.Concurrent;
@@ -374,7 +374,8 @@ namespace SqlServerStandIn
 			{
 				string sql = string.Concat(sl.Strings.Select(s => SqlType.ToText(Eval(s, f) ?? "")));
 				var df = new Frame { InProc = f.InProc, ProcName = f.ProcName, Db = f.Db };
-				try { RunBatch(sql, df); } finally { DropFrameTables(df); }
+				bool nc = NoCount; int rl = RowCountLimit;
+				try { RunBatch(sql, df); } finally { DropFrameTables(df); NoCount = nc; RowCountLimit = rl; }
 				return;
 			}
 			var pr = spec.ExecutableEntity as ExecutableProcedureReference;
@@ -453,8 +454,9 @@ namespace SqlServerStandIn
 			}
 			var extra = named.FirstOrDefault(a => a.Param == null);
 			if (extra != null) throw new TsqlError(8145, extra.Name + " is not a parameter for procedure " + name + ".", 16);
+			bool nc = NoCount; int rl = RowCountLimit;
 			try { if (body.StatementList != null) RunList(body.StatementList.Statements, pf); }
-			finally { DropFrameTables(pf); }
+			finally { DropFrameTables(pf); NoCount = nc; RowCountLimit = rl; }
 			foreach (var a in args.Where(x => x.Output && x.Param != null)) a.Value = pf.Vars[a.Param].Value;
 			return pf.ReturnValue ?? 0;
 		}
@@ -475,8 +477,9 @@ namespace SqlServerStandIn
 				if (!a.Default) v.Value = v.Type.Coerce(a.Value);
 				a.Param = a.Name;
 			}
+			bool nc = NoCount; int rl = RowCountLimit;
 			try { RunBatch(SqlType.ToText(stmt.Value), ef); }
-			finally { DropFrameTables(ef); }
+			finally { DropFrameTables(ef); NoCount = nc; RowCountLimit = rl; }
 			foreach (var a in args.Where(x => x.Output && x.Param != null)) a.Value = ef.Vars[a.Param].Value;
 			return 0;
 		}

@@ -1,4 +1,4 @@
-// SQL Server stand-in written for this project: the T-SQL built-in functions, registered as
+// Stand-in for Microsoft SQL Server, written for this project: the T-SQL built-in functions, registered as
 // SQLite functions on each connection, and the case-insensitive collation CI.
 using System;
 using System.Collections.Concurrent;

@@ -1,4 +1,4 @@
-// SQL Server stand-in written for this project: a small TDS server on 127.0.0.1 that keeps each
+// Stand-in for Microsoft SQL Server, written for this project: a small TDS server on 127.0.0.1 that keeps each
 // database in a SQLite file and runs the T-SQL it receives there.
 // Usage: dotnet SqlServer.dll --port <port> --data <folder> --login <user> --password <password>
 using System;

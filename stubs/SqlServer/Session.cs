@@ -1,4 +1,4 @@
-// SQL Server stand-in written for this project: one client connection: login, requests
+// Stand-in for Microsoft SQL Server, written for this project: one client connection: login, requests
 // (SQL batch, RPC, transaction manager, attention), its SQLite connection and databases.
 using System;
 using System.Collections.Concurrent;
@@ -330,7 +330,7 @@ namespace SqlServerStandIn
 
 		public SqliteCommand Cmd(string sql, Tr t)
 		{
-			var c = Db.CreateCommand(); c.CommandText = sql; c.CommandTimeout = 600;
+			var c = Db.CreateCommand(); c.CommandText = sql; c.CommandTimeout = 60;
 			if (t != null) foreach (var p in t.Params) c.Parameters.AddWithValue(p.Key, p.Value ?? DBNull.Value);
 			return c;
 		}

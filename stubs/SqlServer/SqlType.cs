@@ -1,4 +1,4 @@
-// SQL Server stand-in written for this project: the T-SQL data types, how values of each type
+// Stand-in for Microsoft SQL Server, written for this project: the T-SQL data types, how values of each type
 // are kept in SQLite (integers, doubles, text, blobs; datetime as sortable text) and converted.
 using System;
 using System.Globalization;

@@ -1,4 +1,4 @@
-// SQL Server stand-in written for this project: the TDS 7.4 wire format as far as the client
+// Stand-in for Microsoft SQL Server, written for this project: the TDS 7.4 wire format as far as the client
 // needs it: packets, the tokens of a response, and the typed values of RPC parameters.
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// SQL Server stand-in written for this project: translates parsed T-SQL queries, expressions and
+// Stand-in for Microsoft SQL Server, written for this project: translates parsed T-SQL queries, expressions and
 // DML into SQLite SQL, and works out the T-SQL type of each result column.
 using System;
 using System.Collections.Generic;
@@ -15,7 +15,7 @@ namespace SqlServerStandIn
 		public readonly List<(string name, AssignmentKind kind)> Assign = new List<(string, AssignmentKind)>();
 		public List<(string name, SqlType type)> Result;
 		public int IdentityColumn = -1; public SqlType IdentityType;
-		public bool NoVariables;
+		public bool NoVariables; public string ViewAlias;
 		readonly List<List<Src>> scopes = new List<List<Src>>();
 		readonly Dictionary<string, List<(string name, SqlType type)>> ctes = new Dictionary<string, List<(string, SqlType)>>(StringComparer.OrdinalIgnoreCase);
 		readonly Dictionary<QuerySpecification, List<(string name, SqlType type)>> specCols = new Dictionary<QuerySpecification, List<(string, SqlType)>>();
@@ -73,7 +73,7 @@ namespace SqlServerStandIn
 			if (so.SchemaIdentifier == null && so.DatabaseIdentifier == null && ctes.ContainsKey(name)) { alias = null; return "[" + name + "]"; }
 			if (name.StartsWith("#")) { alias = "temp"; return "temp.[" + name + "]"; }
 			alias = so.DatabaseIdentifier != null ? S.Alias(so.DatabaseIdentifier.Value) : S.CurAlias(F);
-			return "[" + alias + "].[" + name + "]";
+			return alias == ViewAlias ? "[" + name + "]" : "[" + alias + "].[" + name + "]";
 		}
 
 		public string TableVar(string name)
