@@ -314,12 +314,12 @@ namespace SqlServerStandIn
 		{
 			var pending = Functions.LastError; Functions.LastError = null;
 			if (pending != null && e.Message.Contains(pending.Message)) return pending;
-			string m = e.Message.Replace("SQLite Error " + e.SqliteErrorCode + ": ", "");
+			string m = e.Message.Replace("SQLite Error " + e.SqliteErrorCode + ": ", "").Trim().TrimEnd('.').Trim('\'');
 			if (m.Contains("UNIQUE constraint failed")) return new TsqlError(2627, "Violation of PRIMARY KEY or UNIQUE KEY constraint. Cannot insert duplicate key (" + m + ").", 14);
 			if (m.Contains("FOREIGN KEY constraint failed")) return new TsqlError(547, "The statement conflicted with a FOREIGN KEY constraint (" + m + ").");
 			if (m.Contains("CHECK constraint failed")) return new TsqlError(547, "The statement conflicted with a CHECK constraint (" + m + ").");
 			if (m.Contains("NOT NULL constraint failed")) return new TsqlError(515, "Cannot insert the value NULL into a column that does not allow nulls (" + m + ").");
-			var nt = System.Text.RegularExpressions.Regex.Match(m, @"no such table: (?:\w+\.)?(.*?)'?$");
+			var nt = System.Text.RegularExpressions.Regex.Match(m, @"no such table: (?:\w+\.)?(.*)$");
 			if (nt.Success) return new TsqlError(208, "Invalid object name '" + nt.Groups[1].Value + "'.", 16, true);
 			if (m.Contains("no such column")) return new TsqlError(207, "Invalid column name (" + m + ").", 16, true);
 			if (m.Contains("already exists")) return new TsqlError(2714, "There is already an object with that name in the database (" + m + ").", 16, true);
