@@ -20,23 +20,6 @@ namespace SqlServerStandIn
 					break;
 				case CreateTableStatement ct: CreateTable(ct, f); break;
 				case AlterTableAddTableElementStatement at: AlterAdd(at, f); break;
-				case AlterTableDropTableElementStatement ad:
-					{
-						string q = new Tr(this, f).TableName(ad.SchemaObjectName, out _, out _);
-						foreach (var el in ad.AlterTableDropTableElements)
-							if (el.TableElementType == TableElementType.Column) Exec("ALTER TABLE " + q + " DROP COLUMN [" + el.Name.Value + "]");
-						SchemaChanged();
-						break;
-					}
-				case AlterTableAlterColumnStatement ac:
-					{
-						new Tr(this, f).TableName(ac.SchemaObjectName, out var a, out var n);
-						var t = SqlType.From(ac.DataType);
-						bool notNull = ac.AlterTableAlterColumnOption == AlterTableAlterColumnOption.NotNull;
-						Rebuild(a, n, items => items.Select(i => i.StartsWith("[" + ac.ColumnIdentifier.Value + "] ", StringComparison.OrdinalIgnoreCase)
-							? "[" + ac.ColumnIdentifier.Value + "] " + t.Decl + (t.IsString ? " COLLATE CI" : "") + (notNull ? " NOT NULL" : "") : i).ToList());
-						break;
-					}
 				case AlterTableConstraintModificationStatement _: case AlterTableSetStatement _: break;
 				case CreateIndexStatement ci:
 					{
@@ -104,15 +87,6 @@ namespace SqlServerStandIn
 						SchemaChanged();
 						break;
 					}
-				case CreateApplicationRoleStatement ar:
-					{
-						var pw = ar.ApplicationRoleOptions.FirstOrDefault(o => o.OptionKind == ApplicationRoleOptionKind.Password)?.Value?.Value;
-						AppRole("sp_addapprole", new List<Arg> { new Arg { Value = ar.Name.Value }, new Arg { Value = pw } }, f.Db ?? Database);
-						break;
-					}
-				case DropApplicationRoleStatement dr:
-					AppRole("sp_dropapprole", new List<Arg> { new Arg { Value = dr.Name.Value } }, f.Db ?? Database);
-					break;
 				default: return false;
 			}
 			return true;

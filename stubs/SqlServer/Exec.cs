@@ -64,7 +64,7 @@ namespace SqlServerStandIn
 			{
 				Flow fl = Flow.Next;
 				try { fl = Exec(st, f); }
-				catch (Exception ex) when (TryDepth == 0 && !(ex is TsqlError r && r.Reported))
+				catch (Exception ex) when (!(ex is TsqlError r && r.Reported))
 				{
 					var e = AsError(ex);
 					if (e.Line == 0) e.Line = st.StartLine;
@@ -105,16 +105,6 @@ namespace SqlServerStandIn
 				case ReturnStatement r:
 					f.ReturnValue = r.Expression == null ? 0 : (int)SqlType.ToLong(Eval(r.Expression, f) ?? 0L);
 					return Flow.Return;
-				case TryCatchStatement tc:
-					{
-						TryDepth++; Exception err = null; Flow fl = Flow.Next;
-						try { fl = RunList(tc.TryStatements.Statements, f); }
-						catch (Exception e) when (!(e is TsqlError r && r.Reported)) { err = e; }
-						finally { TryDepth--; }
-						if (err == null) return fl;
-						LastError = AsError(err); LastError.Proc = LastError.Proc ?? f.ProcName; Error = LastError.Number;
-						return RunList(tc.CatchStatements.Statements, f);
-					}
 				case DeclareVariableStatement d:
 					foreach (var el in d.Declarations)
 					{
@@ -160,30 +150,15 @@ namespace SqlServerStandIn
 						Dml(Exec(t.Delete(del.DeleteSpecification), t), 0xC4, f);
 						break;
 					}
-				case TruncateTableStatement tt:
-					{
-						string q = new Tr(this, f).TableName(tt.TableName, out var a, out var n);
-						Exec("DELETE FROM " + q);
-						if (a != null && Scalar("SELECT count(*) FROM [" + a + "].sqlite_master WHERE name='sqlite_sequence'", null) is long c && c > 0)
-							Exec("DELETE FROM [" + a + "].sqlite_sequence WHERE name = $n", Tr.With("$n", n));
-						break;
-					}
 				case ExecuteStatement ex: DoExecute(ex.ExecuteSpecification, f); break;
 				case BeginTransactionStatement _: BeginTran(); break;
 				case CommitTransactionStatement _: CommitTran(); break;
-				case RollbackTransactionStatement rb: RollbackTran(rb.Name?.Value); break;
-				case SaveTransactionStatement sp: SaveTran(sp.Name.Value); break;
+				case RollbackTransactionStatement _: RollbackTran(); break;
 				case RaiseErrorStatement re: RaiseError(re, f); break;
-				case ThrowStatement th:
-					if (th.ErrorNumber == null) throw LastError != null ? new TsqlError(LastError.Number, LastError.Message, LastError.Class) : new TsqlError(10704, "THROW without parameters must be inside a CATCH block.", 15);
-					throw new TsqlError((int)SqlType.ToLong(Eval(th.ErrorNumber, f)), SqlType.ToText(Eval(th.Message, f)), 16) { State = (byte)SqlType.ToLong(Eval(th.State, f)) };
 				case PrintStatement pr:
 					Out.Error(new TsqlError(0, SqlType.ToText(Eval(pr.Expression, f) ?? ""), 0) { Proc = f.ProcName }, true);
 					break;
 				case UseStatement u: Use(u.DatabaseName.Value); break;
-				case WaitForStatement wf when wf.WaitForOption == WaitForOption.Delay:
-					System.Threading.Thread.Sleep(SqlType.ToDate(Eval(wf.Parameter, f)).TimeOfDay);
-					break;
 				case GoToStatement _: case LabelStatement _: throw new TsqlError(40000, "The SQL Server stand-in does not support GOTO.", 16, true);
 				default:
 					if (Ddl(st, f)) break;

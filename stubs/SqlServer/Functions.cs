@@ -57,14 +57,7 @@ namespace SqlServerStandIn
 			F(s, "t_dateadd", a => a[1] == null || a[2] == null ? null : SqlType.FormatDate(DateAdd(Part(a[0]), SqlType.ToDouble(a[1]), SqlType.ToDate(a[2]))));
 			F(s, "t_datediff", a => a[1] == null || a[2] == null ? null : (object)DateDiff(Part(a[0]), SqlType.ToDate(a[1]), SqlType.ToDate(a[2])));
 			F(s, "t_datepart", a => a[1] == null ? null : (object)(long)DatePart(Part(a[0]), SqlType.ToDate(a[1])));
-			F(s, "t_datename", a =>
-			{
-				if (a[1] == null) return null;
-				string p = Part(a[0]); var d = SqlType.ToDate(a[1]);
-				return p == "month" ? d.ToString("MMMM", Inv) : p == "weekday" ? d.ToString("dddd", Inv) : DatePart(p, d).ToString(Inv);
-			});
 			F(s, "t_len", a => a[0] == null ? null : (object)(long)S(a[0]).TrimEnd(' ').Length);
-			F(s, "t_datalength", a => a[0] == null ? null : (object)(long)(a[0] is byte[] b ? b.Length : a[0] is string str ? str.Length * 2 : 8));
 			F(s, "t_left", a => AnyNull(a) ? null : Left(S(a[0]), (int)SqlType.ToLong(a[1])));
 			F(s, "t_right", a => { if (AnyNull(a)) return null; string x = S(a[0]); int n = Math.Max(0, (int)SqlType.ToLong(a[1])); return n >= x.Length ? x : x.Substring(x.Length - n); });
 			F(s, "t_charindex", a =>
@@ -94,44 +87,12 @@ namespace SqlServerStandIn
 				double r = trunc ? Math.Truncate(v * f) / f : n >= 0 ? Math.Round(v, Math.Min(n, 15), MidpointRounding.AwayFromZero) : Math.Round(v * f, MidpointRounding.AwayFromZero) / f;
 				return a[0] is long ? (object)(long)r : r;
 			});
-			F(s, "t_sign", a => a[0] == null ? null : (object)(long)Math.Sign(SqlType.ToDouble(a[0])));
-			F(s, "t_power", a => AnyNull(a) ? null : Num(Math.Pow(SqlType.ToDouble(a[0]), SqlType.ToDouble(a[1]))));
-			F(s, "t_sqrt", a => a[0] == null ? null : (object)Math.Sqrt(SqlType.ToDouble(a[0])));
-			F(s, "t_square", a => a[0] == null ? null : (object)Math.Pow(SqlType.ToDouble(a[0]), 2));
-			F(s, "t_exp", a => a[0] == null ? null : (object)Math.Exp(SqlType.ToDouble(a[0])));
-			F(s, "t_log", a => a[0] == null ? null : (object)Math.Log(SqlType.ToDouble(a[0])));
-			F(s, "t_log10", a => a[0] == null ? null : (object)Math.Log10(SqlType.ToDouble(a[0])));
-			F(s, "t_pi", a => Math.PI);
-			F(s, "t_rand", a => rnd.NextDouble());
 			F(s, "t_newid", a => Guid.NewGuid().ToString().ToUpperInvariant());
-			F(s, "t_space", a => a[0] == null ? null : new string(' ', Math.Max(0, (int)SqlType.ToLong(a[0]))));
-			F(s, "t_replicate", a => AnyNull(a) ? null : string.Concat(Enumerable.Repeat(S(a[0]), Math.Max(0, (int)SqlType.ToLong(a[1])))));
-			F(s, "t_reverse", a => a[0] == null ? null : new string(S(a[0]).Reverse().ToArray()));
-			F(s, "t_char", a => a[0] == null ? null : ((char)SqlType.ToLong(a[0])).ToString());
-			F(s, "t_ascii", a => string.IsNullOrEmpty(S(a[0])) ? null : (object)(long)S(a[0])[0]);
-			F(s, "t_isnumeric", a => a[0] is long || a[0] is double || a[0] is string x && double.TryParse(x, NumberStyles.Float, Inv, out _) ? 1L : 0L);
-			F(s, "t_isdate", a => a[0] is string x && SqlType.TryParseDate(x, out _) ? 1L : 0L);
-			F(s, "t_concat", a => string.Concat(a.Select(x => x == null ? "" : S(x))));
-			F(s, "t_stuff", a =>
-			{
-				if (AnyNull(a.Take(3).ToArray())) return null;
-				string x = S(a[0]); int st = (int)SqlType.ToLong(a[1]) - 1, n = (int)SqlType.ToLong(a[2]);
-				if (st < 0 || st > x.Length) return null;
-				return x.Substring(0, st) + (S(a[3]) ?? "") + x.Substring(Math.Min(x.Length, st + n));
-			});
-			F(s, "t_quotename", a => a[0] == null ? null : "[" + S(a[0]).Replace("]", "]]") + "]");
-			F(s, "t_patindex", a =>
-			{
-				if (AnyNull(a)) return null;
-				string p = S(a[0]); var m = LikeRegex(p.TrimStart('%').TrimEnd('%'), null, false).Match(S(a[1]));
-				return m.Success ? (long)m.Index + 1 : 0L;
-			});
-			F(s, "t_like", a => a[0] == null || a[1] == null ? null : (object)(LikeRegex(S(a[1]), S(a[2]), true).IsMatch(S(a[0])) ? 1L : 0L));
+			F(s, "t_like", a => a[0] == null || a[1] == null ? null : (object)(LikeRegex(S(a[1]), S(a[2])).IsMatch(S(a[0])) ? 1L : 0L));
 
 			// functions that ask the session
 			F(s, "t_objid", a => (long)ObjId((string)a[0], (string)a[1]));
 			F(s, "t_object_id", a => a[0] == null ? null : s.ObjectId(S(a[0]), S(A(a, 1))));
-			F(s, "t_object_name", a => a[0] == null ? null : s.ObjectById(SqlType.ToLong(a[0]))?.name);
 			F(s, "t_objectproperty", a =>
 			{
 				var o = a[0] == null ? null : s.ObjectById(SqlType.ToLong(a[0]));
@@ -147,13 +108,6 @@ namespace SqlServerStandIn
 			F(s, "t_db_id", a => { string n = a.Length == 0 || a[0] == null ? s.Database : S(a[0]); return Catalog.DbFile(n) == null && n != "tempdb" ? null : (object)(long)DbId(n); });
 			F(s, "t_db_name", a => a.Length == 0 || a[0] == null ? s.Database : Catalog.Databases().FirstOrDefault(d => DbId(d) == SqlType.ToLong(a[0])));
 			F(s, "t_ident_current", a => a[0] == null ? null : s.IdentCurrent(S(a[0])));
-			F(s, "t_xact_state", a => s.TranCount > 0 ? 1L : 0L);
-			F(s, "t_error_message", a => s.LastError?.Message);
-			F(s, "t_error_number", a => (object)(long?)s.LastError?.Number);
-			F(s, "t_error_severity", a => (object)(long?)s.LastError?.Class);
-			F(s, "t_error_state", a => (object)(long?)s.LastError?.State);
-			F(s, "t_error_procedure", a => s.LastError?.Proc);
-			F(s, "t_error_line", a => (object)(long?)s.LastError?.Line);
 		}
 
 		static object Num(double d) => d == Math.Floor(d) && Math.Abs(d) < 9e15 ? (object)(long)d : d;
@@ -172,9 +126,9 @@ namespace SqlServerStandIn
 		// ---- LIKE with T-SQL patterns (% _ [abc] [^abc]), case-insensitive ----
 
 		static readonly ConcurrentDictionary<string, Regex> likes = new ConcurrentDictionary<string, Regex>();
-		static Regex LikeRegex(string p, string esc, bool anchored) => likes.GetOrAdd((anchored ? "^" : "") + esc + "\u0001" + p, _ =>
+		static Regex LikeRegex(string p, string esc) => likes.GetOrAdd(esc + "\u0001" + p, _ =>
 		{
-			var sb = new StringBuilder(anchored ? "^" : "");
+			var sb = new StringBuilder("^");
 			for (int i = 0; i < p.Length; i++)
 			{
 				char c = p[i];
@@ -189,7 +143,7 @@ namespace SqlServerStandIn
 				}
 				else sb.Append(Regex.Escape(c.ToString()));
 			}
-			if (anchored) sb.Append(" *$");
+			sb.Append(" *$");
 			return new Regex(sb.ToString(), RegexOptions.IgnoreCase | RegexOptions.Singleline | RegexOptions.CultureInvariant);
 		});
 

@@ -52,7 +52,7 @@ namespace SqlServerStandIn
 		public string Database, LoginDatabase;
 		public TdsOut Out = new TdsOut();
 		public int TranCount; long txId; public bool NoCount; public int RowCountLimit;
-		public long? Identity; public long RowCount; public int Error; public TsqlError LastError; public int TryDepth;
+		public long? Identity; public long RowCount; public int Error;
 		public string ActiveAppRole; public List<object[]> Capture;
 		readonly Dictionary<string, int> attached = new Dictionary<string, int>(StringComparer.OrdinalIgnoreCase);
 		readonly Dictionary<string, TableInfo> tables = new Dictionary<string, TableInfo>(StringComparer.OrdinalIgnoreCase);
@@ -230,19 +230,12 @@ namespace SqlServerStandIn
 			Exec("COMMIT");
 			Out.EnvChangeBytes(9, new byte[0], BitConverter.GetBytes(txId));
 		}
-		public void RollbackTran(string savepoint = null)
+		public void RollbackTran()
 		{
 			if (TranCount == 0) throw new TsqlError(3903, "The ROLLBACK TRANSACTION request has no corresponding BEGIN TRANSACTION.");
-			if (!string.IsNullOrEmpty(savepoint) && savepoints.Contains(savepoint)) { Exec("ROLLBACK TO [" + savepoint + "]"); return; }
-			TranCount = 0; savepoints.Clear();
+			TranCount = 0;
 			Exec("ROLLBACK");
 			Out.EnvChangeBytes(10, new byte[0], BitConverter.GetBytes(txId));
-		}
-		readonly HashSet<string> savepoints = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
-		public void SaveTran(string name)
-		{
-			if (TranCount == 0) throw new TsqlError(628, "Cannot issue SAVE TRANSACTION when there is no active transaction.");
-			Exec("SAVEPOINT [" + name + "]"); savepoints.Add(name);
 		}
 
 		void TransactionRequest(byte[] d)
@@ -253,8 +246,7 @@ namespace SqlServerStandIn
 			{
 				case 5: r.U8(); BeginTran(); break;
 				case 7: { r.BVarChar(); int fl = r.End ? 0 : r.U8(); CommitTran(true); if ((fl & 1) != 0) BeginTran(); break; }
-				case 8: { string n = r.BVarChar(); int fl = r.End ? 0 : r.U8(); RollbackTran(n); if ((fl & 1) != 0) BeginTran(); break; }
-				case 9: SaveTran(r.BVarChar()); break;
+				case 8: { r.BVarChar(); int fl = r.End ? 0 : r.U8(); RollbackTran(); if ((fl & 1) != 0) BeginTran(); break; }
 				default: throw new TsqlError(8522, "Distributed transactions are not supported by the SQL Server stand-in.");
 			}
 			Out.Done(0xFD, 0, 0, 0);

@@ -17,7 +17,6 @@ namespace SqlServerStandIn
 		public int IdentityColumn = -1; public SqlType IdentityType;
 		public bool NoVariables; public string ViewAlias;
 		readonly List<List<Src>> scopes = new List<List<Src>>();
-		readonly Dictionary<string, List<(string name, SqlType type)>> ctes = new Dictionary<string, List<(string, SqlType)>>(StringComparer.OrdinalIgnoreCase);
 		readonly Dictionary<QuerySpecification, List<(string name, SqlType type)>> specCols = new Dictionary<QuerySpecification, List<(string, SqlType)>>();
 
 		class Src
@@ -70,7 +69,6 @@ namespace SqlServerStandIn
 		public string TableName(SchemaObjectName so, out string alias, out string name)
 		{
 			name = so.BaseIdentifier.Value;
-			if (so.SchemaIdentifier == null && so.DatabaseIdentifier == null && ctes.ContainsKey(name)) { alias = null; return "[" + name + "]"; }
 			if (name.StartsWith("#")) { alias = "temp"; return "temp.[" + name + "]"; }
 			alias = so.DatabaseIdentifier != null ? S.Alias(so.DatabaseIdentifier.Value) : S.CurAlias(F);
 			return alias == ViewAlias ? "[" + name + "]" : "[" + alias + "].[" + name + "]";
@@ -89,7 +87,7 @@ namespace SqlServerStandIn
 			if (scopes.Count > 0) scopes[scopes.Count - 1].Add(new Src { Alias = alias, Name = name, Get = get });
 		}
 
-		// The catalog views that install scripts ask: sysobjects, sys.objects/tables/procedures/views, sys.databases, INFORMATION_SCHEMA.
+		// The catalog views that install scripts ask: sysobjects, sys.objects/tables/procedures, sysdatabases, sys.databases.
 		(string sql, List<(string, SqlType)> cols)? SysView(SchemaObjectName so)
 		{
 			string schema = so.SchemaIdentifier?.Value?.ToLowerInvariant(), n = so.BaseIdentifier.Value.ToLowerInvariant();
@@ -99,17 +97,11 @@ namespace SqlServerStandIn
 				"].sqlite_master WHERE type IN ('table','view') AND name NOT LIKE 'sqlite%' AND name NOT LIKE '\\_\\_%' ESCAPE '\\'" + (a == "temp" ? "" : " UNION ALL SELECT name, type FROM [" + a + "].__objects") + "))";
 			var oc = new List<(string, SqlType)> { ("name", SqlType.NVarChar), ("id", SqlType.Int), ("object_id", SqlType.Int), ("xtype", SqlType.NVarChar), ("type", SqlType.NVarChar) };
 			if (n == "sysobjects" || schema == "sys" && n == "objects") return (objs, oc);
-			if (schema == "sys" && (n == "tables" || n == "procedures" || n == "views"))
-				return ("(SELECT * FROM " + objs + " WHERE xtype = '" + (n == "tables" ? "U" : n == "views" ? "V" : "P") + "')", oc);
+			if (schema == "sys" && (n == "tables" || n == "procedures"))
+				return ("(SELECT * FROM " + objs + " WHERE xtype = '" + (n == "tables" ? "U" : "P") + "')", oc);
 			if (n == "sysdatabases" || schema == "sys" && n == "databases")
 				return ("(" + string.Join(" UNION ALL ", Catalog.Databases().Select(d => "SELECT " + Q(d) + " AS name, " + Functions.DbId(d) + " AS database_id, " + Functions.DbId(d) + " AS dbid")) + ")",
 					new List<(string, SqlType)> { ("name", SqlType.NVarChar), ("database_id", SqlType.Int), ("dbid", SqlType.Int) });
-			if (schema == "information_schema" && (n == "tables" || n == "routines"))
-				return n == "tables"
-					? ("(SELECT 'dbo' AS TABLE_SCHEMA, name AS TABLE_NAME, CASE xtype WHEN 'U' THEN 'BASE TABLE' ELSE 'VIEW' END AS TABLE_TYPE FROM " + objs + " WHERE xtype IN ('U','V'))",
-						new List<(string, SqlType)> { ("TABLE_SCHEMA", SqlType.NVarChar), ("TABLE_NAME", SqlType.NVarChar), ("TABLE_TYPE", SqlType.NVarChar) })
-					: ("(SELECT 'dbo' AS ROUTINE_SCHEMA, name AS ROUTINE_NAME, 'PROCEDURE' AS ROUTINE_TYPE FROM " + objs + " WHERE xtype = 'P')",
-						new List<(string, SqlType)> { ("ROUTINE_SCHEMA", SqlType.NVarChar), ("ROUTINE_NAME", SqlType.NVarChar), ("ROUTINE_TYPE", SqlType.NVarChar) });
 			return null;
 		}
 
@@ -117,25 +109,10 @@ namespace SqlServerStandIn
 
 		public string Select(SelectStatement s)
 		{
-			string with = Ctes(s.WithCtesAndXmlNamespaces);
-			string sql = with + Query(s.QueryExpression);
+			if (s.WithCtesAndXmlNamespaces != null) throw NotSupported("WITH (common table expressions)");
+			string sql = Query(s.QueryExpression);
 			Result = specCols.TryGetValue(FirstSpec(s.QueryExpression), out var c) ? c : null;
 			return sql;
-		}
-
-		string Ctes(WithCtesAndXmlNamespaces w)
-		{
-			if (w == null) return "";
-			var parts = new List<string>();
-			foreach (var cte in w.CommonTableExpressions)
-			{
-				string name = cte.ExpressionName.Value, q = Query(cte.QueryExpression);
-				var cols = specCols.TryGetValue(FirstSpec(cte.QueryExpression), out var c) ? c : null;
-				if (cte.Columns.Count > 0 && cols != null) cols = cte.Columns.Select((x, i) => (x.Value, i < cols.Count ? cols[i].type : null)).ToList();
-				ctes[name] = cols;
-				parts.Add("[" + name + "]" + (cte.Columns.Count > 0 ? "(" + string.Join(", ", cte.Columns.Select(x => "[" + x.Value + "]")) + ")" : "") + " AS (" + q + ")");
-			}
-			return "WITH " + string.Join(", ", parts) + " ";
 		}
 
 		static QuerySpecification FirstSpec(QueryExpression q) =>
@@ -234,8 +211,7 @@ namespace SqlServerStandIn
 						var sys = SysView(n.SchemaObject);
 						if (sys != null) { var sc = sys.Value.cols; AddSrc(alias ?? bn, bn, () => sc); return sys.Value.sql + " AS [" + (alias ?? bn) + "]"; }
 						string q = TableName(n.SchemaObject, out var a, out var nm);
-						if (a == null) AddSrc(alias ?? nm, nm, () => ctes[nm]);
-						else AddSrc(alias ?? nm, nm, () => TableCols(a, nm));
+						AddSrc(alias ?? nm, nm, () => TableCols(a, nm));
 						return q + (alias != null ? " AS [" + alias + "]" : "");
 					}
 				case VariableTableReference v:
@@ -302,8 +278,6 @@ namespace SqlServerStandIn
 					return Expr(t.FirstExpression) + (t.TernaryExpressionType == BooleanTernaryExpressionType.NotBetween ? " NOT BETWEEN " : " BETWEEN ") +
 						Side(t.SecondExpression, t.FirstExpression) + " AND " + Side(t.ThirdExpression, t.FirstExpression);
 				case ExistsPredicate e: return "EXISTS (" + Query(e.Subquery.QueryExpression) + ")";
-				case SubqueryComparisonPredicate sc when sc.ComparisonType == BooleanComparisonType.Equals && sc.SubqueryComparisonPredicateType == SubqueryComparisonPredicateType.Any:
-					return Expr(sc.Expression) + " IN (" + Query(sc.Subquery.QueryExpression) + ")";
 			}
 			throw NotSupported(b.GetType().Name);
 		}
@@ -345,8 +319,6 @@ namespace SqlServerStandIn
 				case RightFunctionCall r: return "t_right(" + Expr(r.Parameters[0]) + ", " + Expr(r.Parameters[1]) + ")";
 				case CastCall c: return Convert(c.DataType, c.Parameter, null);
 				case ConvertCall c: return Convert(c.DataType, c.Parameter, c.Style);
-				case TryCastCall c: return Convert(c.DataType, c.Parameter, null);
-				case TryConvertCall c: return Convert(c.DataType, c.Parameter, c.Style);
 				case SearchedCaseExpression sc:
 					return "CASE" + string.Concat(sc.WhenClauses.Select(w => " WHEN " + Cond(w.WhenExpression) + " THEN " + Expr(w.ThenExpression)))
 						+ (sc.ElseExpression != null ? " ELSE " + Expr(sc.ElseExpression) : "") + " END";
@@ -355,7 +327,6 @@ namespace SqlServerStandIn
 						+ (sc.ElseExpression != null ? " ELSE " + Expr(sc.ElseExpression) : "") + " END";
 				case CoalesceExpression c: return c.Expressions.Count == 1 ? Expr(c.Expressions[0]) : "coalesce(" + string.Join(", ", c.Expressions.Select(Expr)) + ")";
 				case NullIfExpression n: return "nullif(" + Expr(n.FirstExpression) + ", " + Expr(n.SecondExpression) + ")";
-				case IIfCall i: return "CASE WHEN " + Cond(i.Predicate) + " THEN " + Expr(i.ThenExpression) + " ELSE " + Expr(i.ElseExpression) + " END";
 				case ScalarSubquery sq: return "(" + Query(sq.QueryExpression) + ")";
 				case ParameterlessCall pc:
 					return pc.ParameterlessCallType == ParameterlessCallType.CurrentTimestamp ? Now : "'dbo'";
@@ -409,18 +380,11 @@ namespace SqlServerStandIn
 
 		static readonly Dictionary<string, string> simple = new Dictionary<string, string>
 		{
-			["LEN"] = "t_len", ["DATALENGTH"] = "t_datalength", ["CHARINDEX"] = "t_charindex", ["REPLACE"] = "t_replace", ["UPPER"] = "t_upper", ["LOWER"] = "t_lower",
-			["LTRIM"] = "ltrim", ["RTRIM"] = "rtrim", ["TRIM"] = "trim", ["SUBSTRING"] = "substr", ["STR"] = "t_str", ["FLOOR"] = "t_floor", ["CEILING"] = "t_ceiling",
-			["ROUND"] = "t_round", ["ABS"] = "abs", ["SIGN"] = "t_sign", ["POWER"] = "t_power", ["SQRT"] = "t_sqrt", ["SQUARE"] = "t_square", ["EXP"] = "t_exp",
-			["LOG"] = "t_log", ["LOG10"] = "t_log10", ["PI"] = "t_pi", ["RAND"] = "t_rand", ["NEWID"] = "t_newid", ["SPACE"] = "t_space", ["REPLICATE"] = "t_replicate",
-			["REVERSE"] = "t_reverse", ["CHAR"] = "t_char", ["NCHAR"] = "t_char", ["ASCII"] = "t_ascii", ["UNICODE"] = "t_ascii", ["ISNUMERIC"] = "t_isnumeric",
-			["ISDATE"] = "t_isdate", ["CONCAT"] = "t_concat", ["STUFF"] = "t_stuff", ["QUOTENAME"] = "t_quotename", ["PATINDEX"] = "t_patindex", ["ISNULL"] = "ifnull",
-			["OBJECT_ID"] = "t_object_id", ["DB_ID"] = "t_db_id", ["DB_NAME"] = "t_db_name", ["OBJECTPROPERTY"] = "t_objectproperty", ["OBJECT_NAME"] = "t_object_name",
-			["IDENT_CURRENT"] = "t_ident_current", ["XACT_STATE"] = "t_xact_state", ["ERROR_MESSAGE"] = "t_error_message", ["ERROR_NUMBER"] = "t_error_number",
-			["ERROR_SEVERITY"] = "t_error_severity", ["ERROR_STATE"] = "t_error_state", ["ERROR_PROCEDURE"] = "t_error_procedure", ["ERROR_LINE"] = "t_error_line",
-			["COUNT"] = "count", ["SUM"] = "sum", ["MIN"] = "min", ["MAX"] = "max", ["AVG"] = "avg", ["COUNT_BIG"] = "count",
-			["ROW_NUMBER"] = "row_number", ["RANK"] = "rank", ["DENSE_RANK"] = "dense_rank", ["NTILE"] = "ntile",
-			["DATEADD"] = "t_dateadd", ["DATEDIFF"] = "t_datediff", ["DATEPART"] = "t_datepart", ["DATENAME"] = "t_datename",
+			["LEN"] = "t_len", ["CHARINDEX"] = "t_charindex", ["REPLACE"] = "t_replace", ["UPPER"] = "t_upper", ["LOWER"] = "t_lower", ["LTRIM"] = "ltrim",
+			["RTRIM"] = "rtrim", ["SUBSTRING"] = "substr", ["STR"] = "t_str", ["FLOOR"] = "t_floor", ["CEILING"] = "t_ceiling", ["ROUND"] = "t_round", ["ABS"] = "abs",
+			["NEWID"] = "t_newid", ["ISNULL"] = "ifnull", ["OBJECT_ID"] = "t_object_id", ["DB_ID"] = "t_db_id", ["DB_NAME"] = "t_db_name",
+			["OBJECTPROPERTY"] = "t_objectproperty", ["IDENT_CURRENT"] = "t_ident_current", ["COUNT"] = "count", ["SUM"] = "sum", ["MIN"] = "min", ["MAX"] = "max",
+			["AVG"] = "avg", ["ROW_NUMBER"] = "row_number", ["RANK"] = "rank", ["DATEADD"] = "t_dateadd", ["DATEDIFF"] = "t_datediff", ["DATEPART"] = "t_datepart",
 		};
 
 		string Func(FunctionCall f)
@@ -430,14 +394,10 @@ namespace SqlServerStandIn
 			var ps = f.Parameters;
 			switch (n)
 			{
-				case "GETDATE": case "SYSDATETIME": case "CURRENT_TIMESTAMP": return Now;
-				case "GETUTCDATE": case "SYSUTCDATETIME": return "strftime('%Y-%m-%d %H:%M:%f','now')";
+				case "GETDATE": return Now;
+				case "GETUTCDATE": return "strftime('%Y-%m-%d %H:%M:%f','now')";
 				case "YEAR": case "MONTH": case "DAY": return "t_datepart('" + n.ToLowerInvariant() + "', " + Expr(ps[0]) + ")";
 				case "SCOPE_IDENTITY": return Global("@@IDENTITY");
-				case "USER_NAME": case "SUSER_SNAME": case "SUSER_NAME": case "CURRENT_USER": case "SYSTEM_USER": return ps.Count == 0 ? "'dbo'" : "'dbo'";
-				case "HOST_NAME": return "'localhost'";
-				case "APP_NAME": return "''";
-				case "IS_MEMBER": case "IS_SRVROLEMEMBER": case "HAS_DBACCESS": return "1";
 			}
 			if (!simple.TryGetValue(n, out var fn)) throw new TsqlError(195, "'" + f.FunctionName.Value + "' is not a recognized built-in function name.", 15, true);
 			var args = new List<string>();
@@ -493,13 +453,10 @@ namespace SqlServerStandIn
 					}
 				case CastCall c: return ConvType(c.DataType);
 				case ConvertCall c: return ConvType(c.DataType);
-				case TryCastCall c: return ConvType(c.DataType);
-				case TryConvertCall c: return ConvType(c.DataType);
 				case SearchedCaseExpression sc: return sc.WhenClauses.Select(w => TypeOf(w.ThenExpression)).Append(sc.ElseExpression == null ? null : TypeOf(sc.ElseExpression)).Aggregate((SqlType)null, SqlType.Wider);
 				case SimpleCaseExpression sc: return sc.WhenClauses.Select(w => TypeOf(w.ThenExpression)).Append(sc.ElseExpression == null ? null : TypeOf(sc.ElseExpression)).Aggregate((SqlType)null, SqlType.Wider);
 				case CoalesceExpression c: return c.Expressions.Select(TypeOf).Aggregate((SqlType)null, SqlType.Wider);
 				case NullIfExpression n: return TypeOf(n.FirstExpression);
-				case IIfCall i: return SqlType.Wider(TypeOf(i.ThenExpression), TypeOf(i.ElseExpression));
 				case ScalarSubquery sq: return specCols.TryGetValue(FirstSpec(sq.QueryExpression), out var sc2) && sc2 != null && sc2.Count > 0 ? sc2[0].type : null;
 				case ParameterlessCall pc: return pc.ParameterlessCallType == ParameterlessCallType.CurrentTimestamp ? SqlType.DateTime : SqlType.NVarChar;
 				case LeftFunctionCall _: case RightFunctionCall _: return SqlType.NVarChar;
@@ -513,12 +470,10 @@ namespace SqlServerStandIn
 			SqlType A(int i) => i < f.Parameters.Count ? TypeOf(f.Parameters[i]) : null;
 			switch (f.FunctionName.Value.ToUpperInvariant())
 			{
-				case "COUNT": case "DATEDIFF": case "DATEPART": case "YEAR": case "MONTH": case "DAY": case "LEN": case "CHARINDEX": case "DATALENGTH": case "ASCII":
-				case "UNICODE": case "PATINDEX": case "ISNUMERIC": case "ISDATE": case "OBJECT_ID": case "DB_ID": case "ERROR_NUMBER": case "ERROR_SEVERITY":
-				case "ERROR_STATE": case "ERROR_LINE": case "XACT_STATE": case "OBJECTPROPERTY": case "IS_MEMBER":
+				case "COUNT": case "DATEDIFF": case "DATEPART": case "YEAR": case "MONTH": case "DAY": case "LEN": case "CHARINDEX": case "OBJECT_ID": case "DB_ID": case "OBJECTPROPERTY":
 					return SqlType.Int;
-				case "COUNT_BIG": case "ROW_NUMBER": case "RANK": case "DENSE_RANK": case "NTILE": return SqlType.BigInt;
-				case "GETDATE": case "GETUTCDATE": case "SYSDATETIME": case "SYSUTCDATETIME": case "DATEADD": case "CURRENT_TIMESTAMP": return SqlType.DateTime;
+				case "ROW_NUMBER": case "RANK": return SqlType.BigInt;
+				case "GETDATE": case "GETUTCDATE": case "DATEADD": return SqlType.DateTime;
 				case "SUM":
 					{
 						var t = A(0);
@@ -528,9 +483,8 @@ namespace SqlServerStandIn
 						return t.Kind == TK.BigInt || t.Kind == TK.Money || t.Kind == TK.Float ? t : t.IsInteger ? SqlType.Int : SqlType.Float;
 					}
 				case "AVG": { var t = A(0); return t == null ? null : t.Kind == TK.Bit || t.Kind == TK.TinyInt || t.Kind == TK.SmallInt ? SqlType.Int : t; }
-				case "MIN": case "MAX": case "ABS": case "FLOOR": case "CEILING": case "ROUND": case "SIGN": return A(0);
+				case "MIN": case "MAX": case "ABS": case "FLOOR": case "CEILING": case "ROUND": return A(0);
 				case "ISNULL": return A(0) ?? A(1);
-				case "POWER": case "SQRT": case "SQUARE": case "EXP": case "LOG": case "LOG10": case "PI": case "RAND": return SqlType.Float;
 				case "NEWID": return SqlType.Guid;
 				case "SCOPE_IDENTITY": case "IDENT_CURRENT": return SqlType.Identity;
 				default: return SqlType.NVarChar;
