@@ -240,6 +240,7 @@ namespace SqlServerStandIn
 				if (decl == "date" || t.Name == "date") d = d.Date;
 				return t.Coerce(SqlType.FormatDate(d));
 			}
+			if (src == "d" && t.IsNumeric) v = (SqlType.ToDate(v) - new DateTime(1900, 1, 1)).TotalDays;
 			if (t.IsInteger && v is string sv && sv.Contains('.') && double.TryParse(sv, NumberStyles.Float, Inv, out _))
 				throw new TsqlError(245, "Conversion failed when converting the varchar value '" + sv + "' to data type int.");
 			return t.Coerce(v);

@@ -185,8 +185,9 @@ namespace SqlServerStandIn
 				string top = "";
 				if (s.TopRowFilter != null)
 				{
-					if (s.TopRowFilter.Percent || s.TopRowFilter.WithTies) throw NotSupported("TOP PERCENT / WITH TIES");
-					top = " LIMIT " + Expr(s.TopRowFilter.Expression);
+					bool all = s.TopRowFilter.Percent && Expr(s.TopRowFilter.Expression).Trim('(', ')') == "100";
+					if (s.TopRowFilter.Percent && !all || s.TopRowFilter.WithTies) throw NotSupported("TOP PERCENT / WITH TIES");
+					if (!all) top = " LIMIT " + Expr(s.TopRowFilter.Expression);
 				}
 				return "SELECT " + (s.UniqueRowFilter == UniqueRowFilter.Distinct ? "DISTINCT " : "") + string.Join(", ", cols) + from + where + group + having + OrderBy(s.OrderByClause, false) + top;
 			}
