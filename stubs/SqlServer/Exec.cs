@@ -126,9 +126,8 @@ namespace SqlServerStandIn
 				case SetVariableStatement sv:
 					{
 						if (sv.Expression == null) throw new TsqlError(40000, "The SQL Server stand-in does not support cursors.", 16, true);
-						object v = Eval(sv.Expression, f);
-						if (sv.AssignmentKind != AssignmentKind.Equals) v = Compound(sv.AssignmentKind, GetVar(f, sv.Variable.Name).Value, v);
-						SetVar(f, sv.Variable.Name, v);
+						if (sv.AssignmentKind != AssignmentKind.Equals) throw new TsqlError(40000, "The SQL Server stand-in does not support compound assignment.", 16, true);
+						SetVar(f, sv.Variable.Name, Eval(sv.Expression, f));
 						break;
 					}
 				case PredicateSetStatement ps:
@@ -159,7 +158,6 @@ namespace SqlServerStandIn
 					Out.Error(new TsqlError(0, SqlType.ToText(Eval(pr.Expression, f) ?? ""), 0) { Proc = f.ProcName }, true);
 					break;
 				case UseStatement u: Use(u.DatabaseName.Value); break;
-				case GoToStatement _: case LabelStatement _: throw new TsqlError(40000, "The SQL Server stand-in does not support GOTO.", 16, true);
 				default:
 					if (Ddl(st, f)) break;
 					string tn = st.GetType().Name;
@@ -171,19 +169,6 @@ namespace SqlServerStandIn
 			}
 			Error = 0;
 			return Flow.Next;
-		}
-
-		static object Compound(AssignmentKind k, object a, object b)
-		{
-			if (a == null || b == null) return null;
-			switch (k)
-			{
-				case AssignmentKind.AddEquals: return a is string || b is string ? SqlType.ToText(a) + SqlType.ToText(b) : a is long x && b is long y ? x + y : (object)(SqlType.ToDouble(a) + SqlType.ToDouble(b));
-				case AssignmentKind.SubtractEquals: return a is long x2 && b is long y2 ? x2 - y2 : (object)(SqlType.ToDouble(a) - SqlType.ToDouble(b));
-				case AssignmentKind.MultiplyEquals: return a is long x3 && b is long y3 ? x3 * y3 : (object)(SqlType.ToDouble(a) * SqlType.ToDouble(b));
-				case AssignmentKind.DivideEquals: return a is long x4 && b is long y4 ? x4 / y4 : (object)(SqlType.ToDouble(a) / SqlType.ToDouble(b));
-				default: throw new TsqlError(40000, "The SQL Server stand-in does not support " + k + ".", 16, true);
-			}
 		}
 
 		Var GetVar(Frame f, string name)
@@ -231,7 +216,7 @@ namespace SqlServerStandIn
 				var rows = Rows(sql, t);
 				foreach (var row in rows)
 					for (int i = 0; i < t.Assign.Count; i++)
-						SetVar(f, t.Assign[i].name, t.Assign[i].kind == AssignmentKind.Equals ? row[i] : Compound(t.Assign[i].kind, GetVar(f, t.Assign[i].name).Value, row[i]));
+						SetVar(f, t.Assign[i], row[i]);
 				RowCount = rows.Count;
 				return;
 			}

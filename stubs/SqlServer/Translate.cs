@@ -12,7 +12,7 @@ namespace SqlServerStandIn
 		readonly Session S; readonly Frame F;
 		public readonly Dictionary<string, object> Params = new Dictionary<string, object>();
 		readonly Dictionary<string, string> vars = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
-		public readonly List<(string name, AssignmentKind kind)> Assign = new List<(string, AssignmentKind)>();
+		public readonly List<string> Assign = new List<string>();
 		public List<(string name, SqlType type)> Result;
 		public int IdentityColumn = -1; public SqlType IdentityType;
 		public bool NoVariables; public string ViewAlias;
@@ -171,7 +171,8 @@ namespace SqlServerStandIn
 							cols.Add(st.Qualifier != null ? "[" + st.Qualifier.Identifiers.Last().Value + "].*" : "*");
 							break;
 						case SelectSetVariable sv:
-							Assign.Add((sv.Variable.Name, sv.AssignmentKind));
+							if (sv.AssignmentKind != AssignmentKind.Equals) throw NotSupported("compound assignment");
+							Assign.Add(sv.Variable.Name);
 							cols.Add(Expr(sv.Expression)); info.Add((sv.Variable.Name, TypeOf(sv.Expression)));
 							break;
 						default: throw NotSupported(el.GetType().Name);
@@ -607,7 +608,7 @@ namespace SqlServerStandIn
 				if (!(sc is AssignmentSetClause a) || a.Column == null) throw NotSupported("variable assignment in UPDATE");
 				string col = a.Column.MultiPartIdentifier.Identifiers.Last().Value, v = Expr(a.NewValue);
 				var ct = info.Cols.FirstOrDefault(c => Eq(c.Name, col))?.Type;
-				if (a.AssignmentKind != AssignmentKind.Equals) v = "t_add([" + col + "], " + v + ")";
+				if (a.AssignmentKind != AssignmentKind.Equals) throw NotSupported("compound assignment");
 				sets.Add("[" + col + "] = " + Wrap(ct, v));
 			}
 			if (u.WhereClause?.SearchCondition != null) moved.Add(Cond(u.WhereClause.SearchCondition));
