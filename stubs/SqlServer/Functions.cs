@@ -13,7 +13,6 @@ namespace SqlServerStandIn
 	{
 		[ThreadStatic] public static TsqlError LastError;
 		static readonly CultureInfo Inv = CultureInfo.InvariantCulture;
-		static readonly Random rnd = new Random();
 
 		static void F(Session s, string name, Func<object[], object> fn)
 		{

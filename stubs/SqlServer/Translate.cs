@@ -52,13 +52,6 @@ namespace SqlServerStandIn
 				case "@@ERROR": return P((long)S.Error);
 				case "@@TRANCOUNT": return P((long)S.TranCount);
 				case "@@SPID": return P((long)S.Spid);
-				case "@@FETCH_STATUS": return "-1";
-				case "@@DATEFIRST": return "7";
-				case "@@NESTLEVEL": return F.InProc ? "1" : "0";
-				case "@@PROCID": return "0";
-				case "@@MAX_PRECISION": return "38";
-				case "@@LANGUAGE": return "'us_english'";
-				case "@@SERVERNAME": case "@@SERVICENAME": return "'SQLSTANDIN'";
 				case "@@VERSION": return "'Microsoft SQL Server stand-in 15.0 (SQLite)'";
 				default: throw NotSupported(name);
 			}
@@ -440,7 +433,7 @@ namespace SqlServerStandIn
 					switch (g.Name.ToUpperInvariant())
 					{
 						case "@@IDENTITY": return SqlType.Identity;
-						case "@@VERSION": case "@@SERVERNAME": case "@@SERVICENAME": case "@@LANGUAGE": return SqlType.NVarChar;
+						case "@@VERSION": return SqlType.NVarChar;
 						default: return SqlType.Int;
 					}
 				case ColumnReferenceExpression c: return ColType(c);
