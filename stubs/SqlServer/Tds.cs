@@ -253,8 +253,9 @@ namespace SqlServerStandIn
 				case TK.DateTime:
 					{
 						var d = SqlType.ToDate(v); U8(8);
-						I32((d.Date - new DateTime(1900, 1, 1)).Days);
-						I32((int)Math.Round(d.TimeOfDay.Ticks * 300.0 / TimeSpan.TicksPerSecond)); break;
+						int days = (d.Date - new DateTime(1900, 1, 1)).Days, ticks = (int)Math.Round(d.TimeOfDay.Ticks * 300.0 / TimeSpan.TicksPerSecond);
+						if (ticks >= 300 * 86400) { days++; ticks = 0; }
+						I32(days); I32(ticks); break;
 					}
 				case TK.SmallDateTime:
 					{
@@ -302,13 +303,12 @@ namespace SqlServerStandIn
 		public static readonly byte[] Collation = { 0x1A, 0x04, 0xD0, 0x00, 0x00 };
 		static Tds() { Encoding.RegisterProvider(CodePagesEncodingProvider.Instance); }
 
+		// The code page of a varchar parameter: from the collation's sort id (SQL collations, 1252) or its LCID.
 		public static Encoding AnsiEncoding(byte[] coll)
 		{
-			int lcid = coll[0] | (coll[1] << 8) | ((coll[2] & 0x0F) << 16);
-			int cp = coll[4] != 0 ? 1252 : 1252;
-			try { if (coll[4] == 0) cp = System.Globalization.CultureInfo.GetCultureInfo(lcid).TextInfo.ANSICodePage; } catch { }
-			if (lcid == 0x041A || lcid == 0x0424 || lcid == 0x081A || lcid == 0x0405 || lcid == 0x0415 || lcid == 0x040E) cp = 1250;
-			try { return Encoding.GetEncoding(cp); } catch { return Encoding.Latin1; }
+			int lcid = coll[0] | (coll[1] << 8) | ((coll[2] & 0x0F) << 16), cp = 1252;
+			if (coll[4] == 0) try { cp = System.Globalization.CultureInfo.GetCultureInfo(lcid).TextInfo.ANSICodePage; } catch (Exception) { cp = lcid == 0x041A ? 1250 : 1252; }
+			try { return Encoding.GetEncoding(cp); } catch (Exception) { return Encoding.Latin1; }
 		}
 
 		public static int DecLen(int prec) => prec <= 9 ? 5 : prec <= 19 ? 9 : prec <= 28 ? 13 : 17;
