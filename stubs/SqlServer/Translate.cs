@@ -277,11 +277,12 @@ namespace SqlServerStandIn
 			throw NotSupported(b.GetType().Name);
 		}
 
-		// A string literal compared with a datetime is read as a datetime.
+		// A string literal compared with a datetime or uniqueidentifier is read as one.
 		string Side(ScalarExpression e, ScalarExpression other)
 		{
 			string s = Expr(e);
-			return e is StringLiteral && TypeOf(other)?.IsDate == true ? "t_dt(" + s + ")" : s;
+			var t = e is StringLiteral ? TypeOf(other) : null;
+			return t?.IsDate == true ? "t_dt(" + s + ")" : t?.Kind == TK.Guid ? "t_guid(" + s + ")" : s;
 		}
 
 		// ---- expressions ----
