@@ -99,8 +99,12 @@ namespace SqlServerStandIn
 						else if (m.Type == 0x03) Rpc(m.Data);
 						else TransactionRequest(m.Data);
 					}
-					catch (TsqlError e) { if (!e.Reported) { Out.Error(e); Out.Done(0xFD, 0x02, 0, 0); } }
-					catch (SqliteException e) { var t = Map(e); Out.Error(t); Out.Done(0xFD, 0x02, 0, 0); }
+					catch (Exception e) when (!(e is IOException))
+					{
+						var t = AsError(e);
+						if (!t.Reported) { Out.Error(t); Out.Done(0xFD, 0x02, 0, 0); }
+						if (!(e is TsqlError || e is SqliteException)) Console.Error.WriteLine("session " + Spid + ": " + e);
+					}
 					break;
 				default: Console.Error.WriteLine("unknown TDS message type " + m.Type); return;
 			}
