@@ -1,4 +1,4 @@
-// SQL Server stand-in written for this project: one client connection: login, requests
+// Stand-in for Microsoft SQL Server, written for this project: one client connection: login, requests
 // (SQL batch, RPC, transaction manager, attention), its SQLite connection and databases.
 using System;
 using System.Collections.Concurrent;
@@ -52,7 +52,7 @@ namespace SqlServerStandIn
 		public string Database, LoginDatabase;
 		public TdsOut Out = new TdsOut();
 		public int TranCount; long txId; public bool NoCount; public int RowCountLimit;
-		public long? Identity; public long RowCount; public int Error; public TsqlError LastError; public int TryDepth;
+		public long? Identity; public long RowCount; public int Error;
 		public string ActiveAppRole; public List<object[]> Capture;
 		readonly Dictionary<string, int> attached = new Dictionary<string, int>(StringComparer.OrdinalIgnoreCase);
 		readonly Dictionary<string, TableInfo> tables = new Dictionary<string, TableInfo>(StringComparer.OrdinalIgnoreCase);
@@ -99,10 +99,21 @@ namespace SqlServerStandIn
 						else if (m.Type == 0x03) Rpc(m.Data);
 						else TransactionRequest(m.Data);
 					}
-					catch (TsqlError e) { if (!e.Reported) { Out.Error(e); Out.Done(0xFD, 0x02, 0, 0); } }
-					catch (SqliteException e) { var t = Map(e); Out.Error(t); Out.Done(0xFD, 0x02, 0, 0); }
+					catch (Exception e) when (!(e is IOException))
+					{
+						var t = AsError(e);
+						if (!t.Reported) { Out.Error(t); Out.Done(0xFD, 0x02, 0, 0); }
+						if (!(e is TsqlError || e is SqliteException)) Console.Error.WriteLine("session " + Spid + ": " + e);
+					}
 					break;
 				default: Console.Error.WriteLine("unknown TDS message type " + m.Type); return;
+			}
+			// A cancel (ATTENTION) that came in meanwhile replaces the response with its acknowledgement.
+			var peek = new byte[1];
+			if (m.Type != 0x06 && client.Available > 0 && client.Client.Receive(peek, 0, 1, SocketFlags.Peek) == 1 && peek[0] == 0x06)
+			{
+				TdsMessage.Read(net);
+				Out.M.SetLength(0); Out.Done(0xFD, 0x20, 0, 0);
 			}
 			Out.Finish();
 			Out.Send(net, packetSize);
@@ -223,19 +234,12 @@ namespace SqlServerStandIn
 			Exec("COMMIT");
 			Out.EnvChangeBytes(9, new byte[0], BitConverter.GetBytes(txId));
 		}
-		public void RollbackTran(string savepoint = null)
+		public void RollbackTran()
 		{
 			if (TranCount == 0) throw new TsqlError(3903, "The ROLLBACK TRANSACTION request has no corresponding BEGIN TRANSACTION.");
-			if (!string.IsNullOrEmpty(savepoint) && savepoints.Contains(savepoint)) { Exec("ROLLBACK TO [" + savepoint + "]"); return; }
-			TranCount = 0; savepoints.Clear();
+			TranCount = 0;
 			Exec("ROLLBACK");
 			Out.EnvChangeBytes(10, new byte[0], BitConverter.GetBytes(txId));
-		}
-		readonly HashSet<string> savepoints = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
-		public void SaveTran(string name)
-		{
-			if (TranCount == 0) throw new TsqlError(628, "Cannot issue SAVE TRANSACTION when there is no active transaction.");
-			Exec("SAVEPOINT [" + name + "]"); savepoints.Add(name);
 		}
 
 		void TransactionRequest(byte[] d)
@@ -246,8 +250,7 @@ namespace SqlServerStandIn
 			{
 				case 5: r.U8(); BeginTran(); break;
 				case 7: { r.BVarChar(); int fl = r.End ? 0 : r.U8(); CommitTran(true); if ((fl & 1) != 0) BeginTran(); break; }
-				case 8: { string n = r.BVarChar(); int fl = r.End ? 0 : r.U8(); RollbackTran(n); if ((fl & 1) != 0) BeginTran(); break; }
-				case 9: SaveTran(r.BVarChar()); break;
+				case 8: { r.BVarChar(); int fl = r.End ? 0 : r.U8(); RollbackTran(); if ((fl & 1) != 0) BeginTran(); break; }
 				default: throw new TsqlError(8522, "Distributed transactions are not supported by the SQL Server stand-in.");
 			}
 			Out.Done(0xFD, 0, 0, 0);
@@ -307,12 +310,12 @@ namespace SqlServerStandIn
 		{
 			var pending = Functions.LastError; Functions.LastError = null;
 			if (pending != null && e.Message.Contains(pending.Message)) return pending;
-			string m = e.Message.Replace("SQLite Error " + e.SqliteErrorCode + ": ", "");
+			string m = e.Message.Replace("SQLite Error " + e.SqliteErrorCode + ": ", "").Trim().TrimEnd('.').Trim('\'');
 			if (m.Contains("UNIQUE constraint failed")) return new TsqlError(2627, "Violation of PRIMARY KEY or UNIQUE KEY constraint. Cannot insert duplicate key (" + m + ").", 14);
 			if (m.Contains("FOREIGN KEY constraint failed")) return new TsqlError(547, "The statement conflicted with a FOREIGN KEY constraint (" + m + ").");
 			if (m.Contains("CHECK constraint failed")) return new TsqlError(547, "The statement conflicted with a CHECK constraint (" + m + ").");
 			if (m.Contains("NOT NULL constraint failed")) return new TsqlError(515, "Cannot insert the value NULL into a column that does not allow nulls (" + m + ").");
-			var nt = System.Text.RegularExpressions.Regex.Match(m, @"no such table: (?:\w+\.)?(.*?)'?$");
+			var nt = System.Text.RegularExpressions.Regex.Match(m, @"no such table: (?:\w+\.)?(.*)$");
 			if (nt.Success) return new TsqlError(208, "Invalid object name '" + nt.Groups[1].Value + "'.", 16, true);
 			if (m.Contains("no such column")) return new TsqlError(207, "Invalid column name (" + m + ").", 16, true);
 			if (m.Contains("already exists")) return new TsqlError(2714, "There is already an object with that name in the database (" + m + ").", 16, true);
@@ -323,7 +326,7 @@ namespace SqlServerStandIn
 
 		public SqliteCommand Cmd(string sql, Tr t)
 		{
-			var c = Db.CreateCommand(); c.CommandText = sql; c.CommandTimeout = 600;
+			var c = Db.CreateCommand(); c.CommandText = sql; c.CommandTimeout = 60;
 			if (t != null) foreach (var p in t.Params) c.Parameters.AddWithValue(p.Key, p.Value ?? DBNull.Value);
 			return c;
 		}
