@@ -19,6 +19,7 @@ namespace Infragistics.Win.UltraWinGrid
 		readonly UltraGridUIElement root;
 		UltraGridRow active, editRow;
 		UltraGridCell activeCell;
+		UltraGrid childGrid;
 		object dataSource;
 		string dataMember, colSig;
 		bool initializing, syncing, viewPending, layoutRaised;
@@ -110,7 +111,12 @@ namespace Infragistics.Win.UltraWinGrid
 		void IGridOwner.FireInitializeRow(UltraGridRow row, bool reInitialize) { if (InitializeRow != null) InitializeRow(this, new InitializeRowEventArgs(row, reInitialize)); }
 		bool IGridOwner.IsSelected(UltraGridRow row) { return selected.Contains(row); }
 		List<UltraGridRow> IGridOwner.SelectedRows() { data.EnsureRows(); selected.RemoveAll(r => !Valid(r)); return new List<UltraGridRow>(selected); }
-		void IGridOwner.InvalidateRow(UltraGridRow row) { if (IsHandleCreated) Invalidate(); }
+		void IGridOwner.InvalidateRow(UltraGridRow row)
+		{
+			// A value set in code reaches the open editor of its row, so that ending the edit does not write the old one back.
+			if (row != null && callbacks == 0 && IsCurrentCellInEditMode && CurrentCell.RowIndex == row.index) RefreshEdit();
+			if (IsHandleCreated) Invalidate();
+		}
 		void IGridOwner.ColumnsChanged() { if (!syncing) ViewChanged(); }
 
 		void IGridOwner.SetSelected(UltraGridRow row, bool value)
@@ -580,6 +586,36 @@ namespace Infragistics.Win.UltraWinGrid
 		protected override void OnHandleCreated(EventArgs e) { base.OnHandleCreated(e); data.CheckContext(); SyncNow(); }
 
 		public void BeginInit() { initializing = true; }
-		public void EndInit() { initializing = false; data.Attach(); SyncNow(); }
+		public void EndInit() { initializing = false; data.Attach(); SyncNow(); MakeChildGrid(); }
+
+		// The first visible child band of the designer's bands shows the child rows of the active row, in a grid of
+		// its own over the lower part of this one.
+		void MakeChildGrid()
+		{
+			UltraGridBand root = layout.Bands.RootBand;
+			if (childGrid != null || layout.ViewStyle == ViewStyle.SingleBand || dataSource == null || string.IsNullOrEmpty(dataMember)) return;
+			foreach (UltraGridBand band in layout.Bands)
+			{
+				if (band == root || band.Hidden || band.ParentBand != root || root.Columns.Find(band.Key) == null) continue;
+				UltraGridBand childBand = new UltraGridBand(band.Key, -1);
+				foreach (UltraGridColumn c in new List<UltraGridColumn>(band.Columns)) childBand.Columns.Add(c);
+				childGrid = new UltraGrid { Name = band.Key };
+				childGrid.DisplayLayout.BandsSerializer.Add(childBand);
+				childGrid.DisplayLayout.Override.AllowAddNew = Pick(band.Override.AllowAddNew, layout.Override.AllowAddNew);
+				childGrid.DisplayLayout.Override.AllowDelete = Pick(band.Override.AllowDelete, layout.Override.AllowDelete);
+				childGrid.DisplayLayout.Override.AllowUpdate = Pick(band.Override.AllowUpdate, layout.Override.AllowUpdate);
+				childGrid.SetDataBinding(dataSource, dataMember + "." + band.Key);
+				Controls.Add(childGrid);
+				PerformLayout();
+				return;
+			}
+		}
+
+		protected override void OnLayout(LayoutEventArgs e)
+		{
+			base.OnLayout(e);
+			int top = ClientSize.Height * 3 / 5;
+			if (childGrid != null) childGrid.SetBounds(0, top, ClientSize.Width, ClientSize.Height - top);
+		}
 	}
 }

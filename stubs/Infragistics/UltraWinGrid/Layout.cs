@@ -315,7 +315,7 @@ namespace Infragistics.Win.UltraWinGrid
 		public Scrollbars Scrollbars { get; set; }
 		public TabNavigation TabNavigation { get; set; }
 		public bool UseFixedHeaders { get; set; }
-		public ViewStyle ViewStyle { get; set; }
+		public ViewStyle ViewStyle { get; set; } = ViewStyle.MultiBand;
 		public ViewStyleBand ViewStyleBand { get; set; }
 		public UIElement UIElement { get { return Grid == null ? null : Grid.RootElement; } }
 	}

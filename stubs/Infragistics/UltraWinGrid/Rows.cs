@@ -22,6 +22,7 @@ namespace Infragistics.Win.UltraWinGrid
 		object source;
 		string member;
 		BindingContext own, used;
+		BindingManagerBase waiting;
 		internal CurrencyManager cm;
 		internal IList list;
 		PropertyDescriptorCollection props;
@@ -46,7 +47,8 @@ namespace Infragistics.Win.UltraWinGrid
 		{
 			if (list is IBindingList) ((IBindingList)list).ListChanged -= OnListChanged;
 			if (cm != null) { cm.PositionChanged -= OnPosition; cm.ItemChanged -= OnCmItemChanged; }
-			cm = null; list = null; props = null;
+			if (waiting != null) waiting.PositionChanged -= OnParentPosition;
+			cm = null; list = null; props = null; waiting = null;
 		}
 
 		internal void Attach()
@@ -56,7 +58,16 @@ namespace Infragistics.Win.UltraWinGrid
 			if (source != null)
 			{
 				BindingContext bc = used = host.BindingContext ?? (own ?? (own = new BindingContext()));
-				try { cm = bc[source, member ?? ""] as CurrencyManager; } catch (ArgumentException) { cm = null; }
+				try { cm = bc[source, member ?? ""] as CurrencyManager; }
+				catch (ArgumentException) { cm = null; }
+				catch (IndexOutOfRangeException)
+				{
+					// Mono makes a relation's list only for a current parent row: bound once the parent list has one.
+					waiting = bc[source, member.Substring(0, member.LastIndexOf('.'))];
+					waiting.PositionChanged += OnParentPosition;
+					Invalidate(false);
+					return;
+				}
 				list = cm != null ? cm.List : ListBindingHelper.GetList(source, member) as IList;
 				props = cm != null ? cm.GetItemProperties() : ListBindingHelper.GetListItemProperties(list);
 				if (list is IBindingList) ((IBindingList)list).ListChanged += OnListChanged;
@@ -66,6 +77,7 @@ namespace Infragistics.Win.UltraWinGrid
 		}
 
 		void OnPosition(object s, EventArgs e) { if (PositionChanged != null) PositionChanged(this, e); }
+		void OnParentPosition(object s, EventArgs e) { if (s == waiting && waiting.Position >= 0) Attach(); }
 
 		void OnCmItemChanged(object s, ItemChangedEventArgs e)
 		{
