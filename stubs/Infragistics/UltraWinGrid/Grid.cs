@@ -402,6 +402,8 @@ namespace Infragistics.Win.UltraWinGrid
 			{
 				DataGridViewCell cc = CurrentCell;
 				UltraGridRow r = cc == null ? null : RowAt(cc.RowIndex);
+				// A new row left for the add-row below it (Mono validates no row then) is committed.
+				if (r == null && active != null && active.IsAddRow && Valid(active)) { data.Commit(active); active = null; }
 				if (r != null && r != active) SetActive(r, true);
 				activeCell = r == null ? null : r.Cell(ColumnAt(cc.ColumnIndex));
 				if (list != null && (cc == null || list.Bounds != GetCellDisplayRectangle(cc.ColumnIndex, cc.RowIndex, false))) CloseList(false);
@@ -583,7 +585,17 @@ namespace Infragistics.Win.UltraWinGrid
 			if (!initializing) data.CheckContext();
 		}
 
-		protected override void OnHandleCreated(EventArgs e) { base.OnHandleCreated(e); data.CheckContext(); SyncNow(); }
+		protected override void OnHandleCreated(EventArgs e)
+		{
+			base.OnHandleCreated(e);
+			data.CheckContext();
+			SyncNow();
+			// Closing the form commits the active row, as the grid's losing focus does in Infragistics.
+			Form f = FindForm();
+			if (f != null) { f.FormClosing -= CommitOnClose; f.FormClosing += CommitOnClose; }
+		}
+
+		void CommitOnClose(object sender, FormClosingEventArgs e) { UpdateData(); }
 
 		public void BeginInit() { initializing = true; }
 		public void EndInit() { initializing = false; data.Attach(); SyncNow(); MakeChildGrid(); }
