@@ -1,4 +1,7 @@
 using System;
+using System.Diagnostics;
+using System.Text;
+using System.Windows.Forms;
 using BelveTro;
 using Xunit;
 
@@ -29,6 +32,39 @@ namespace Tests
 			Assert.Equal("admin", Context.User.Login);
 			Assert.True(Context.User.HasKey("admin_modulekey"));
 			Assert.False(AppFixture.Logon("admin", "wrong"));
+		}
+	
+
+		[Fact]
+		public void AnErrorIsReportedByMailWithTheUsersExplanation()
+		{
+			var smtp = Process.Start(new ProcessStartInfo("python3", "-u -m smtpd -n -c DebuggingServer 127.0.0.1:25")
+			{ UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true });
+			var mail = new StringBuilder();
+			smtp.OutputDataReceived += (s, e) => { lock (mail) mail.AppendLine(e.Data); };
+			smtp.BeginOutputReadLine();
+			try
+			{
+				System.Threading.Thread.Sleep(1000);
+				BelveTro.Exceptions.ExceptionHandler.InitializeExceptionHandler("FireStat");
+				ActiveCompany.CompanyID = 1;
+				var probe = new Form();
+				bool failed = false;
+				probe.Paint += (s, e) => { if (!failed) { failed = true; throw new InvalidOperationException("probna pogreška"); } };
+				UI.Drive(() => probe.ShowDialog(),
+					UI.On("BugSorryForm", f => { UI.SetText(f, "txtBug", "otvarao sam prozor"); UI.Click(f, "cmdOK"); }),
+					f => f.Close());
+				for (int i = 0; i < 50 && !mail.ToString().Contains("probna"); i++)
+					System.Threading.Thread.Sleep(100);
+			}
+			finally
+			{
+				smtp.Kill();
+			}
+			string text = mail.ToString();
+			Assert.Contains("To: <firestat-bugreport@bugreport.example>", text);
+			Assert.Contains("otvarao sam prozor", text);
+			Assert.Contains("probna pogre", text);
 		}
 	}
 }

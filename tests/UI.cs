@@ -19,7 +19,8 @@ namespace Tests
 			var seen = new HashSet<Form>();
 			foreach (Form f in Application.OpenForms)
 				seen.Add(f);
-			var queue = new Queue<Action<Form>>(steps);
+			int next = 0;
+			DateTime progress = DateTime.Now;
 			Exception failure = null;
 			var timer = new Timer { Interval = 50 };
 			timer.Tick += (s, e) =>
@@ -28,9 +29,15 @@ namespace Tests
 				foreach (Form f in Application.OpenForms)
 					if (!seen.Contains(f) && f.Visible)
 						top = f;
+				if (top != null && DateTime.Now - progress > TimeSpan.FromMinutes(2))
+				{
+					failure = failure ?? new Exception("no progress at step " + next + " on " + top.Name + " " + top.Text);
+					top.Close();
+					return;
+				}
 				if (top == null || Busy.Contains(top))
 					return;
-				if (queue.Count == 0)
+				if (next == steps.Length)
 				{
 					failure = failure ?? new Exception("unexpected window: " + top.Text + " " + Texts(top));
 					top.Close();
@@ -39,7 +46,12 @@ namespace Tests
 				timer.Stop();
 				try
 				{
-					queue.Dequeue()(top);
+					steps[next](top);
+					next++;
+					progress = DateTime.Now;
+				}
+				catch (NotYet)
+				{
 				}
 				catch (Exception ex)
 				{
@@ -61,8 +73,25 @@ namespace Tests
 			}
 			if (failure != null)
 				throw new Exception("UI step failed", failure);
-			if (queue.Count > 0)
-				throw new Exception(queue.Count + " UI step(s) not taken");
+			if (next < steps.Length)
+				throw new Exception(steps.Length - next + " UI step(s) not taken");
+		}
+
+		class NotYet : Exception
+		{
+		}
+
+		/// <summary>
+		/// A step taken on the form of that name only, once it is the newest.
+		/// </summary>
+		public static Action<Form> On(string formName, Action<Form> step)
+		{
+			return f =>
+			{
+				if (f.Name != formName)
+					throw new NotYet();
+				step(f);
+			};
 		}
 
 		public static T Find<T>(Control parent, string name) where T : Control
