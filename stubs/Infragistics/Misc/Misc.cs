@@ -1,5 +1,6 @@
 // Stand-in for the Infragistics WinForms controls, written for this project from the project's callers.
 // Infragistics.Win.Misc: the button and the label.
+using System;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -18,6 +19,8 @@ namespace Infragistics.Win.Misc
 		public bool ShowOutline { get; set; }
 		public Size ImageSize { get; set; }
 		public Color ImageTransparentColor { get; set; }
+		// Clicks even when the form is not shown, as long as the button is enabled.
+		public new void PerformClick() { if (Enabled) OnClick(EventArgs.Empty); }
 	}
 
 	public class UltraLabel : Label
@@ -32,6 +35,5 @@ namespace Infragistics.Win.Misc
 		public Color ImageTransparentColor { get; set; }
 		public new Size Padding { get { return new Size(base.Padding.Left, base.Padding.Top); } set { base.Padding = new System.Windows.Forms.Padding(value.Width, value.Height, value.Width, value.Height); } }
 		public bool WrapText { get; set; }
-		public bool UseMnemonic2 { get; set; }
 	}
 }

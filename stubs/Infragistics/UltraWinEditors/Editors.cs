@@ -57,7 +57,7 @@ namespace Infragistics.Win.UltraWinEditors
 			foreach (EditorButton b in ButtonsRight)
 			{
 				EditorButton eb = b;
-				Button btn = new Button { Name = "editorButton", Text = string.IsNullOrEmpty(b.Text) ? "..." : b.Text, Dock = DockStyle.Right, Width = 22, Cursor = Cursors.Default, TabStop = false };
+				Button btn = new Button { Name = "editorButton", Text = string.IsNullOrEmpty(b.Text) ? "..." : b.Text, Dock = DockStyle.Right, Width = 24, Cursor = Cursors.Default, TabStop = false, FlatStyle = FlatStyle.Flat, Padding = System.Windows.Forms.Padding.Empty, Font = new Font(Font.FontFamily, 7f), BackColor = SystemColors.Control };
 				btn.Click += (s, e) => PerformEditorButtonClick(eb);
 				Controls.Add(btn);
 			}
@@ -120,6 +120,7 @@ namespace Infragistics.Win.UltraWinEditors
 			get
 			{
 				ValueListItem i = SelectedItem;
+				if (i == null) foreach (ValueListItem v in Items) if (v.DisplayText == Text) i = v;
 				if (i != null) return i.DataValue;
 				return style == DropDownStyle.DropDownList || Text == "" ? null : Text;
 			}

@@ -104,7 +104,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
 		public UltraExplorerBarContainerControl Container
 		{
 			get { if (container == null) Container = new UltraExplorerBarContainerControl(); return container; }
-			set { container = value; if (bar != null && value.Parent != bar) bar.Controls.Add(value); }
+			set { container = value; if (bar != null && value != null && value.Parent != bar) bar.Controls.Add(value); }
 		}
 		internal bool HasContainer { get { return container != null; } }
 		public bool Active { get { return bar != null && bar.ActiveGroup == this; } set { if (value && bar != null) bar.ActiveGroup = this; } }

@@ -111,7 +111,7 @@ namespace Infragistics.Win.UltraWinGrid
 		bool IGridOwner.IsSelected(UltraGridRow row) { return selected.Contains(row); }
 		List<UltraGridRow> IGridOwner.SelectedRows() { data.EnsureRows(); selected.RemoveAll(r => !Valid(r)); return new List<UltraGridRow>(selected); }
 		void IGridOwner.InvalidateRow(UltraGridRow row) { if (IsHandleCreated) Invalidate(); }
-		void IGridOwner.ColumnsChanged() { if (!syncing) ViewChanged(); }
+		void IGridOwner.ColumnsChanged() { if (!syncing && !data.InColumns) ViewChanged(); }
 
 		void IGridOwner.SetSelected(UltraGridRow row, bool value)
 		{
@@ -135,7 +135,7 @@ namespace Infragistics.Win.UltraWinGrid
 		void SyncNow()
 		{
 			viewPending = false;
-			if (initializing || syncing) return;
+			if (initializing || syncing || !IsHandleCreated) return;
 			syncing = true;
 			try
 			{

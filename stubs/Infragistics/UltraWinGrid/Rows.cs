@@ -39,6 +39,7 @@ namespace Infragistics.Win.UltraWinGrid
 		internal List<UltraGridRow> Rows { get { EnsureRows(); return rows; } }
 		internal IGridOwner Owner { get { return owner; } }
 		internal bool InInit { get { return inInit; } }
+		internal bool InColumns { get { return inColumns; } }
 
 		internal void SetSource(object source, string member) { this.source = source; this.member = member; Attach(); }
 
@@ -132,7 +133,7 @@ namespace Infragistics.Win.UltraWinGrid
 				ColumnsCollection cols = layout.Bands.RootBand.Columns;
 				foreach (UltraGridColumn c in cols) c.descriptor = null;
 				if (props == null) return;
-				int pos = 0;
+				int pos = 0, count = cols.Count;
 				foreach (UltraGridColumn c in cols) pos = Math.Max(pos, c.Header.VisiblePosition + 1);
 				foreach (PropertyDescriptor pd in props)
 				{
@@ -141,8 +142,10 @@ namespace Infragistics.Win.UltraWinGrid
 					if (IsChapter(pd)) c.Hidden = true; else c.descriptor = pd;
 				}
 				columnsDone = true;
+				if (cols.Count == count) return;
 			}
 			finally { inColumns = false; }
+			if (!building) owner.ColumnsChanged();
 		}
 
 		// Mono does not tell a control when it joins a form, so the binding context is checked on use.

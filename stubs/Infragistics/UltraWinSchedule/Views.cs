@@ -93,8 +93,9 @@ namespace Infragistics.Win.UltraWinSchedule
 		public VisibleDaysCollection VisibleDays { get { return new VisibleDaysCollection(Days()); } }
 
 		public event AfterTimeSlotSelectionChangedEventHandler AfterTimeSlotSelectionChanged;
-		public event BeforeAppointmentEditedEventHandler BeforeAppointmentEdited;
-		public event BeforeAppointmentsMovedEventHandler BeforeAppointmentsMoved;
+		// Appointments are neither edited in place nor dragged here, so these never occur.
+		public event BeforeAppointmentEditedEventHandler BeforeAppointmentEdited { add { } remove { } }
+		public event BeforeAppointmentsMovedEventHandler BeforeAppointmentsMoved { add { } remove { } }
 		public event BeforeAppointmentsDeletedEventHandler BeforeAppointmentsDeleted;
 
 		internal int Interval { get { int i = (int)TimeSlotInterval; return i <= 0 ? 30 : i; } }

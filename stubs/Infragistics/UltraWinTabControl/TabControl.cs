@@ -180,11 +180,11 @@ namespace Infragistics.Win.UltraWinTabControl
 			Rectangle[] rects = new Rectangle[Tabs.Count];
 			if (HeaderHeight == 0) return rects;
 			int x = 2;
-			using (Graphics g = CreateGraphics())
+			using (Font bold = new Font(Font, FontStyle.Bold))
 				for (int i = 0; i < Tabs.Count; i++)
 				{
 					if (!Tabs[i].Visible) continue;
-					int w = (int)g.MeasureString(Tabs[i].Text ?? "", Font).Width + 16;
+					int w = TextRenderer.MeasureText(Tabs[i].Text ?? "", bold).Width + 12;
 					rects[i] = new Rectangle(x, 2, w, HeaderHeight - 2);
 					x += w + 1;
 				}
@@ -203,7 +203,8 @@ namespace Infragistics.Win.UltraWinTabControl
 				bool sel = Tabs[i] == selected;
 				e.Graphics.FillRectangle(sel ? SystemBrushes.Window : SystemBrushes.Control, rects[i]);
 				e.Graphics.DrawRectangle(SystemPens.ControlDark, rects[i]);
-				TextRenderer.DrawText(e.Graphics, Tabs[i].Text, sel ? new Font(Font, FontStyle.Bold) : Font, rects[i], Tabs[i].Enabled ? ForeColor : SystemColors.GrayText, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
+				using (Font f = new Font(Font, sel ? FontStyle.Bold : FontStyle.Regular))
+					TextRenderer.DrawText(e.Graphics, Tabs[i].Text, f, rects[i], Tabs[i].Enabled ? ForeColor : SystemColors.GrayText, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.SingleLine);
 			}
 		}
 

@@ -175,6 +175,7 @@ namespace Infragistics.Win
 
 	public class ValueListItemsCollection : KeyedList<ValueListItem>
 	{
+		public new int Add(ValueListItem item) { return base.Add(item); }
 		public ValueListItem Add(object dataValue) { return Add(dataValue, null); }
 		public ValueListItem Add(object dataValue, string displayText) { ValueListItem i = new ValueListItem(dataValue, displayText); base.Add(i); return i; }
 		protected override void OnAdded(ValueListItem item) { item.owner = this; }
