@@ -130,6 +130,8 @@ namespace Infragistics.Win.UltraWinGrid
 		}
 		protected override void OnKeyPress(KeyPressEventArgs e) { if (ReadOnly) e.Handled = true; base.OnKeyPress(e); }
 		protected override void OnBindingContextChanged(EventArgs e) { base.OnBindingContextChanged(e); data.CheckContext(); }
+		protected override void OnHandleCreated(EventArgs e) { base.OnHandleCreated(e); data.EnsureRows(); }
+		protected override void OnDropDown(EventArgs e) { data.EnsureRows(); base.OnDropDown(e); }
 
 		GridData IGridOwner.Data { get { return data; } }
 		UltraGridLayout IGridOwner.Layout { get { return layout; } }
