@@ -151,7 +151,7 @@ namespace Infragistics.Win.UltraWinGrid
 				if (a != null && a.index < RowCount && (CurrentCell == null || CurrentCell.RowIndex != a.index))
 				{
 					int col = FirstVisibleColumn();
-					if (col >= 0) try { CurrentCell = base[col, a.index]; } catch (Exception) { }
+					if (col >= 0) try { CurrentCell = base[col, a.index]; if (IsCurrentCellInEditMode) EndEdit(); } catch (Exception) { }
 				}
 				Invalidate();
 			}
@@ -202,8 +202,12 @@ namespace Infragistics.Win.UltraWinGrid
 			bool update = AllowUpdate;
 			CellClickAction click = Pick(Band.CellClickAction, layout.Override.CellClickAction);
 			bool rowSelect = click == CellClickAction.RowSelect || click == CellClickAction.CellSelect;
-			if (rowSelect) { SelectionMode = DataGridViewSelectionMode.FullRowSelect; EditMode = DataGridViewEditMode.EditOnKeystrokeOrF2; }
-			else { EditMode = DataGridViewEditMode.EditOnKeystrokeOrF2; SelectionMode = DataGridViewSelectionMode.RowHeaderSelect; EditMode = DataGridViewEditMode.EditOnEnter; }
+			// Row selection: the row is selected by a click and edited on a key press; otherwise a click edits the cell
+			// (EditOnEnter does not go with full-row selection).
+			DataGridViewSelectionMode sm = rowSelect ? DataGridViewSelectionMode.FullRowSelect : DataGridViewSelectionMode.RowHeaderSelect;
+			DataGridViewEditMode em = rowSelect ? DataGridViewEditMode.EditOnKeystrokeOrF2 : DataGridViewEditMode.EditOnEnter;
+			if (SelectionMode != sm) { EditMode = DataGridViewEditMode.EditOnKeystrokeOrF2; SelectionMode = sm; }
+			if (EditMode != em) EditMode = em;
 			SelectType st = Pick(Band.SelectTypeRow, layout.Override.SelectTypeRow);
 			MultiSelect = st != SelectType.Single && st != SelectType.SingleAutoDrag && st != SelectType.None;
 			RowHeadersVisible = Pick(Band.RowSelectors, layout.Override.RowSelectors) != DefaultableBoolean.False;
