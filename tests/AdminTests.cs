@@ -71,6 +71,11 @@ namespace Tests
 			return null;
 		}
 
+		static void ShowTab(Form form, string tabs, int index)
+		{
+			UI.Find<UltraTabControl>(form, tabs).Tabs[index].Select();
+		}
+
 		static string Texts(Form form, string grid, string column)
 		{
 			List<string> texts = new List<string>();
@@ -107,11 +112,16 @@ namespace Tests
 				Row(users, "Login", login).Activate();
 				Assert.Equal(login, UI.Find<Control>(f, "txtLogin").Text);
 				Assert.Equal(group, Row(users, "Login", login).Cells["PrimaryGroupID"].Value);
+				ShowTab(f, "tabUserData", 1);
 				Assert.Equal("Administratori", Texts(f, "gridDodatneUloge", "GroupID"));
+				ShowTab(f, "tabUserData", 2);
 				Assert.Equal("Reklame, spotovi: novi", Texts(f, "gridDodatnaPrava", "KeyID"));
+				ShowTab(f, "tabUserData", 3);
 				Assert.Equal("Emisije: uređivanje", Texts(f, "ultraGrid1", "KeyID"));
+				ShowTab(f, "tabMain", 1);
 				Row(UI.Find<UltraGrid>(f, "gridGrupe"), "GroupID", group).Activate();
 				Assert.Equal("Emisije: nova|Emisije: uređivanje", Texts(f, "GroupsGroupKeys", "KeyID"));
+				ShowTab(f, "tabMain", 2);
 				Assert.Equal(keys, UI.Find<UltraGrid>(f, "gridKeys").Rows.Count);
 				UI.Click(f, "cmdCancel");
 			});
@@ -124,13 +134,12 @@ namespace Tests
 			NewUser(edited, NewGroup(Unique("g")));
 			OpenUserAdmin(f =>
 			{
-				UltraTabControl tabs = UI.Find<UltraTabControl>(f, "tabMain");
-				tabs.SelectedTab = tabs.Tabs["tabUloge"];
+				ShowTab(f, "tabMain", 1);
 				UltraGrid roles = UI.Find<UltraGrid>(f, "gridGrupe");
 				AddRow(roles, "GroupName", role, "Description", "uloga iz dijaloga");
 				int group = (int)Row(roles, "GroupName", role).Cells["GroupID"].Value;
 				AddRow(UI.Find<UltraGrid>(f, "GroupsGroupKeys"), "KeyID", Key("stat_reklame_klijent_new"));
-				tabs.SelectedTab = tabs.Tabs["tabKorisnici"];
+				ShowTab(f, "tabMain", 0);
 				UltraGrid users = UI.Find<UltraGrid>(f, "grdUsers");
 				AddRow(users, "Login", login, "Ime", "Novi korisnik", "PrimaryGroupID", group);
 				UltraGridRow row = Row(users, "Login", edited);
@@ -138,6 +147,7 @@ namespace Tests
 				row.Cells["Ime"].Value = "Promijenjeno ime";
 				row.Cells["PrimaryGroupID"].Value = group;
 				users.UpdateData();
+				ShowTab(f, "tabUserData", 2);
 				AddRow(UI.Find<UltraGrid>(f, "gridDodatnaPrava"), "KeyID", Key("stat_reklame_spot_new"));
 				UI.Click(f, "cmdOK");
 			});
