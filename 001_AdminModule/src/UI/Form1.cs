@@ -1,7 +1,5 @@
-using System;
 using System.Windows.Forms;
 using BelveTro.User;
-using Infragistics.Win.UltraWinToolbars;
 using Modules;
 
 namespace AdminModule.UI
