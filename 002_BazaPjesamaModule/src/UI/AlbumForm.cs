@@ -140,7 +140,7 @@ namespace BazaPjesamaModule.UI
 			this.cmdIzmjeniDjelo = new Infragistics.Win.Misc.UltraButton();
 			this.cmdDodajDjelo = new Infragistics.Win.Misc.UltraButton();
 			this.grdDjela = new Infragistics.Win.UltraWinGrid.UltraGrid();
-			this.library = new BazaPjesamaModule.UI.Library();
+			this.library = new BazaPjesamaModule.Library();
 			this.cmbIzdavac = new Infragistics.Win.UltraWinGrid.UltraCombo();
 			this.line = new Infragistics.Win.Misc.UltraLabel();
 			this.txtGodina = new Infragistics.Win.UltraWinEditors.UltraTextEditor();

@@ -136,7 +136,7 @@ namespace BazaPjesamaModule.UI
 			Infragistics.Win.Appearance appearance5 = new Infragistics.Win.Appearance();
             Infragistics.Win.UltraWinTabControl.UltraTab _tabPrava = new Infragistics.Win.UltraWinTabControl.UltraTab();
 			this.cmbGridSvojstvo = new Infragistics.Win.UltraWinGrid.UltraCombo();
-			this.library = new BazaPjesamaModule.UI.Library();
+			this.library = new BazaPjesamaModule.Library();
 			this.tabDetalji = new Infragistics.Win.UltraWinTabControl.UltraTabPageControl();
 			this.panel1 = new System.Windows.Forms.Panel();
 			this.cmbAlbum = new Infragistics.Win.UltraWinGrid.UltraCombo();
@@ -873,13 +873,13 @@ namespace BazaPjesamaModule.UI
 		}
 
 
-		private BazaPjesamaModule.UI.Library.DjeloRow CurrentDjelo
+		private BazaPjesamaModule.Library.DjeloRow CurrentDjelo
 		{
 			// The current row is the one at the currency manager's position.
 			get{return library.Djelo[_cmDjelo.Position];}
 		}
 
-		private BazaPjesamaModule.UI.Library.SubjektiSvojstvaRow CurrentSubjektSvojstvo
+		private BazaPjesamaModule.Library.SubjektiSvojstvaRow CurrentSubjektSvojstvo
 		{
 			get{return library.SubjektiSvojstva[_cmAutori.Position];}
 		}
