@@ -46,7 +46,8 @@ namespace Tests
 					failure = ex;
 					top.Close();
 				}
-				Application.DoEvents();
+				// no DoEvents here: a click of the step that opens a dialog must run outside this tick,
+				// or the timer (busy in its tick) would not tick in the dialog's loop
 				timer.Start();
 			};
 			timer.Start();

@@ -559,7 +559,7 @@ namespace DesignUIP
 			// 
 			// commandTimer
 			// 
-			this.commandTimer.Enabled = true;
+			this.commandTimer.Enabled = false;
 			this.commandTimer.SynchronizingObject = this;
 			this.commandTimer.Elapsed += new System.Timers.ElapsedEventHandler(this.commandTimer_Elapsed);
 			// 
@@ -789,6 +789,9 @@ namespace DesignUIP
 			dockmanager.DockAreas[1].Size = new Size(654, lblSize);
 			windowDockingArea2.Size = new Size(654, lblSize);
 			dockableWindow2.Size = new Size(654, lblSize);
+			// Polling starts once the window is loaded: before that Mono runs the timer's
+			// handler on the timer's own thread, not on the window's.
+			commandTimer.Enabled = true;
 		}
 
 		/// <remarks>

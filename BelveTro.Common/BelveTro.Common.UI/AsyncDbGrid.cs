@@ -88,7 +88,7 @@ namespace BelveTro.Common.UI
 			if (_layout != null && _connection != null)
 			{
 				int selected = SelectedRowID;
-				string sql = "SELECT * FROM (" + _layout.SelectCommand + ") AS browse";
+				string sql = "SELECT * FROM (" + _layout.SelectCommand + ") AS [browse]";
 				SqlCommand cmd = new SqlCommand();
 				if (_search.Length > 0 && _layout.SearchColumns.Length > 0)
 				{

@@ -1010,6 +1010,9 @@ namespace BazaPjesamaModule.UI
 						this.frmDjela = new BelveTro.Common.UI.GenericBrowseForm(this._djelaController);
 						frmDjela.OnToolChange +=new BelveTro.Common.UI.GenericBrowseForm.ToolChange(GenericBrowse_OnToolChange);
 						frmDjela.UseAsChooser = false;
+						frmDjela.CanNewItem = Context.User.HasKey("stat_bazapjesama_djelo_new");
+						frmDjela.CanEditItem = Context.User.HasKey("stat_bazapjesama_djelo_edit");
+						frmDjela.CanDeleteItem = Context.User.HasKey("stat_bazapjesama_djelo_del");
 						BelveTro.UI.FormUtils.ReplaceControl(this.panelPjesme, this.frmDjela);
 
 						_isDjelaControllerLoaded = true;
@@ -1024,6 +1027,9 @@ namespace BazaPjesamaModule.UI
 						this.frmAlbumi = new BelveTro.Common.UI.GenericBrowseForm(this._albumiController);
 						frmAlbumi.OnToolChange +=new BelveTro.Common.UI.GenericBrowseForm.ToolChange(GenericBrowse_OnToolChange);
 						frmAlbumi.UseAsChooser = false;
+						frmAlbumi.CanNewItem = Context.User.HasKey("stat_bazapjesama_album_new");
+						frmAlbumi.CanEditItem = Context.User.HasKey("stat_bazapjesama_album_edit");
+						frmAlbumi.CanDeleteItem = Context.User.HasKey("stat_bazapjesama_album_del");
 						BelveTro.UI.FormUtils.ReplaceControl(this.panelAlbumi, this.frmAlbumi);
 
 						_isAlbumiControllerLoaded = true;
@@ -1038,6 +1044,9 @@ namespace BazaPjesamaModule.UI
 						this.frmSubjekti = new BelveTro.Common.UI.GenericBrowseForm(this._subjektiController);
 						frmSubjekti.OnToolChange +=new BelveTro.Common.UI.GenericBrowseForm.ToolChange(GenericBrowse_OnToolChange);
 						frmSubjekti.UseAsChooser = false;
+						frmSubjekti.CanNewItem = Context.User.HasKey("stat_bazapjesama_subjekti_new");
+						frmSubjekti.CanEditItem = Context.User.HasKey("stat_bazapjesama_subjekti_edit");
+						frmSubjekti.CanDeleteItem = Context.User.HasKey("stat_bazapjesama_subjekti_del");
 						BelveTro.UI.FormUtils.ReplaceControl(this.panelSubjekti, this.frmSubjekti);
 
 						_isSubjektiControllerLoaded = true;
@@ -1052,6 +1061,9 @@ namespace BazaPjesamaModule.UI
 						this.frmIzdavaci = new BelveTro.Common.UI.GenericBrowseForm(this._izdavaciController);
 						frmIzdavaci.OnToolChange +=new BelveTro.Common.UI.GenericBrowseForm.ToolChange(GenericBrowse_OnToolChange);
 						frmIzdavaci.UseAsChooser = false;
+						frmIzdavaci.CanNewItem = Context.User.HasKey("stat_bazapjesama_izdavac_new");
+						frmIzdavaci.CanEditItem = Context.User.HasKey("stat_bazapjesama_izdavac_edit");
+						frmIzdavaci.CanDeleteItem = Context.User.HasKey("stat_bazapjesama_izdavac_del");
 						BelveTro.UI.FormUtils.ReplaceControl(this.panelIzdavaci, this.frmIzdavaci);
 
 						_isIzdavaciControllerLoaded = true;

@@ -56,7 +56,8 @@ namespace Infragistics.Win.UltraWinGrid
 			if (source != null)
 			{
 				BindingContext bc = used = host.BindingContext ?? (own ?? (own = new BindingContext()));
-				try { cm = bc[source, member ?? ""] as CurrencyManager; } catch (ArgumentException) { cm = null; }
+				// Mono's manager of a relation throws while the parent list is empty: it is asked for again on the next use.
+				try { cm = bc[source, member ?? ""] as CurrencyManager; } catch (ArgumentException) { cm = null; } catch (IndexOutOfRangeException) { cm = null; used = null; }
 				list = cm != null ? cm.List : ListBindingHelper.GetList(source, member) as IList;
 				props = cm != null ? cm.GetItemProperties() : ListBindingHelper.GetListItemProperties(list);
 				if (list is IBindingList) ((IBindingList)list).ListChanged += OnListChanged;

@@ -87,7 +87,7 @@ namespace Infragistics.Win.UltraWinTabControl
 		public UltraTabControl()
 		{
 			Tabs = new UltraTabsCollection(this);
-			SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw | ControlStyles.UserPaint, true);
+			SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw | ControlStyles.UserPaint | ControlStyles.SupportsTransparentBackColor, true);
 		}
 		public UltraTabsCollection Tabs { get; private set; }
 		public UltraTabSharedControlsPage SharedControlsPage { get; set; }
