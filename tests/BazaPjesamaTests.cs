@@ -207,13 +207,21 @@ namespace Tests
 				"JOIN quadero_SVOJSTVA v ON v.SvojstvoID = sd.SvojstvoID WHERE d.NazivDjela = @p0", naziv));
 
 			Assert.Equal("3:25", Browse("djela", "frmDjela", naziv).Rows[0].Cells["Trajanje"].Value);
-			Tool("djela", "editPjesma", f =>
-			{
-				Assert.Equal("00:03:25.000", UI.Find<Control>(f, "txtTrajanje").Text);
-				UI.SetText(f, "txtIzvodjac", "Izvođač");
-				Save(f);
-			});
+			// the author is replaced: the old one removed, another chosen
+			int drugi = Insert("INSERT INTO quadero_SUBJEKTI (Prezime) VALUES (@p0)", "Drugi " + naziv);
+			Tool("djela", "editPjesma",
+				f =>
+				{
+					Assert.Equal("00:03:25.000", UI.Find<Control>(f, "txtTrajanje").Text);
+					UI.SetText(f, "txtIzvodjac", "Izvođač");
+					Tab(f, "ultraTabControl1", "prava");
+					UI.Find<Button>(f, "cmdDeleteAutor").PerformClick();
+					UI.Click(f, "cmdNewAutor");
+				},
+				f => { UI.SetText(f, "txtTrazilica", "Drugi " + naziv); UI.Click(f, "cmdOdaberi"); },
+				f => Save(f));
 			Assert.Equal("Izvođač", Scalar("SELECT Izvodjac FROM quadero_DJELA WHERE NazivDjela = @p0", naziv));
+			Assert.Equal(drugi, Scalar("SELECT sd.SubjektID FROM quadero_SUBJEKTI_DJELA sd JOIN quadero_DJELA d ON d.DjeloID = sd.DjeloID WHERE d.NazivDjela = @p0", naziv));
 
 			Tool("djela", "deletePjesma", f => Press(f, "No"));
 			Tool("djela", "deletePjesma", f => Press(f, "Yes"));
@@ -235,11 +243,14 @@ namespace Tests
 				},
 				f => { UI.SetText(f, "txtNaziv", "Prva " + naziv); Save(f); },
 				f => UI.Click(f, "cmdDodajDjelo"),
+				f => UI.Click(f, "cmdCancel"),
+				f => UI.Click(f, "cmdDodajDjelo"),
 				f => { UI.SetText(f, "txtNaziv", "Druga " + naziv); UI.SetText(f, "txtTrajanje", "00:01:00.000"); Save(f); },
 				f => Save(f));
 			Assert.Equal("2001", Scalar("SELECT GodinaIzdanja FROM quadero_IZDANJA WHERE Naziv = @p0", naziv));
 			Assert.Equal(2, Scalar("SELECT RBRDjela FROM quadero_DJELA d JOIN quadero_IZDANJA i ON i.IzdanjeID = d.IzdanjeID " +
 				"WHERE i.Naziv = @p0 AND d.Trajanje = 60000", naziv));
+			Assert.Equal(2, Scalar("SELECT COUNT(*) FROM quadero_DJELA d JOIN quadero_IZDANJA i ON i.IzdanjeID = d.IzdanjeID WHERE i.Naziv = @p0", naziv));
 		}
 
 		[Fact]

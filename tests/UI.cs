@@ -21,6 +21,7 @@ namespace Tests
 				seen.Add(f);
 			var queue = new Queue<Action<Form>>(steps);
 			Exception failure = null;
+			ClickFailure = null;
 			var timer = new Timer { Interval = 50 };
 			timer.Tick += (s, e) =>
 			{
@@ -60,6 +61,7 @@ namespace Tests
 				timer.Stop();
 				timer.Dispose();
 			}
+			failure = failure ?? ClickFailure;
 			if (failure != null)
 				throw new Exception("UI step failed", failure);
 			if (queue.Count > 0)
@@ -84,6 +86,8 @@ namespace Tests
 		/// </summary>
 		static readonly HashSet<Form> Busy = new HashSet<Form>();
 
+		static Exception ClickFailure;
+
 		/// <summary>
 		/// Clicks the control once the current step is over, so that a dialog it opens gets
 		/// the next step.
@@ -101,6 +105,11 @@ namespace Tests
 						b.PerformClick();
 					else
 						typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, new object[] { EventArgs.Empty });
+				}
+				catch (Exception ex)
+				{
+					// an invoked click's error would be kept from the message loop
+					ClickFailure = ClickFailure ?? ex;
 				}
 				finally
 				{

@@ -721,6 +721,9 @@ namespace BazaPjesamaModule.UI
 				// the reload.
 				grdDjela.DisplayLayout.Bands[0].Columns["RBRDjela"].SortIndicator = SortIndicator.Ascending;
 			}
+			else
+				// A cancelled song leaves no empty row on the album.
+				library.Djelo.RemoveDjeloRow(newDjelo);
 		}
 
 		private void cmdIzmjeniDjelo_Click(object sender, System.EventArgs e)

@@ -819,10 +819,9 @@ namespace BazaPjesamaModule.UI
 			if(_subjektiController.Choose(ref SV_id,library))
 			{
 				Library.SubjektiSvojstvaRow sv = BazaPjesamaModule.Data.DataAccess.CreateSubjektDjela(library,CurrentDjelo,SV_id);
-				// Counts the new row's position in SubjektiSvojstva table order. That position is
-				// used as the grid row index to activate its role cell and open the role
-				// drop-down.
-				foreach(Library.SubjektiSvojstvaRow r in library.SubjektiSvojstva.Rows)
+				// Counts the new row's position among the song's authors. That position is used
+				// as the grid row index to activate its role cell and open the role drop-down.
+				foreach(Library.SubjektiSvojstvaRow r in CurrentDjelo.GetSubjektiSvojstvaRows())
 					if(r==sv) break;
 					else counter++;
 				grdAutori.Rows[counter].Cells["SvojstvoID"].Activate();
@@ -881,7 +880,7 @@ namespace BazaPjesamaModule.UI
 
 		private BazaPjesamaModule.Library.SubjektiSvojstvaRow CurrentSubjektSvojstvo
 		{
-			get{return library.SubjektiSvojstva[_cmAutori.Position];}
+			get{return (BazaPjesamaModule.Library.SubjektiSvojstvaRow)((DataRowView)_cmAutori.Current).Row;}
 		}
 
 		public bool ReadOnlyMode
