@@ -46,7 +46,7 @@ namespace Tests
 					failure = ex;
 					top.Close();
 				}
-				Application.DoEvents();
+				// the timer runs again before a click of the step opens its dialog
 				timer.Start();
 			};
 			timer.Start();

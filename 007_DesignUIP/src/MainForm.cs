@@ -911,6 +911,7 @@ namespace DesignUIP
 
 				ButtonTool.SharedProps.Caption = buttonTool.SharedProps.Caption;
 				ButtonTool.SharedProps.AppearancesSmall.Appearance.Image = buttonTool.SharedProps.AppearancesSmall.Appearance.Image;
+				ButtonTool.SharedProps.Visible = buttonTool.SharedProps.Visible;
 
 				// Both maps are keyed by the copy's key. A click is forwarded to the controller
 				// with the module's own tool, not with the copy.

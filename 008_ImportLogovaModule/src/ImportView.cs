@@ -38,6 +38,8 @@ namespace ImportLogovaModule
             // Required for Windows Form Designer support
             //
             InitializeComponent();
+            // The view is never shown, so its Load (the admin check below) is raised here.
+            OnLoad(EventArgs.Empty);
         }
 
         /// <summary>
@@ -138,6 +140,7 @@ namespace ImportLogovaModule
             // 
             buttonTool23.SharedProps.Caption = "Brisanje Logova";
             buttonTool23.SharedProps.Category = "Import logova";
+            buttonTool23.SharedProps.Visible = false;
             this.toolbar.Tools.AddRange(new Infragistics.Win.UltraWinToolbars.ToolBase[] {
             exportEnigmaButton,
             parameters,
@@ -282,8 +285,8 @@ namespace ImportLogovaModule
 
         private void ImportView_Load(object sender, EventArgs e)
         {
-            // The delete-all button is made visible only for users holding "key_admin". This is
-            // the only place the code sets its visibility.
+            // The delete-all button, hidden in InitializeComponent, is made visible only for users
+            // holding "key_admin".
             if (BelveTro.Context.User.HasKey("key_admin"))
                 toolbar.Tools["brisanje_logova"].SharedProps.Visible = true;
         }

@@ -1,5 +1,6 @@
 // Stand-in for the Infragistics WinForms controls, written for this project from the project's callers.
 // Infragistics.Win.Misc: the button and the label.
+using System;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -18,6 +19,17 @@ namespace Infragistics.Win.Misc
 		public bool ShowOutline { get; set; }
 		public Size ImageSize { get; set; }
 		public Color ImageTransparentColor { get; set; }
+
+		// Mono closes a modal form as soon as its DialogResult is set, before the Click handlers run;
+		// as in .NET, the handlers run first and the form's Closing may then keep it open.
+		protected override void OnClick(EventArgs e)
+		{
+			DialogResult r = DialogResult;
+			DialogResult = DialogResult.None;
+			try { base.OnClick(e); } finally { DialogResult = r; }
+			Form f = FindForm();
+			if (f != null && f.Visible && r != DialogResult.None) f.DialogResult = r;
+		}
 	}
 
 	public class UltraLabel : Label
