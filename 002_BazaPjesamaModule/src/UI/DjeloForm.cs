@@ -136,7 +136,7 @@ namespace BazaPjesamaModule.UI
 			Infragistics.Win.Appearance appearance5 = new Infragistics.Win.Appearance();
             Infragistics.Win.UltraWinTabControl.UltraTab _tabPrava = new Infragistics.Win.UltraWinTabControl.UltraTab();
 			this.cmbGridSvojstvo = new Infragistics.Win.UltraWinGrid.UltraCombo();
-			this.library = new BazaPjesamaModule.UI.Library();
+			this.library = new BazaPjesamaModule.Library();
 			this.tabDetalji = new Infragistics.Win.UltraWinTabControl.UltraTabPageControl();
 			this.panel1 = new System.Windows.Forms.Panel();
 			this.cmbAlbum = new Infragistics.Win.UltraWinGrid.UltraCombo();
@@ -819,10 +819,9 @@ namespace BazaPjesamaModule.UI
 			if(_subjektiController.Choose(ref SV_id,library))
 			{
 				Library.SubjektiSvojstvaRow sv = BazaPjesamaModule.Data.DataAccess.CreateSubjektDjela(library,CurrentDjelo,SV_id);
-				// Counts the new row's position in SubjektiSvojstva table order. That position is
-				// used as the grid row index to activate its role cell and open the role
-				// drop-down.
-				foreach(Library.SubjektiSvojstvaRow r in library.SubjektiSvojstva.Rows)
+				// Counts the new row's position among the song's authors. That position is used
+				// as the grid row index to activate its role cell and open the role drop-down.
+				foreach(Library.SubjektiSvojstvaRow r in CurrentDjelo.GetSubjektiSvojstvaRows())
 					if(r==sv) break;
 					else counter++;
 				grdAutori.Rows[counter].Cells["SvojstvoID"].Activate();
@@ -873,15 +872,15 @@ namespace BazaPjesamaModule.UI
 		}
 
 
-		private BazaPjesamaModule.UI.Library.DjeloRow CurrentDjelo
+		private BazaPjesamaModule.Library.DjeloRow CurrentDjelo
 		{
 			// The current row is the one at the currency manager's position.
 			get{return library.Djelo[_cmDjelo.Position];}
 		}
 
-		private BazaPjesamaModule.UI.Library.SubjektiSvojstvaRow CurrentSubjektSvojstvo
+		private BazaPjesamaModule.Library.SubjektiSvojstvaRow CurrentSubjektSvojstvo
 		{
-			get{return library.SubjektiSvojstva[_cmAutori.Position];}
+			get{return (BazaPjesamaModule.Library.SubjektiSvojstvaRow)((DataRowView)_cmAutori.Current).Row;}
 		}
 
 		public bool ReadOnlyMode

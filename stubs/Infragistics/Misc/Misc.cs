@@ -21,6 +21,17 @@ namespace Infragistics.Win.Misc
 		public Color ImageTransparentColor { get; set; }
 		// Clicks even when the form is not shown, as long as the button is enabled.
 		public new void PerformClick() { if (Enabled) OnClick(EventArgs.Empty); }
+
+		// Mono closes a modal form as soon as its DialogResult is set, before the Click handlers run;
+		// as in .NET, the handlers run first and the form's Closing may then keep it open.
+		protected override void OnClick(EventArgs e)
+		{
+			DialogResult r = DialogResult;
+			DialogResult = DialogResult.None;
+			try { base.OnClick(e); } finally { DialogResult = r; }
+			Form f = FindForm();
+			if (f != null && f.Visible && r != DialogResult.None) f.DialogResult = r;
+		}
 	}
 
 	public class UltraLabel : Label
