@@ -19,8 +19,10 @@ namespace Tests
 			var seen = new HashSet<Form>();
 			foreach (Form f in Application.OpenForms)
 				seen.Add(f);
-			var queue = new Queue<Action<Form>>(steps);
+			int next = 0;
+			DateTime progress = DateTime.Now;
 			Exception failure = null;
+			ClickFailure = null;
 			var timer = new Timer { Interval = 50 };
 			timer.Tick += (s, e) =>
 			{
@@ -28,9 +30,15 @@ namespace Tests
 				foreach (Form f in Application.OpenForms)
 					if (!seen.Contains(f) && f.Visible)
 						top = f;
+				if (top != null && DateTime.Now - progress > TimeSpan.FromMinutes(2))
+				{
+					failure = failure ?? new Exception("no progress at step " + next + " on " + top.Name + " " + top.Text);
+					top.Close();
+					return;
+				}
 				if (top == null || Busy.Contains(top))
 					return;
-				if (queue.Count == 0)
+				if (next == steps.Length)
 				{
 					failure = failure ?? new Exception("unexpected window: " + top.Text + " " + Texts(top));
 					top.Close();
@@ -39,13 +47,20 @@ namespace Tests
 				timer.Stop();
 				try
 				{
-					queue.Dequeue()(top);
+					steps[next](top);
+					next++;
+					progress = DateTime.Now;
+				}
+				catch (NotYet)
+				{
 				}
 				catch (Exception ex)
 				{
 					failure = ex;
 					top.Close();
 				}
+				// no DoEvents here: a click of the step that opens a dialog must run outside this tick,
+				// or the timer (busy in its tick) would not tick in the dialog's loop
 				timer.Start();
 			};
 			timer.Start();
@@ -58,10 +73,28 @@ namespace Tests
 				timer.Stop();
 				timer.Dispose();
 			}
+			failure = failure ?? ClickFailure;
 			if (failure != null)
 				throw new Exception("UI step failed", failure);
-			if (queue.Count > 0)
-				throw new Exception(queue.Count + " UI step(s) not taken");
+			if (next < steps.Length)
+				throw new Exception(steps.Length - next + " UI step(s) not taken");
+		}
+
+		class NotYet : Exception
+		{
+		}
+
+		/// <summary>
+		/// A step taken on the form of that name only, once it is the newest.
+		/// </summary>
+		public static Action<Form> On(string formName, Action<Form> step)
+		{
+			return f =>
+			{
+				if (f.Name != formName)
+					throw new NotYet();
+				step(f);
+			};
 		}
 
 		public static T Find<T>(Control parent, string name) where T : Control
@@ -82,6 +115,8 @@ namespace Tests
 		/// </summary>
 		static readonly HashSet<Form> Busy = new HashSet<Form>();
 
+		static Exception ClickFailure;
+
 		/// <summary>
 		/// Clicks the control once the current step is over, so that a dialog it opens gets
 		/// the next step.
@@ -90,15 +125,20 @@ namespace Tests
 		{
 			Control c = Find<Control>(parent, name);
 			Form form = c.FindForm();
-			Busy.Add(form);
 			c.BeginInvoke(new MethodInvoker(() =>
 			{
+				Busy.Add(form);
 				try
 				{
 					if (c is IButtonControl b)
 						b.PerformClick();
 					else
 						typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, new object[] { EventArgs.Empty });
+				}
+				catch (Exception ex)
+				{
+					// an invoked click's error would be kept from the message loop
+					ClickFailure = ClickFailure ?? ex;
 				}
 				finally
 				{

@@ -1,4 +1,4 @@
-// SQL Server stand-in written for this project: runs T-SQL batches and stored procedures
+// Stand-in for Microsoft SQL Server, written for this project: runs T-SQL batches and stored procedures
 // statement by statement (control flow, variables, results, procedure calls, errors).
 using System;
 using System.Collections.Concurrent;
@@ -64,7 +64,7 @@ namespace SqlServerStandIn
 			{
 				Flow fl = Flow.Next;
 				try { fl = Exec(st, f); }
-				catch (Exception ex) when (TryDepth == 0 && !(ex is TsqlError r && r.Reported))
+				catch (Exception ex) when (!(ex is TsqlError r && r.Reported))
 				{
 					var e = AsError(ex);
 					if (e.Line == 0) e.Line = st.StartLine;
@@ -105,16 +105,6 @@ namespace SqlServerStandIn
 				case ReturnStatement r:
 					f.ReturnValue = r.Expression == null ? 0 : (int)SqlType.ToLong(Eval(r.Expression, f) ?? 0L);
 					return Flow.Return;
-				case TryCatchStatement tc:
-					{
-						TryDepth++; Exception err = null; Flow fl = Flow.Next;
-						try { fl = RunList(tc.TryStatements.Statements, f); }
-						catch (Exception e) when (!(e is TsqlError r && r.Reported)) { err = e; }
-						finally { TryDepth--; }
-						if (err == null) return fl;
-						LastError = AsError(err); LastError.Proc = LastError.Proc ?? f.ProcName; Error = LastError.Number;
-						return RunList(tc.CatchStatements.Statements, f);
-					}
 				case DeclareVariableStatement d:
 					foreach (var el in d.Declarations)
 					{
@@ -136,9 +126,8 @@ namespace SqlServerStandIn
 				case SetVariableStatement sv:
 					{
 						if (sv.Expression == null) throw new TsqlError(40000, "The SQL Server stand-in does not support cursors.", 16, true);
-						object v = Eval(sv.Expression, f);
-						if (sv.AssignmentKind != AssignmentKind.Equals) v = Compound(sv.AssignmentKind, GetVar(f, sv.Variable.Name).Value, v);
-						SetVar(f, sv.Variable.Name, v);
+						if (sv.AssignmentKind != AssignmentKind.Equals) throw new TsqlError(40000, "The SQL Server stand-in does not support compound assignment.", 16, true);
+						SetVar(f, sv.Variable.Name, Eval(sv.Expression, f));
 						break;
 					}
 				case PredicateSetStatement ps:
@@ -160,28 +149,15 @@ namespace SqlServerStandIn
 						Dml(Exec(t.Delete(del.DeleteSpecification), t), 0xC4, f);
 						break;
 					}
-				case TruncateTableStatement tt:
-					{
-						string q = new Tr(this, f).TableName(tt.TableName, out var a, out var n);
-						Exec("DELETE FROM " + q);
-						if (a != null && Scalar("SELECT count(*) FROM [" + a + "].sqlite_master WHERE name='sqlite_sequence'", null) is long c && c > 0)
-							Exec("DELETE FROM [" + a + "].sqlite_sequence WHERE name = $n", Tr.With("$n", n));
-						break;
-					}
 				case ExecuteStatement ex: DoExecute(ex.ExecuteSpecification, f); break;
 				case BeginTransactionStatement _: BeginTran(); break;
 				case CommitTransactionStatement _: CommitTran(); break;
-				case RollbackTransactionStatement rb: RollbackTran(rb.Name?.Value); break;
-				case SaveTransactionStatement sp: SaveTran(sp.Name.Value); break;
+				case RollbackTransactionStatement _: RollbackTran(); break;
 				case RaiseErrorStatement re: RaiseError(re, f); break;
-				case ThrowStatement th:
-					if (th.ErrorNumber == null) throw LastError != null ? new TsqlError(LastError.Number, LastError.Message, LastError.Class) : new TsqlError(10704, "THROW without parameters must be inside a CATCH block.", 15);
-					throw new TsqlError((int)SqlType.ToLong(Eval(th.ErrorNumber, f)), SqlType.ToText(Eval(th.Message, f)), 16) { State = (byte)SqlType.ToLong(Eval(th.State, f)) };
 				case PrintStatement pr:
 					Out.Error(new TsqlError(0, SqlType.ToText(Eval(pr.Expression, f) ?? ""), 0) { Proc = f.ProcName }, true);
 					break;
 				case UseStatement u: Use(u.DatabaseName.Value); break;
-				case GoToStatement _: case LabelStatement _: throw new TsqlError(40000, "The SQL Server stand-in does not support GOTO.", 16, true);
 				default:
 					if (Ddl(st, f)) break;
 					string tn = st.GetType().Name;
@@ -193,19 +169,6 @@ namespace SqlServerStandIn
 			}
 			Error = 0;
 			return Flow.Next;
-		}
-
-		static object Compound(AssignmentKind k, object a, object b)
-		{
-			if (a == null || b == null) return null;
-			switch (k)
-			{
-				case AssignmentKind.AddEquals: return a is string || b is string ? SqlType.ToText(a) + SqlType.ToText(b) : a is long x && b is long y ? x + y : (object)(SqlType.ToDouble(a) + SqlType.ToDouble(b));
-				case AssignmentKind.SubtractEquals: return a is long x2 && b is long y2 ? x2 - y2 : (object)(SqlType.ToDouble(a) - SqlType.ToDouble(b));
-				case AssignmentKind.MultiplyEquals: return a is long x3 && b is long y3 ? x3 * y3 : (object)(SqlType.ToDouble(a) * SqlType.ToDouble(b));
-				case AssignmentKind.DivideEquals: return a is long x4 && b is long y4 ? x4 / y4 : (object)(SqlType.ToDouble(a) / SqlType.ToDouble(b));
-				default: throw new TsqlError(40000, "The SQL Server stand-in does not support " + k + ".", 16, true);
-			}
 		}
 
 		Var GetVar(Frame f, string name)
@@ -253,7 +216,7 @@ namespace SqlServerStandIn
 				var rows = Rows(sql, t);
 				foreach (var row in rows)
 					for (int i = 0; i < t.Assign.Count; i++)
-						SetVar(f, t.Assign[i].name, t.Assign[i].kind == AssignmentKind.Equals ? row[i] : Compound(t.Assign[i].kind, GetVar(f, t.Assign[i].name).Value, row[i]));
+						SetVar(f, t.Assign[i], row[i]);
 				RowCount = rows.Count;
 				return;
 			}
@@ -331,6 +294,7 @@ namespace SqlServerStandIn
 			string sql = "INSERT INTO " + table + " (" + string.Join(", ", cols.Select(c => "[" + c + "]")) + ") VALUES (" + string.Join(", ", cols.Select((c, i) => "@p" + i)) + ")";
 			foreach (var row in rows)
 			{
+				if (row.Length != cols.Count) throw new TsqlError(213, "Column name or number of supplied values does not match table definition.", 16, true);
 				var t = new Tr(null, null);
 				for (int i = 0; i < cols.Count; i++) t.Params["@p" + i] = i < row.Length ? row[i] : null;
 				Exec(sql, t);
@@ -370,7 +334,8 @@ namespace SqlServerStandIn
 			{
 				string sql = string.Concat(sl.Strings.Select(s => SqlType.ToText(Eval(s, f) ?? "")));
 				var df = new Frame { InProc = f.InProc, ProcName = f.ProcName, Db = f.Db };
-				try { RunBatch(sql, df); } finally { DropFrameTables(df); }
+				bool nc = NoCount; int rl = RowCountLimit;
+				try { RunBatch(sql, df); } finally { DropFrameTables(df); NoCount = nc; RowCountLimit = rl; }
 				return;
 			}
 			var pr = spec.ExecutableEntity as ExecutableProcedureReference;
@@ -449,8 +414,9 @@ namespace SqlServerStandIn
 			}
 			var extra = named.FirstOrDefault(a => a.Param == null);
 			if (extra != null) throw new TsqlError(8145, extra.Name + " is not a parameter for procedure " + name + ".", 16);
+			bool nc = NoCount; int rl = RowCountLimit;
 			try { if (body.StatementList != null) RunList(body.StatementList.Statements, pf); }
-			finally { DropFrameTables(pf); }
+			finally { DropFrameTables(pf); NoCount = nc; RowCountLimit = rl; }
 			foreach (var a in args.Where(x => x.Output && x.Param != null)) a.Value = pf.Vars[a.Param].Value;
 			return pf.ReturnValue ?? 0;
 		}
@@ -471,8 +437,9 @@ namespace SqlServerStandIn
 				if (!a.Default) v.Value = v.Type.Coerce(a.Value);
 				a.Param = a.Name;
 			}
+			bool nc = NoCount; int rl = RowCountLimit;
 			try { RunBatch(SqlType.ToText(stmt.Value), ef); }
-			finally { DropFrameTables(ef); }
+			finally { DropFrameTables(ef); NoCount = nc; RowCountLimit = rl; }
 			foreach (var a in args.Where(x => x.Output && x.Param != null)) a.Value = ef.Vars[a.Param].Value;
 			return 0;
 		}

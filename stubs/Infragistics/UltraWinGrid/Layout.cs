@@ -159,10 +159,8 @@ namespace Infragistics.Win.UltraWinGrid
 		public void DropDown()
 		{
 			UltraGrid g = column.Band == null || column.Band.Layout == null ? null : column.Band.Layout.Grid as UltraGrid;
-			ComboBox c = g == null ? null : g.EditingControl as ComboBox;
-			if (c != null) c.DroppedDown = true;
+			if (g != null) g.DropDownEditor();
 		}
-		public void CloseUp() { UltraGrid g = column.Band.Layout.Grid as UltraGrid; ComboBox c = g == null ? null : g.EditingControl as ComboBox; if (c != null) c.DroppedDown = false; }
 	}
 
 	public class UltraGridColumn : IKeyed
@@ -317,7 +315,7 @@ namespace Infragistics.Win.UltraWinGrid
 		public Scrollbars Scrollbars { get; set; }
 		public TabNavigation TabNavigation { get; set; }
 		public bool UseFixedHeaders { get; set; }
-		public ViewStyle ViewStyle { get; set; }
+		public ViewStyle ViewStyle { get; set; } = ViewStyle.MultiBand;
 		public ViewStyleBand ViewStyleBand { get; set; }
 		public UIElement UIElement { get { return Grid == null ? null : Grid.RootElement; } }
 	}
