@@ -30,6 +30,9 @@ namespace Infragistics.Win.Misc
 			Form f = FindForm();
 			if (f != null && f.Visible && r != DialogResult.None) f.DialogResult = r;
 		}
+
+		// Clicks even when the form is not shown, as long as the button is enabled.
+		public new void PerformClick() { if (Enabled) OnClick(EventArgs.Empty); }
 	}
 
 	public class UltraLabel : Label
@@ -44,6 +47,5 @@ namespace Infragistics.Win.Misc
 		public Color ImageTransparentColor { get; set; }
 		public new Size Padding { get { return new Size(base.Padding.Left, base.Padding.Top); } set { base.Padding = new System.Windows.Forms.Padding(value.Width, value.Height, value.Width, value.Height); } }
 		public bool WrapText { get; set; }
-		public bool UseMnemonic2 { get; set; }
 	}
 }

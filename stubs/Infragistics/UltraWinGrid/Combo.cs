@@ -129,7 +129,9 @@ namespace Infragistics.Win.UltraWinGrid
 			base.OnKeyDown(e);
 		}
 		protected override void OnKeyPress(KeyPressEventArgs e) { if (ReadOnly) e.Handled = true; base.OnKeyPress(e); }
-		protected override void OnBindingContextChanged(EventArgs e) { base.OnBindingContextChanged(e); if (dataSource != null) data.Attach(); }
+		protected override void OnBindingContextChanged(EventArgs e) { base.OnBindingContextChanged(e); data.CheckContext(); }
+		protected override void OnHandleCreated(EventArgs e) { base.OnHandleCreated(e); data.EnsureRows(); }
+		protected override void OnDropDown(EventArgs e) { data.EnsureRows(); base.OnDropDown(e); }
 
 		GridData IGridOwner.Data { get { return data; } }
 		UltraGridLayout IGridOwner.Layout { get { return layout; } }
@@ -176,7 +178,7 @@ namespace Infragistics.Win.UltraWinGrid
 		public UltraGridLayout DisplayLayout { get { return layout; } }
 		public RowsCollection Rows { get; private set; }
 		public event InitializeRowEventHandler InitializeRow;
-		protected override void OnBindingContextChanged(EventArgs e) { base.OnBindingContextChanged(e); if (dataSource != null) data.Attach(); }
+		protected override void OnBindingContextChanged(EventArgs e) { base.OnBindingContextChanged(e); data.CheckContext(); }
 
 		GridData IGridOwner.Data { get { return data; } }
 		UltraGridLayout IGridOwner.Layout { get { return layout; } }
