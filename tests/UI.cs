@@ -22,6 +22,7 @@ namespace Tests
 			int next = 0;
 			DateTime progress = DateTime.Now;
 			Exception failure = null;
+			ClickFailure = null;
 			var timer = new Timer { Interval = 50 };
 			timer.Tick += (s, e) =>
 			{
@@ -58,7 +59,8 @@ namespace Tests
 					failure = ex;
 					top.Close();
 				}
-				// the timer runs again before a click of the step opens its dialog
+				// no DoEvents here: a click of the step that opens a dialog must run outside this tick,
+				// or the timer (busy in its tick) would not tick in the dialog's loop
 				timer.Start();
 			};
 			timer.Start();
@@ -71,6 +73,7 @@ namespace Tests
 				timer.Stop();
 				timer.Dispose();
 			}
+			failure = failure ?? ClickFailure;
 			if (failure != null)
 				throw new Exception("UI step failed", failure);
 			if (next < steps.Length)
@@ -112,6 +115,8 @@ namespace Tests
 		/// </summary>
 		static readonly HashSet<Form> Busy = new HashSet<Form>();
 
+		static Exception ClickFailure;
+
 		/// <summary>
 		/// Clicks the control once the current step is over, so that a dialog it opens gets
 		/// the next step.
@@ -129,6 +134,11 @@ namespace Tests
 						b.PerformClick();
 					else
 						typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, new object[] { EventArgs.Empty });
+				}
+				catch (Exception ex)
+				{
+					// an invoked click's error would be kept from the message loop
+					ClickFailure = ClickFailure ?? ex;
 				}
 				finally
 				{

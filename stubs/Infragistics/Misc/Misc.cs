@@ -19,6 +19,8 @@ namespace Infragistics.Win.Misc
 		public bool ShowOutline { get; set; }
 		public Size ImageSize { get; set; }
 		public Color ImageTransparentColor { get; set; }
+		// Clicks even when the form is not shown, as long as the button is enabled.
+		public new void PerformClick() { if (Enabled) OnClick(EventArgs.Empty); }
 
 		// Mono closes a modal form as soon as its DialogResult is set, before the Click handlers run;
 		// as in .NET, the handlers run first and the form's Closing may then keep it open.
@@ -30,9 +32,6 @@ namespace Infragistics.Win.Misc
 			Form f = FindForm();
 			if (f != null && f.Visible && r != DialogResult.None) f.DialogResult = r;
 		}
-
-		// Clicks even when the form is not shown, as long as the button is enabled.
-		public new void PerformClick() { if (Enabled) OnClick(EventArgs.Empty); }
 	}
 
 	public class UltraLabel : Label

@@ -19,6 +19,7 @@ namespace Infragistics.Win.UltraWinGrid
 		readonly UltraGridUIElement root;
 		UltraGridRow active, editRow;
 		UltraGridCell activeCell;
+		UltraGrid childGrid;
 		object dataSource;
 		string dataMember, colSig;
 		bool initializing, syncing, viewPending, layoutRaised;
@@ -110,7 +111,12 @@ namespace Infragistics.Win.UltraWinGrid
 		void IGridOwner.FireInitializeRow(UltraGridRow row, bool reInitialize) { if (InitializeRow != null) InitializeRow(this, new InitializeRowEventArgs(row, reInitialize)); }
 		bool IGridOwner.IsSelected(UltraGridRow row) { return selected.Contains(row); }
 		List<UltraGridRow> IGridOwner.SelectedRows() { data.EnsureRows(); selected.RemoveAll(r => !Valid(r)); return new List<UltraGridRow>(selected); }
-		void IGridOwner.InvalidateRow(UltraGridRow row) { if (IsHandleCreated) Invalidate(); }
+		void IGridOwner.InvalidateRow(UltraGridRow row)
+		{
+			// A value set in code reaches the open editor of its row, so that ending the edit does not write the old one back.
+			if (row != null && callbacks == 0 && IsCurrentCellInEditMode && CurrentCell.RowIndex == row.index) RefreshEdit();
+			if (IsHandleCreated) Invalidate();
+		}
 		void IGridOwner.ColumnsChanged() { if (!syncing && !data.InColumns) ViewChanged(); }
 
 		void IGridOwner.SetSelected(UltraGridRow row, bool value)
@@ -400,6 +406,8 @@ namespace Infragistics.Win.UltraWinGrid
 			{
 				DataGridViewCell cc = CurrentCell;
 				UltraGridRow r = cc == null ? null : RowAt(cc.RowIndex);
+				// A new row left for the add-row below it (Mono validates no row then) is committed.
+				if (r == null && active != null && active.IsAddRow && Valid(active)) { data.Commit(active); active = null; }
 				if (r != null && r != active) SetActive(r, true);
 				activeCell = r == null ? null : r.Cell(ColumnAt(cc.ColumnIndex));
 				if (list != null && (cc == null || list.Bounds != GetCellDisplayRectangle(cc.ColumnIndex, cc.RowIndex, false))) CloseList(false);
@@ -581,9 +589,49 @@ namespace Infragistics.Win.UltraWinGrid
 			if (!initializing) data.CheckContext();
 		}
 
-		protected override void OnHandleCreated(EventArgs e) { base.OnHandleCreated(e); data.CheckContext(); SyncNow(); }
+		protected override void OnHandleCreated(EventArgs e)
+		{
+			base.OnHandleCreated(e);
+			data.CheckContext();
+			SyncNow();
+			// Closing the form commits the active row, as the grid's losing focus does in Infragistics.
+			Form f = FindForm();
+			if (f != null) { f.FormClosing -= CommitOnClose; f.FormClosing += CommitOnClose; }
+		}
+
+		void CommitOnClose(object sender, FormClosingEventArgs e) { UpdateData(); }
 
 		public void BeginInit() { initializing = true; }
-		public void EndInit() { initializing = false; data.Attach(); SyncNow(); }
+		public void EndInit() { initializing = false; data.Attach(); SyncNow(); MakeChildGrid(); }
+
+		// The first visible child band of the designer's bands shows the child rows of the active row, in a grid of
+		// its own over the lower part of this one.
+		void MakeChildGrid()
+		{
+			UltraGridBand root = layout.Bands.RootBand;
+			if (childGrid != null || layout.ViewStyle == ViewStyle.SingleBand || dataSource == null || string.IsNullOrEmpty(dataMember)) return;
+			foreach (UltraGridBand band in layout.Bands)
+			{
+				if (band == root || band.Hidden || band.ParentBand != root || root.Columns.Find(band.Key) == null) continue;
+				UltraGridBand childBand = new UltraGridBand(band.Key, -1);
+				foreach (UltraGridColumn c in new List<UltraGridColumn>(band.Columns)) childBand.Columns.Add(c);
+				childGrid = new UltraGrid { Name = band.Key };
+				childGrid.DisplayLayout.BandsSerializer.Add(childBand);
+				childGrid.DisplayLayout.Override.AllowAddNew = Pick(band.Override.AllowAddNew, layout.Override.AllowAddNew);
+				childGrid.DisplayLayout.Override.AllowDelete = Pick(band.Override.AllowDelete, layout.Override.AllowDelete);
+				childGrid.DisplayLayout.Override.AllowUpdate = Pick(band.Override.AllowUpdate, layout.Override.AllowUpdate);
+				childGrid.SetDataBinding(dataSource, dataMember + "." + band.Key);
+				Controls.Add(childGrid);
+				PerformLayout();
+				return;
+			}
+		}
+
+		protected override void OnLayout(LayoutEventArgs e)
+		{
+			base.OnLayout(e);
+			int top = ClientSize.Height * 3 / 5;
+			if (childGrid != null) childGrid.SetBounds(0, top, ClientSize.Width, ClientSize.Height - top);
+		}
 	}
 }
