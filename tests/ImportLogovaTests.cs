@@ -246,15 +246,27 @@ namespace Tests
 		}
 
 		[Fact]
-		public void LogHoursCountThePlaysOfEachHour()
+		public void LogProceduresCountHoursAndMakeSongsOfTheSongFolders()
 		{
 			NewCompany();
 			Import();
+			CiscenjeModule.DataAccess da = new CiscenjeModule.DataAccess(Context.Connection);
 			DataSet hours = new DataSet();
-			new CiscenjeModule.DataAccess(Context.Connection).GetLogHoursForInterval(hours, new DateTime(2024, 5, 6), new DateTime(2024, 5, 7), ActiveCompany.CompanyID);
+			da.GetLogHoursForInterval(hours, new DateTime(2024, 5, 6), new DateTime(2024, 5, 7), ActiveCompany.CompanyID);
 			Assert.Equal(2, hours.Tables[0].Rows.Count);
 			Assert.Equal(new DateTime(2024, 5, 6, 8, 0, 0), hours.Tables[0].Rows[0]["StartDateTime"]);
 			Assert.Equal(3, hours.Tables[0].Rows[0]["PlaybackCount"]);
+
+			// songs come only from the plays typed P (the song folder), once each
+			Scalar("INSERT INTO log_TypePaths (CompanyID, Path, Type) VALUES (@p0, @p1, 'P')", ActiveCompany.CompanyID, "C:\\MEDIA\\GLAZBA\\");
+			new PathsDataAccess(Context.Connection).UpdatePathTypes(ActiveCompany.CompanyID);
+			da.CreateDjelaFromLog(new DateTime(2024, 5, 6), new DateTime(2024, 5, 7), ActiveCompany.CompanyID);
+			da.CreateDjelaFromLog(new DateTime(2024, 5, 6), new DateTime(2024, 5, 7), ActiveCompany.CompanyID);
+			Assert.Equal(1, Scalar("SELECT COUNT(*) FROM quadero_DJELA WHERE NazivDjela = N'Ritam kiše' AND Izvodjac = N'Zlatni Akordi' AND Trajanje = 215000"));
+			Assert.Equal(0, Scalar("SELECT COUNT(*) FROM quadero_DJELA WHERE NazivDjela = N'Mlijeko'"));
+			CiscenjeModule.LibrarySyncData songs = new CiscenjeModule.LibrarySyncData();
+			da.GetDjelaForInterval(songs, new DateTime(2024, 5, 6), new DateTime(2024, 5, 7), ActiveCompany.CompanyID);
+			Assert.Equal(2, songs.OriginalView.Count);
 		}
 	}
 }
