@@ -126,7 +126,6 @@ namespace Tests
 				UI.Click(f, "cmdOK");
 			});
 			Assert.Equal("/srv/logovi/a\n/srv/logovi/b", ActiveCompany.Parameters.GetValue("log_direktoriji", typeof(string)));
-			Assert.Equal(false, Context.SystemConfig.GetValue("log_auto_import", typeof(bool)));
 		}
 
 		[Fact]

@@ -7,14 +7,13 @@ namespace ImportLogovaModule
 {
 	/// <summary>
 	/// The log folders of the active company (company parameter "log_direktoriji", one folder a
-	/// line) and the daily automatic import at start (system parameter "log_auto_import").
+	/// line).
 	/// </summary>
 	public class ImportConfigForm : BelveTro.Common.UI.DataEntryBaseForm
 	{
 		private Infragistics.Win.Misc.UltraLabel ultraLabel1;
 		private Infragistics.Win.UltraWinEditors.UltraTextEditor txtDirektoriji;
 		private Infragistics.Win.Misc.UltraButton btnDodaj;
-		private Infragistics.Win.UltraWinEditors.UltraCheckEditor chkAutoImport;
 		private Infragistics.Win.Misc.UltraButton cmdOK;
 		private Infragistics.Win.Misc.UltraButton cmdCancel;
 		private System.Windows.Forms.FolderBrowserDialog folderBrowserDialog;
@@ -30,7 +29,6 @@ namespace ImportLogovaModule
 			this.ultraLabel1 = new Infragistics.Win.Misc.UltraLabel();
 			this.txtDirektoriji = new Infragistics.Win.UltraWinEditors.UltraTextEditor();
 			this.btnDodaj = new Infragistics.Win.Misc.UltraButton();
-			this.chkAutoImport = new Infragistics.Win.UltraWinEditors.UltraCheckEditor();
 			this.cmdOK = new Infragistics.Win.Misc.UltraButton();
 			this.cmdCancel = new Infragistics.Win.Misc.UltraButton();
 			this.folderBrowserDialog = new System.Windows.Forms.FolderBrowserDialog();
@@ -61,15 +59,6 @@ namespace ImportLogovaModule
 			this.btnDodaj.Text = "Dodaj...";
 			this.btnDodaj.Click += new System.EventHandler(this.btnDodaj_Click);
 			// 
-			// chkAutoImport
-			// 
-			this.chkAutoImport.BackColor = System.Drawing.Color.Transparent;
-			this.chkAutoImport.Location = new System.Drawing.Point(12, 192);
-			this.chkAutoImport.Name = "chkAutoImport";
-			this.chkAutoImport.Size = new System.Drawing.Size(368, 20);
-			this.chkAutoImport.TabIndex = 2;
-			this.chkAutoImport.Text = "Automatski import jednom dnevno, pri pokretanju programa";
-			// 
 			// cmdOK
 			// 
 			this.cmdOK.DialogResult = System.Windows.Forms.DialogResult.OK;
@@ -99,7 +88,6 @@ namespace ImportLogovaModule
 			this.Controls.Add(this.ultraLabel1);
 			this.Controls.Add(this.txtDirektoriji);
 			this.Controls.Add(this.btnDodaj);
-			this.Controls.Add(this.chkAutoImport);
 			this.Controls.Add(this.cmdOK);
 			this.Controls.Add(this.cmdCancel);
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
@@ -118,7 +106,6 @@ namespace ImportLogovaModule
 		{
 			this.Text += " - " + BelveTro.ActiveCompany.Name;
 			txtDirektoriji.Text = ((string)BelveTro.ActiveCompany.Parameters.GetValue("log_direktoriji", typeof(string)) ?? "").Replace("\n", Environment.NewLine);
-			chkAutoImport.Checked = (bool)BelveTro.Context.SystemConfig.GetValue("log_auto_import", typeof(bool));
 		}
 
 		private void btnDodaj_Click(object sender, System.EventArgs e)
@@ -130,7 +117,6 @@ namespace ImportLogovaModule
 		private void cmdOK_Click(object sender, System.EventArgs e)
 		{
 			BelveTro.ActiveCompany.Parameters.SetValue("log_direktoriji", string.Join("\n", LogFolders(txtDirektoriji.Text)));
-			BelveTro.Context.SystemConfig.SetValue("log_auto_import", chkAutoImport.Checked ? "1" : "0");
 		}
 
 		/// <summary>
