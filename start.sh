@@ -20,6 +20,7 @@ if ! (exec 3<>"/dev/tcp/127.0.0.1/$PORT") 2>/dev/null; then
 fi
 
 export MONO_IOMAP=all
+export TEMP=${TEMP:-/tmp}
 export MONO_EVENTLOG_TYPE=${MONO_EVENTLOG_TYPE:-local:$DATA/eventlog}
 [ -n "${DISPLAY:-}" ] || exec xvfb-run -a "$0" "$@"
 case "${1:-}" in

@@ -27,6 +27,7 @@ namespace Tests
 		{
 			Directory.CreateDirectory(DataDir);
 			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(DataDir, "config"));
+			Environment.SetEnvironmentVariable("TEMP", DataDir);
 			var listener = new TcpListener(IPAddress.Loopback, 0);
 			listener.Start();
 			Port = ((IPEndPoint)listener.LocalEndpoint).Port;

@@ -1,6 +1,4 @@
 using System;
-using System.Diagnostics;
-using System.Text;
 using System.Windows.Forms;
 using BelveTro;
 using Xunit;
@@ -38,14 +36,9 @@ namespace Tests
 		[Fact]
 		public void AnErrorIsReportedByMailWithTheUsersExplanation()
 		{
-			var smtp = Process.Start(new ProcessStartInfo("python3", "-u -m smtpd -n -c DebuggingServer 127.0.0.1:25")
-			{ UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true });
-			var mail = new StringBuilder();
-			smtp.OutputDataReceived += (s, e) => { lock (mail) mail.AppendLine(e.Data); };
-			smtp.BeginOutputReadLine();
-			try
+			string text;
+			using (var smtp = new Smtp())
 			{
-				System.Threading.Thread.Sleep(1000);
 				BelveTro.Exceptions.ExceptionHandler.InitializeExceptionHandler("FireStat");
 				ActiveCompany.CompanyID = 1;
 				var probe = new Form();
@@ -54,14 +47,8 @@ namespace Tests
 				UI.Drive(() => probe.ShowDialog(),
 					UI.On("BugSorryForm", f => { UI.SetText(f, "txtBug", "otvarao sam prozor"); UI.Click(f, "cmdOK"); }),
 					f => f.Close());
-				for (int i = 0; i < 50 && !mail.ToString().Contains("probna"); i++)
-					System.Threading.Thread.Sleep(100);
+				text = smtp.Mail("probna");
 			}
-			finally
-			{
-				smtp.Kill();
-			}
-			string text = mail.ToString();
 			Assert.Contains("To: <firestat-bugreport@bugreport.example>", text);
 			Assert.Contains("otvarao sam prozor", text);
 			Assert.Contains("probna pogre", text);

@@ -1,4 +1,4 @@
-using Common;
+using BelveTro.Common;
 using System.Windows.Forms;
 using Modules;
 using Infragistics.Win.UltraWinToolbars;

@@ -506,8 +506,10 @@ namespace IxnoDex
 		{
 			// load report data
 			da.GetReportiData(dsReporti, BelveTro.ActiveCompany.CompanyID);
+			// Other modules can ask for a refresh of the view under the name "Quadero".
+			ModuleManager.RegisterViewRefresh("Quadero", new ModuleManager.ModuleRefresh(RefreshQuadero));
 			// With no months listed, the tools keep the hidden state set in InitializeComponent.
-			// In that case the view refresh is not registered and the draw filter is not attached.
+			// In that case the draw filter is not attached.
 			if (grdReportiView.Rows.Count == 0)
 				return;
 
@@ -517,8 +519,6 @@ namespace IxnoDex
 			grdReportiView.ActiveRow = grdReportiView.Rows[selRow];
 			grdReportiView.ActiveRow.Selected = true;
 
-			// Other modules can ask for a refresh of the view under the name "Quadero".
-			ModuleManager.RegisterViewRefresh("Quadero", new ModuleManager.ModuleRefresh(RefreshQuadero));
 			SetButtonsState();
 
 			grdReportiView.DrawFilter = this;
@@ -758,7 +758,7 @@ namespace IxnoDex
 			// set, so that row is expected to exist with a report.
 			ReportiDS.ReportiRow r = (ReportiDS.ReportiRow)dsReporti.Reporti.Select("ReportMonth = '" + grdReportiView.ActiveRow.Cells["ReportMonth"].Value.ToString().Trim() + "'")[0];
 			byte[] file = r.Report;
-			FileStream fs = File.OpenWrite(exp2);
+			FileStream fs = File.Create(exp2);
 			fs.Write(file, 0, file.Length);
 			fs.Close();
 
@@ -912,7 +912,7 @@ namespace IxnoDex
 			string exp2 = temp + "\\" + BelveTro.ActiveCompany.Name + " HUZIP " + grdReportiView.ActiveRow.Cells["ReportMonth"].Value.ToString().Replace("/", "_").Trim() + ".zip";
 			ReportiDS.ReportiRow r = (ReportiDS.ReportiRow)dsReporti.Reporti.Select("ReportMonth = '" + grdReportiView.ActiveRow.Cells["ReportMonth"].Value.ToString().Trim() + "'")[0];
 			byte[] file = r.ReportHUZIP;
-			FileStream fs = File.OpenWrite(exp2);
+			FileStream fs = File.Create(exp2);
 			fs.Write(file, 0, file.Length);
 			fs.Close();
 
@@ -954,7 +954,7 @@ namespace IxnoDex
 
 			if (to == "" || subject == "" || message == "" || from == "" || smtp_server == "")
 			{
-				MessageBox.Show("Greška u slanju. Nema dovoljno informacija za slanje.\n\nProvjerite podatke:\nsmtp_server\nquadero_mail_to\nquadero_mail_subject\nquadero_mail_message\nquadero_mail_from\n\nu tablici master_company_parameters", "Export", MessageBoxButtons.OK, MessageBoxIcon.Information);
+				MessageBox.Show("Greška u slanju. Nema dovoljno informacija za slanje.\n\nProvjerite podatke:\nsmtp_server\nhuzip_mail_to\nhuzip_mail_subject\nhuzip_mail_message\nhuzip_mail_from\n\nu tablici master_company_parameters", "Export", MessageBoxButtons.OK, MessageBoxIcon.Information);
 			}
 			else
 			{
@@ -980,7 +980,7 @@ namespace IxnoDex
 
 		/// <summary>
 		/// All tools are shown first and then hidden as rules apply. With no active row nothing is
-		/// offered. A send tool is hidden until its report has been created.
+		/// offered. A send or save tool is hidden until its report has been created.
 		/// </summary>
 		private void SetButtonsState()
 		{
@@ -1003,9 +1003,9 @@ namespace IxnoDex
 			}
 
 			if (grdReportiView.ActiveRow.Cells["Created"].Value == DBNull.Value)
-				toolbar.Tools["sendmail"].SharedProps.Visible = false;
+				toolbar.Tools["sendmail"].SharedProps.Visible = toolbar.Tools["file_quadero"].SharedProps.Visible = false;
 			if (grdReportiView.ActiveRow.Cells["CreatedHUZIP"].Value == DBNull.Value)
-				toolbar.Tools["sendmailHUZIP"].SharedProps.Visible = false;
+				toolbar.Tools["sendmailHUZIP"].SharedProps.Visible = toolbar.Tools["file_huzip"].SharedProps.Visible = false;
 		}
 
 		private void SaveFileQUADERO()
@@ -1018,12 +1018,12 @@ namespace IxnoDex
 			string exp2 = temp + "\\" + BelveTro.ActiveCompany.Name + " QUADERO " + grdReportiView.ActiveRow.Cells["ReportMonth"].Value.ToString().Replace("/", "_").Trim() + ".zip";
 			ReportiDS.ReportiRow r = (ReportiDS.ReportiRow)dsReporti.Reporti.Select("ReportMonth = '" + grdReportiView.ActiveRow.Cells["ReportMonth"].Value.ToString().Trim() + "'")[0];
 			byte[] file = r.Report;
-			FileStream fs = File.OpenWrite(exp2);
+			FileStream fs = File.Create(exp2);
 			fs.Write(file, 0, file.Length);
 			fs.Close();
 
 			// save as...
-			saveFileDialog.FileName = exp2;
+			saveFileDialog.FileName = exp2.Substring(exp2.LastIndexOf("\\") + 1);
 			if (saveFileDialog.ShowDialog() == DialogResult.OK)
 			{
 				// An existing file at the chosen target is overwritten.
@@ -1044,12 +1044,12 @@ namespace IxnoDex
 			string exp2 = temp + "\\" + BelveTro.ActiveCompany.Name + " HUZIP " + grdReportiView.ActiveRow.Cells["ReportMonth"].Value.ToString().Replace("/", "_").Trim() + ".zip";
 			ReportiDS.ReportiRow r = (ReportiDS.ReportiRow)dsReporti.Reporti.Select("ReportMonth = '" + grdReportiView.ActiveRow.Cells["ReportMonth"].Value.ToString().Trim() + "'")[0];
 			byte[] file = r.ReportHUZIP;
-			FileStream fs = File.OpenWrite(exp2);
+			FileStream fs = File.Create(exp2);
 			fs.Write(file, 0, file.Length);
 			fs.Close();
 
 			// save as...
-			saveFileDialog.FileName = exp2;
+			saveFileDialog.FileName = exp2.Substring(exp2.LastIndexOf("\\") + 1);
 			if (saveFileDialog.ShowDialog() == DialogResult.OK)
 			{
 				File.Copy(exp2, saveFileDialog.FileName, true);

@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.IO;
 using ICSharpCode.SharpZipLib.Zip;
-using ICSharpCode.SharpZipLib.Checksums;
+using ICSharpCode.SharpZipLib.Checksum;
  
 namespace IxnoDex
 {
@@ -16,7 +16,7 @@ namespace IxnoDex
 		private static ICSharpCode.SharpZipLib.Zip.ZipInputStream zipInputStream = null;
 		private static ICSharpCode.SharpZipLib.Zip.ZipOutputStream zipOutputStream = null;
 		private static ICSharpCode.SharpZipLib.Zip.ZipEntry zipEntry = null;
-		private static ICSharpCode.SharpZipLib.Checksums.Crc32 crc = null;
+		private static ICSharpCode.SharpZipLib.Checksum.Crc32 crc = null;
 
 		public static string Compress(string FileName)
 		{

@@ -22,5 +22,195 @@ CREATE TABLE [dbo].[test_PROIZVODI] (
 	CONSTRAINT [FK_test_PROIZVODI_KATEGORIJE] FOREIGN KEY ([KategorijaID]) REFERENCES [dbo].[test_KATEGORIJE] ([KategorijaID])
 )
 GO
+-- 014_IxnoDex
+CREATE TABLE [dbo].[quadero_REPORTI] (
+	[ReportID] [int] IDENTITY (1, 1) NOT NULL,
+	[CompanyID] [int] NOT NULL,
+	[ReportMonth] [varchar] (7) NOT NULL,
+	[TotalSongs] [int] NULL,
+	[EditedSongs] [int] NULL,
+	[CreatorID] [int] NULL,
+	[Created] [datetime] NULL,
+	[SenderID] [int] NULL,
+	[Send] [datetime] NULL,
+	[Report] [image] NULL,
+	[CreatorHUZIPID] [int] NULL,
+	[CreatedHUZIP] [datetime] NULL,
+	[SenderHUZIPID] [int] NULL,
+	[SendHUZIP] [datetime] NULL,
+	[ReportHUZIP] [image] NULL,
+	CONSTRAINT [PK_quadero_REPORTI] PRIMARY KEY CLUSTERED ([ReportID]),
+	CONSTRAINT [UQ_quadero_REPORTI_ReportMonth] UNIQUE ([CompanyID], [ReportMonth]),
+	CONSTRAINT [FK_quadero_REPORTI_company] FOREIGN KEY ([CompanyID]) REFERENCES [dbo].[master_company] ([CompanyID])
+)
+GO
+CREATE PROCEDURE [dbo].[quadero_GetReporti]
+	@CompanyID int
+AS
+	SELECT r.ReportID, r.CompanyID, r.ReportMonth, r.TotalSongs, r.EditedSongs,
+		r.CreatorID, ISNULL(uc.Ime, uc.Login) AS CreatorName, r.Created, r.SenderID, ISNULL(us.Ime, us.Login) AS SenderName, r.Send,
+		r.CreatorHUZIPID, ISNULL(uch.Ime, uch.Login) AS CreatorHUZIPName, r.CreatedHUZIP,
+		r.SenderHUZIPID, ISNULL(ush.Ime, ush.Login) AS SenderHUZIPName, r.SendHUZIP
+	FROM quadero_REPORTI r
+		LEFT JOIN Users uc ON uc.UserID = r.CreatorID
+		LEFT JOIN Users us ON us.UserID = r.SenderID
+		LEFT JOIN Users uch ON uch.UserID = r.CreatorHUZIPID
+		LEFT JOIN Users ush ON ush.UserID = r.SenderHUZIPID
+	WHERE r.CompanyID = @CompanyID
+	UNION ALL
+	SELECT NULL, @CompanyID, m.ReportMonth,
+		(SELECT COUNT(*) FROM quadero_DJELA_EMISIJE de INNER JOIN quadero_EMISIJE e ON e.EmisijaID = de.EmisijaID
+			WHERE e.CompanyID = @CompanyID AND CONVERT(varchar(7), e.Pocetak, 111) = m.ReportMonth),
+		(SELECT COUNT(*) FROM quadero_DJELA_EMISIJE de INNER JOIN quadero_EMISIJE e ON e.EmisijaID = de.EmisijaID
+			WHERE e.CompanyID = @CompanyID AND CONVERT(varchar(7), e.Pocetak, 111) = m.ReportMonth
+				AND de.DjeloID IN (SELECT DjeloID FROM quadero_SUBJEKTI_DJELA)),
+		NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL
+	FROM (SELECT DISTINCT CONVERT(varchar(7), Pocetak, 111) AS ReportMonth FROM quadero_EMISIJE WHERE CompanyID = @CompanyID) m
+GO
+CREATE PROCEDURE [dbo].[quadero_GetReport]
+	@ReportID int
+AS
+	SELECT Report FROM quadero_REPORTI WHERE ReportID = @ReportID
+GO
+CREATE PROCEDURE [dbo].[quadero_GetReportHUZIP]
+	@ReportID int
+AS
+	SELECT ReportHUZIP FROM quadero_REPORTI WHERE ReportID = @ReportID
+GO
+CREATE PROCEDURE [dbo].[quadero_UpdateReportiRow]
+	@CompanyID int,
+	@ReportMonth varchar(7),
+	@TotalSongs int = NULL,
+	@EditedSongs int = NULL,
+	@CreatorID int = NULL,
+	@Created datetime = NULL,
+	@SenderID int = NULL,
+	@Send datetime = NULL,
+	@Report image = NULL,
+	@CreatorHUZIPID int = NULL,
+	@CreatedHUZIP datetime = NULL,
+	@SenderHUZIPID int = NULL,
+	@SendHUZIP datetime = NULL,
+	@ReportHUZIP image = NULL
+AS
+	UPDATE quadero_REPORTI SET TotalSongs = @TotalSongs, EditedSongs = @EditedSongs, CreatorID = @CreatorID, Created = @Created,
+		SenderID = @SenderID, Send = @Send, Report = @Report, CreatorHUZIPID = @CreatorHUZIPID, CreatedHUZIP = @CreatedHUZIP,
+		SenderHUZIPID = @SenderHUZIPID, SendHUZIP = @SendHUZIP, ReportHUZIP = @ReportHUZIP
+	WHERE CompanyID = @CompanyID AND ReportMonth = @ReportMonth
+	IF @@ROWCOUNT = 0
+		INSERT INTO quadero_REPORTI (CompanyID, ReportMonth, TotalSongs, EditedSongs, CreatorID, Created, SenderID, Send, Report,
+			CreatorHUZIPID, CreatedHUZIP, SenderHUZIPID, SendHUZIP, ReportHUZIP)
+		VALUES (@CompanyID, @ReportMonth, @TotalSongs, @EditedSongs, @CreatorID, @Created, @SenderID, @Send, @Report,
+			@CreatorHUZIPID, @CreatedHUZIP, @SenderHUZIPID, @SendHUZIP, @ReportHUZIP)
+GO
+CREATE PROCEDURE [dbo].[quadero_GetHUZIPReportData]
+	@CompanyID int,
+	@Mjesec int,
+	@Godina int
+AS
+	SELECT de.Pocetak, de.DjeloID, ISNULL(d.NazivDjela, '') AS NazivDjela, ISNULL(d.Izvodjac, '') AS Izvodjac
+	FROM quadero_DJELA_EMISIJE de
+		INNER JOIN quadero_EMISIJE e ON e.EmisijaID = de.EmisijaID
+		INNER JOIN quadero_DJELA d ON d.DjeloID = de.DjeloID
+	WHERE e.CompanyID = @CompanyID AND MONTH(e.Pocetak) = @Mjesec AND YEAR(e.Pocetak) = @Godina
+	ORDER BY de.Pocetak
+GO
+CREATE PROCEDURE [dbo].[quadero_Export_Svojstva]
+	@CompanyID int,
+	@Pocetak datetime,
+	@Zavrsetak datetime
+AS
+	SELECT SvojstvoID, Kod, NazivSvojstva FROM quadero_SVOJSTVA
+GO
+CREATE PROCEDURE [dbo].[quadero_Export_Subjekti]
+	@CompanyID int,
+	@Pocetak datetime,
+	@Zavrsetak datetime
+AS
+	SELECT SubjektID, QuaderoID, Prezime, Ime, ImeInicijal, PrezimeIncijal, UmjetnickoIme FROM quadero_SUBJEKTI
+	WHERE SubjektID IN (SELECT sd.SubjektID FROM quadero_SUBJEKTI_DJELA sd
+			INNER JOIN quadero_DJELA_EMISIJE de ON de.DjeloID = sd.DjeloID
+			INNER JOIN quadero_EMISIJE e ON e.EmisijaID = de.EmisijaID
+			WHERE e.CompanyID = @CompanyID AND e.Pocetak BETWEEN @Pocetak AND @Zavrsetak)
+		OR SubjektID IN (SELECT UrednikID FROM quadero_EMISIJE WHERE CompanyID = @CompanyID AND Pocetak BETWEEN @Pocetak AND @Zavrsetak)
+		OR SubjektID IN (SELECT GlavniUrednikID FROM quadero_EMISIJE WHERE CompanyID = @CompanyID AND Pocetak BETWEEN @Pocetak AND @Zavrsetak)
+GO
+CREATE PROCEDURE [dbo].[quadero_Export_Izdavaci]
+	@CompanyID int,
+	@Pocetak datetime,
+	@Zavrsetak datetime
+AS
+	SELECT IzdavacID, Naziv FROM quadero_IZDAVACI
+	WHERE IzdavacID IN (SELECT i.IzdavacID FROM quadero_IZDANJA i
+		INNER JOIN quadero_DJELA d ON d.IzdanjeID = i.IzdanjeID
+		INNER JOIN quadero_DJELA_EMISIJE de ON de.DjeloID = d.DjeloID
+		INNER JOIN quadero_EMISIJE e ON e.EmisijaID = de.EmisijaID
+		WHERE e.CompanyID = @CompanyID AND e.Pocetak BETWEEN @Pocetak AND @Zavrsetak)
+GO
+CREATE PROCEDURE [dbo].[quadero_Export_Izdanja]
+	@CompanyID int,
+	@Pocetak datetime,
+	@Zavrsetak datetime
+AS
+	SELECT IzdanjeID, Naziv, KataloskiBroj, IzdavacID, ISRC FROM quadero_IZDANJA
+	WHERE IzdanjeID IN (SELECT d.IzdanjeID FROM quadero_DJELA d
+		INNER JOIN quadero_DJELA_EMISIJE de ON de.DjeloID = d.DjeloID
+		INNER JOIN quadero_EMISIJE e ON e.EmisijaID = de.EmisijaID
+		WHERE e.CompanyID = @CompanyID AND e.Pocetak BETWEEN @Pocetak AND @Zavrsetak)
+GO
+CREATE PROCEDURE [dbo].[quadero_Export_Djela]
+	@CompanyID int,
+	@Pocetak datetime,
+	@Zavrsetak datetime
+AS
+	SELECT DjeloID, QuaderoID, NazivDjela, Trajanje, Zanr, ISWC, IzdanjeID FROM quadero_DJELA
+	WHERE DjeloID IN (SELECT de.DjeloID FROM quadero_DJELA_EMISIJE de
+		INNER JOIN quadero_EMISIJE e ON e.EmisijaID = de.EmisijaID
+		WHERE e.CompanyID = @CompanyID AND e.Pocetak BETWEEN @Pocetak AND @Zavrsetak)
+GO
+CREATE PROCEDURE [dbo].[quadero_Export_SubjektiDjela]
+	@CompanyID int,
+	@Pocetak datetime,
+	@Zavrsetak datetime
+AS
+	SELECT SubjektID, SvojstvoID, DjeloID FROM quadero_SUBJEKTI_DJELA
+	WHERE DjeloID IN (SELECT de.DjeloID FROM quadero_DJELA_EMISIJE de
+		INNER JOIN quadero_EMISIJE e ON e.EmisijaID = de.EmisijaID
+		WHERE e.CompanyID = @CompanyID AND e.Pocetak BETWEEN @Pocetak AND @Zavrsetak)
+GO
+CREATE PROCEDURE [dbo].[quadero_Export_Emisije]
+	@CompanyID int,
+	@Pocetak datetime,
+	@Zavrsetak datetime
+AS
+	SELECT EmisijaID, Naziv, Domaca, Pocetak, Zavrsetak, UrednikID, GlavniUrednikID FROM quadero_EMISIJE
+	WHERE CompanyID = @CompanyID AND Pocetak BETWEEN @Pocetak AND @Zavrsetak
+	ORDER BY Pocetak
+GO
+CREATE PROCEDURE [dbo].[quadero_Export_DjelaEmisije]
+	@CompanyID int,
+	@Pocetak datetime,
+	@Zavrsetak datetime
+AS
+	SELECT de.EmisijaID, de.DjeloID, de.Pocetak, de.Trajanje FROM quadero_DJELA_EMISIJE de
+		INNER JOIN quadero_EMISIJE e ON e.EmisijaID = de.EmisijaID
+	WHERE e.CompanyID = @CompanyID AND e.Pocetak BETWEEN @Pocetak AND @Zavrsetak
+	ORDER BY de.EmisijaID, de.RBR
+GO
+INSERT INTO [dbo].[master_company_parameters] ([CompanyID], [ParamKey], [ParamValue]) VALUES (1, 'quadero_adresa', 'Ulica 1, Zagreb')
+INSERT INTO [dbo].[master_company_parameters] ([CompanyID], [ParamKey], [ParamValue]) VALUES (1, 'quadero_pravna_osoba', 'Radio stanica d.o.o.')
+INSERT INTO [dbo].[master_company_parameters] ([CompanyID], [ParamKey], [ParamValue]) VALUES (1, 'quadero_prijavitelj', 'Urednik programa')
+INSERT INTO [dbo].[master_company_parameters] ([CompanyID], [ParamKey], [ParamValue]) VALUES (1, 'quadero_mail_to', 'quadero@localhost')
+INSERT INTO [dbo].[master_company_parameters] ([CompanyID], [ParamKey], [ParamValue]) VALUES (1, 'quadero_mail_subject', 'Izvjestaj QUADERO %RADIO% %MJESEC%')
+INSERT INTO [dbo].[master_company_parameters] ([CompanyID], [ParamKey], [ParamValue]) VALUES (1, 'quadero_mail_message', 'U privitku je izvjestaj postaje %RADIO% za mjesec %MJESEC%. Prijavitelj: %KORISNIK%')
+INSERT INTO [dbo].[master_company_parameters] ([CompanyID], [ParamKey], [ParamValue]) VALUES (1, 'quadero_mail_display', 'Radio stanica')
+INSERT INTO [dbo].[master_company_parameters] ([CompanyID], [ParamKey], [ParamValue]) VALUES (1, 'quadero_mail_reply', 'radio@localhost')
+INSERT INTO [dbo].[master_company_parameters] ([CompanyID], [ParamKey], [ParamValue]) VALUES (1, 'huzip_mail_to', 'huzip@localhost')
+INSERT INTO [dbo].[master_company_parameters] ([CompanyID], [ParamKey], [ParamValue]) VALUES (1, 'huzip_mail_subject', 'Izvjestaj HUZIP %RADIO% %MJESEC%')
+INSERT INTO [dbo].[master_company_parameters] ([CompanyID], [ParamKey], [ParamValue]) VALUES (1, 'huzip_mail_message', 'U privitku je izvjestaj postaje %RADIO% za mjesec %MJESEC%. Prijavitelj: %KORISNIK%')
+INSERT INTO [dbo].[master_company_parameters] ([CompanyID], [ParamKey], [ParamValue]) VALUES (1, 'huzip_mail_from', 'radio@localhost')
+INSERT INTO [dbo].[master_company_parameters] ([CompanyID], [ParamKey], [ParamValue]) VALUES (1, 'huzip_mail_display', 'Radio stanica')
+INSERT INTO [dbo].[master_company_parameters] ([CompanyID], [ParamKey], [ParamValue]) VALUES (1, 'huzip_mail_reply', 'radio@localhost')
+GO
 UPDATE [dbo].[system_PARAMETERS] SET [ParamValue] = '4' WHERE [ParamKey] = 'db_version'
 GO
