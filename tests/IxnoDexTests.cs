@@ -217,7 +217,9 @@ namespace Tests
 			Emisija(new DateTime(2031, 9, 10, 8, 0, 0), Djelo("Ritam", "Bend"));
 			ModuleManager.RefreshModuleView("Quadero", null);
 			Mjesec("2031/09");
+			Assert.False(Visible("file_quadero") || Visible("file_huzip"));
 			Tool("export");
+			Assert.True(Visible("file_quadero") && !Visible("file_huzip"));
 			string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".zip");
 			// Mono's save dialog: the name offered, then the path typed over it and Save
 			Tool("file_quadero", f =>
@@ -230,6 +232,79 @@ namespace Tests
 						((Button)c).PerformClick();
 			});
 			Assert.Equal((byte[])Report("Report", "2031/09"), File.ReadAllBytes(file));
+			Assert.Empty(Directory.GetFiles(Environment.GetEnvironmentVariable("TEMP"), "*QUADERO*"));
+		}
+
+		[Fact]
+		public void XmlDescribesTheShowsOfTheMonthAndTheirSongs()
+		{
+			NewCompany();
+			int c = Convert.ToInt32(Scalar("SELECT SvojstvoID FROM quadero_SVOJSTVA WHERE Kod = 'C'"));
+			int autor = Convert.ToInt32(Scalar("INSERT INTO quadero_SUBJEKTI (Prezime, Ime, QuaderoID) VALUES (N'Horvat', N'Ivan', 777); SELECT SCOPE_IDENTITY()"));
+			int urednik = Convert.ToInt32(Scalar("INSERT INTO quadero_SUBJEKTI (Prezime, Ime) VALUES (N'Kovač', N'Ana'); SELECT SCOPE_IDENTITY()"));
+			int izdavac = Convert.ToInt32(Scalar("INSERT INTO quadero_IZDAVACI (Naziv) VALUES (N'Diskografska kuća'); SELECT SCOPE_IDENTITY()"));
+			int izdanje = Convert.ToInt32(Scalar("INSERT INTO quadero_IZDANJA (Naziv, KataloskiBroj, IzdavacID) VALUES (N'Album', 'CD-1', @p0); SELECT SCOPE_IDENTITY()", izdavac));
+			int djelo = Djelo("Ritam", "Bend");
+			Scalar("UPDATE quadero_DJELA SET QuaderoID = 555, ISWC = 'T-1', IzdanjeID = @p0 WHERE DjeloID = @p1", izdanje, djelo);
+			Scalar("INSERT INTO quadero_SUBJEKTI_DJELA (SubjektID, SvojstvoID, DjeloID) VALUES (@p0, @p1, @p2)", autor, c, djelo);
+			int drugo = Djelo("Kiša", "Bend");
+			int emisija = Emisija(new DateTime(2031, 10, 5, 8, 0, 0), djelo, drugo, djelo);
+			Scalar("UPDATE quadero_EMISIJE SET UrednikID = @p0 WHERE EmisijaID = @p1", urednik, emisija);
+			ModuleManager.RefreshModuleView("Quadero", null);
+			Assert.Equal("3 / 2", Mjesec("2031/10").Cells["Pjesama"].Value);
+			Tool("export");
+
+			XmlDocument xml = new XmlDocument();
+			xml.LoadXml(Unzip(Report("Report", "2031/10")));
+			Func<string, string> x = path => xml.SelectSingleNode("/prijavaPrograma/" + path).Value;
+			Assert.Equal(ActiveCompany.Name, x("postaja/naziv/text()"));
+			Assert.Equal("Ulica 1, Zagreb", x("postaja/adresa/text()"));
+			Assert.Equal("2031-10-31", x("period/@datumDo"));
+			Assert.Equal("PT1H0M0S", x("period/emisija/opisEmisije/trajanje/text()"));
+			Assert.Equal("Ana", x("period/emisija/opisEmisije/urednik/ime/text()"));
+			Assert.Equal(3, xml.SelectNodes("//emitiranjeDjela").Count);
+			string prvo = "period/emisija/emitiranjeDjela[1]/";
+			Assert.Equal("555", x(prvo + "djelo/indexDjela[@indexBase='2']/@indexValue"));
+			Assert.Equal("PT0H3M35S", x(prvo + "djelo/@trajanje"));
+			Assert.Equal("POP", x(prvo + "djelo/@zanr"));
+			Assert.Equal("777", x(prvo + "djelo/subjekt[@svojstvo='C']/indexSubjekta[@indexBase='2']/@indexValue"));
+			Assert.Equal("H", x(prvo + "djelo/subjekt/prezime/@inicijal"));
+			Assert.Equal("Diskografska kuća", x(prvo + "djelo/izdanje/izdavac/text()"));
+			// each play of the song in the show, a play under a second as one second
+			Assert.Equal(2, xml.SelectNodes("/prijavaPrograma/" + prvo + "izvodenje[@trajanje='PT0H0M1S']").Count);
+			Assert.Equal(drugo.ToString(), x("period/emisija/emitiranjeDjela[2]/djelo/indexDjela[@indexBase='1']/@indexValue"));
+
+			// the month's shows gone: its stored report stays listed, and no new one is made
+			Scalar("DELETE FROM quadero_EMISIJE WHERE EmisijaID = @p0", emisija);
+			ModuleManager.RefreshModuleView("Quadero", null);
+			Mjesec("2031/10");
+			Tool("export", Message("Dokument se ne moze kreirati"));
+		}
+
+		[Fact]
+		public void HuzipListsEachPlayOfTheMonthOnALine()
+		{
+			NewCompany();
+			int djelo = Djelo("Ritam", "Bend");
+			int tisina = Convert.ToInt32(Scalar("INSERT INTO quadero_DJELA (NazivDjela, Trajanje) VALUES (N'Tišina', 1000); SELECT SCOPE_IDENTITY()"));
+			Emisija(new DateTime(2031, 12, 10, 8, 0, 0), djelo, tisina);
+			Emisija(new DateTime(2032, 1, 10, 8, 0, 0), djelo);
+			Emisija(new DateTime(2032, 2, 10, 8, 0, 0));
+			ModuleManager.RefreshModuleView("Quadero", null);
+			Mjesec("2031/12");
+			Tool("exportHUZIP");
+			Assert.Equal("2031-12-10 08:00:00.250|" + djelo + "|Ritam|Bend\n2031-12-10 08:01:00.250|" + tisina + "|Tišina|\n",
+				Unzip(Report("ReportHUZIP", "2031/12")).Replace("\r", ""));
+
+			// sending names the HUZIP settings it lacks
+			ActiveCompany.Parameters.SetValue("huzip_mail_to", "");
+			Tool("sendmailHUZIP", Message("huzip_mail_to"));
+			Assert.Equal(DBNull.Value, Report("SendHUZIP", "2031/12"));
+
+			// a month whose shows have no songs
+			Mjesec("2032/02");
+			Tool("exportHUZIP", Message("Dokument se ne moze kreirati"));
+			Assert.Null(Report("ReportID", "2032/02"));
 		}
 
 	}
