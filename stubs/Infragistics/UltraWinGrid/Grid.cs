@@ -425,6 +425,8 @@ namespace Infragistics.Win.UltraWinGrid
 			if (now.Count == selected.Count && now.TrueForAll(selected.Contains)) return;
 			selected.Clear();
 			selected.AddRange(now);
+			// a row clicked is active before it is selected
+			if (now.Count == 1 && ActiveRow != now[0]) { callbacks++; try { SetActive(now[0], true); } finally { callbacks--; } }
 			if (AfterSelectChange != null) AfterSelectChange(this, new AfterSelectChangeEventArgs(typeof(UltraGridRow)));
 		}
 
