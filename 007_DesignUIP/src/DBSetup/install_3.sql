@@ -216,5 +216,64 @@ INSERT INTO [dbo].[log_PlayItemTypes] ([Code], [Naziv], [Ikona], [Boja]) VALUES 
 INSERT INTO [dbo].[system_PARAMETERS] ([ParamKey], [ParamValue]) VALUES ('log_auto_import', '0')
 INSERT INTO [dbo].[system_PARAMETERS] ([ParamKey], [ParamValue]) VALUES ('log_last_auto_import', '2000-01-01')
 GO
+-- 012_ReklameModule
+CREATE TABLE [dbo].[reklame_AGENCIJE] (
+	[AgencyID] [int] IDENTITY (1, 1) NOT NULL,
+	[Agency] [nvarchar] (100) NOT NULL,
+	CONSTRAINT [PK_reklame_AGENCIJE] PRIMARY KEY CLUSTERED ([AgencyID])
+)
+GO
+CREATE TABLE [dbo].[reklame_KLIJENTI] (
+	[ClientID] [int] IDENTITY (1, 1) NOT NULL,
+	[ClientName] [nvarchar] (100) NOT NULL,
+	CONSTRAINT [PK_reklame_KLIJENTI] PRIMARY KEY CLUSTERED ([ClientID])
+)
+GO
+CREATE TABLE [dbo].[reklame_SPOTOVI] (
+	[SpotID] [int] IDENTITY (1, 1) NOT NULL,
+	[SpotTitle] [nvarchar] (255) NOT NULL,
+	[SpotDuration] [int] NOT NULL DEFAULT (0),
+	[ClientID] [int] NULL,
+	[AgencyID] [int] NULL,
+	CONSTRAINT [PK_reklame_SPOTOVI] PRIMARY KEY CLUSTERED ([SpotID]),
+	CONSTRAINT [FK_reklame_SPOTOVI_KLIJENTI] FOREIGN KEY ([ClientID]) REFERENCES [dbo].[reklame_KLIJENTI] ([ClientID]),
+	CONSTRAINT [FK_reklame_SPOTOVI_AGENCIJE] FOREIGN KEY ([AgencyID]) REFERENCES [dbo].[reklame_AGENCIJE] ([AgencyID])
+)
+GO
+CREATE PROCEDURE [dbo].[reklame_GetBrowseSpotovi]
+	@StartDateTime datetime,
+	@EndDateTime datetime,
+	@CompanyID int,
+	@SpotID int,
+	@AgencyID int,
+	@ClientID int
+AS
+	SELECT l.CompanyID, l.PlaybackTime, l.Length, s.SpotID, s.SpotTitle, s.SpotDuration, s.ClientID, s.AgencyID,
+		k.ClientName, a.Agency
+	FROM log_NormalizedLog l
+		INNER JOIN log_Titles t ON t.TitleID = l.TitleID
+		INNER JOIN log_Paths p ON p.PathID = l.PathID
+		INNER JOIN reklame_SPOTOVI s ON s.SpotTitle = t.Title
+		LEFT JOIN reklame_KLIJENTI k ON k.ClientID = s.ClientID
+		LEFT JOIN reklame_AGENCIJE a ON a.AgencyID = s.AgencyID
+	WHERE l.EventType = 200 AND ISNULL(p.OverrideType, p.Type) = 'R'
+		AND l.PlaybackTime >= @StartDateTime AND l.PlaybackTime < @EndDateTime
+		AND (@CompanyID = -1 OR l.CompanyID = @CompanyID)
+		AND (@SpotID = -1 OR s.SpotID = @SpotID)
+		AND (@AgencyID = -1 OR s.AgencyID = @AgencyID)
+		AND (@ClientID = -1 OR s.ClientID = @ClientID)
+	ORDER BY l.PlaybackTime
+GO
+CREATE PROCEDURE [dbo].[reklame_GetSpotoviIzLogova]
+AS
+	SELECT t.Title AS SpotTitle, MAX(l.Length) AS SpotDuration
+	FROM log_NormalizedLog l
+		INNER JOIN log_Titles t ON t.TitleID = l.TitleID
+		INNER JOIN log_Paths p ON p.PathID = l.PathID
+	WHERE l.EventType = 200 AND ISNULL(p.OverrideType, p.Type) = 'R'
+		AND NOT EXISTS (SELECT * FROM reklame_SPOTOVI s WHERE s.SpotTitle = t.Title)
+	GROUP BY t.Title
+	ORDER BY t.Title
+GO
 UPDATE [dbo].[system_PARAMETERS] SET [ParamValue] = '3' WHERE [ParamKey] = 'db_version'
 GO

@@ -367,6 +367,9 @@ namespace ReklameModule.UI
 		{
 			// The entity case keys must match the ButtonTool keys created in InitializeComponent.
 			// If a tool is renamed, its click no longer reaches a case.
+			// A tool's category names its tab: the tab is opened first, which builds its browse form.
+			if (e.Tool.SharedProps.Category != null && tabReklame.Tabs.Exists(e.Tool.SharedProps.Category.ToLower()))
+				tabReklame.SelectedTab = tabReklame.Tabs[e.Tool.SharedProps.Category.ToLower()];
 			switch (e.Tool.Key)
 			{
                 #region Spot
@@ -439,6 +442,9 @@ namespace ReklameModule.UI
                     _frmAgencije = new BelveTro.Common.UI.GenericBrowseForm(_agencijeController);
                     _frmAgencije.OnToolChange += new BelveTro.Common.UI.GenericBrowseForm.ToolChange(GenericBrowse_OnToolChange);
                     _frmAgencije.UseAsChooser = false;
+                    _frmAgencije.CanNewItem = BelveTro.Context.User.HasKey("stat_reklame_agencija_new");
+                    _frmAgencije.CanEditItem = BelveTro.Context.User.HasKey("stat_reklame_agencija_edit");
+                    _frmAgencije.CanDeleteItem = BelveTro.Context.User.HasKey("stat_reklame_agencija_del");
                     BelveTro.UI.FormUtils.ReplaceControl(panelAgencije, _frmAgencije);
                     _isAgencijeLoaded = true;
                 }
@@ -451,6 +457,9 @@ namespace ReklameModule.UI
                     _frmKlijenti = new BelveTro.Common.UI.GenericBrowseForm(_klijentiController);
                     _frmKlijenti.OnToolChange += new BelveTro.Common.UI.GenericBrowseForm.ToolChange(GenericBrowse_OnToolChange);
                     _frmKlijenti.UseAsChooser = false;
+                    _frmKlijenti.CanNewItem = BelveTro.Context.User.HasKey("stat_reklame_klijent_new");
+                    _frmKlijenti.CanEditItem = BelveTro.Context.User.HasKey("stat_reklame_klijent_edit");
+                    _frmKlijenti.CanDeleteItem = BelveTro.Context.User.HasKey("stat_reklame_klijent_del");
                     BelveTro.UI.FormUtils.ReplaceControl(panelKlijenti, _frmKlijenti);
                     _isKlijentiLoaded = true;
                 }
@@ -463,6 +472,9 @@ namespace ReklameModule.UI
                     _frmSpotovi = new BelveTro.Common.UI.GenericBrowseForm(_spotoviController);
                     _frmSpotovi.OnToolChange += new BelveTro.Common.UI.GenericBrowseForm.ToolChange(GenericBrowse_OnToolChange);
                     _frmSpotovi.UseAsChooser = false;
+                    _frmSpotovi.CanNewItem = BelveTro.Context.User.HasKey("stat_reklame_spot_new");
+                    _frmSpotovi.CanEditItem = BelveTro.Context.User.HasKey("stat_reklame_spot_edit");
+                    _frmSpotovi.CanDeleteItem = BelveTro.Context.User.HasKey("stat_reklame_spot_del");
                     BelveTro.UI.FormUtils.ReplaceControl(panelSpotovi, _frmSpotovi);
                     _isSpotoviLoaded = true;
                 }
