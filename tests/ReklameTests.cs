@@ -6,7 +6,9 @@ using System.Reflection;
 using System.Windows.Forms;
 using BelveTro;
 using CrystalDecisions.CrystalReports.Engine;
+using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinGrid;
+using Infragistics.Win.UltraWinSchedule;
 using Infragistics.Win.UltraWinToolbars;
 using Modules;
 using ReklameModule.Data;
@@ -171,7 +173,6 @@ namespace Tests
 
 			Tool(m, "deleteSpot", f => Press(f, "No"));
 			Assert.Equal(1, Scalar("SELECT COUNT(*) FROM reklame_SPOTOVI WHERE SpotID = @p0", spot));
-			UI.SetText(frmSpotovi, "txtTrazilica", tag);
 			Tool(m, "deleteSpot", f => Press(f, "Yes"));
 			Tool(m, "deleteAgencija", f => Press(f, "Yes"));
 			Assert.Equal(0, Scalar("SELECT COUNT(*) FROM reklame_SPOTOVI WHERE SpotID = @p0", spot));
@@ -192,6 +193,7 @@ namespace Tests
 				IModule m = View();
 				UltraToolbarsManager tools = m.Controller.Tools;
 				Assert.False(tools.Tools["newSpot"].SharedProps.Visible);
+				// the tool opens its tab and shows no dialog
 				Tool(m, "editAgencija");
 				Assert.True(tools.Tools["newAgencija"].SharedProps.Visible);
 				Assert.False(tools.Tools["editAgencija"].SharedProps.Visible);
@@ -216,10 +218,10 @@ namespace Tests
 			Tool(m, "Dokaznice",
 				f =>
 				{
-					Assert.Equal(1, UI.Find<Infragistics.Win.UltraWinEditors.UltraOptionSet>(f, "optCompany").CheckedIndex);
-					UI.Find<Infragistics.Win.UltraWinSchedule.UltraCalendarCombo>(f, "dteFrom").Value = new DateTime(2024, 5, 1);
-					UI.Find<Infragistics.Win.UltraWinSchedule.UltraCalendarCombo>(f, "dteTo").Value = new DateTime(2024, 5, 7);
-					UI.Find<Infragistics.Win.UltraWinEditors.UltraOptionSet>(f, "opt").CheckedIndex = 1;
+					Assert.Equal(1, UI.Find<UltraOptionSet>(f, "optCompany").CheckedIndex);
+					UI.Find<UltraCalendarCombo>(f, "dteFrom").Value = new DateTime(2024, 5, 1);
+					UI.Find<UltraCalendarCombo>(f, "dteTo").Value = new DateTime(2024, 5, 7);
+					UI.Find<UltraOptionSet>(f, "opt").CheckedIndex = 1;
 					DropDown(f, "cmbKlijent");
 				},
 				Choose("Klijent " + tag),
@@ -235,13 +237,13 @@ namespace Tests
 					Assert.Equal("Klijent " + tag, report.ParameterFields["Tvrtka"].CurrentValues[0].Value);
 					Assert.Equal("Postaja " + tag, report.ParameterFields["MasterCompany"].CurrentValues[0].Value);
 					Assert.Equal("07.05.2024", report.ParameterFields["To"].CurrentValues[0].Value);
-					UI.Find<Infragistics.Win.UltraWinEditors.UltraOptionSet>(f, "optCompany").CheckedIndex = 0;
+					UI.Find<UltraOptionSet>(f, "optCompany").CheckedIndex = 0;
 					f.Close();
 				});
 			Assert.Equal(0, ActiveCompany.Parameters.GetValue("DokazniceOption", typeof(int)));
 			Tool(m, "Dokaznice", f =>
 			{
-				Assert.Equal(0, UI.Find<Infragistics.Win.UltraWinEditors.UltraOptionSet>(f, "optCompany").CheckedIndex);
+				Assert.Equal(0, UI.Find<UltraOptionSet>(f, "optCompany").CheckedIndex);
 				f.Close();
 			});
 		}
