@@ -122,6 +122,9 @@ namespace Tests
 			return new StreamReader(z).ReadToEnd();
 		}
 
+		/// <summary>
+		/// A step on a message box (Mono's keeps its text in msgbox_text) that holds the text.
+		/// </summary>
 		static Action<Form> Message(string text)
 		{
 			return f =>
