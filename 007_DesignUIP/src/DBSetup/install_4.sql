@@ -1,4 +1,130 @@
 USE FireStat
 GO
+-- 005_EmisijeModule
+CREATE TABLE [dbo].[quadero_EMISIJE] (
+	[EmisijaID] [int] IDENTITY (1, 1) NOT NULL,
+	[Naziv] [nvarchar] (100) NOT NULL,
+	[Domaca] [bit] NOT NULL DEFAULT (1),
+	[Pocetak] [datetime] NOT NULL,
+	[Zavrsetak] [datetime] NOT NULL,
+	[UrednikID] [int] NULL,
+	[GlavniUrednikID] [int] NULL,
+	[CompanyID] [int] NOT NULL,
+	CONSTRAINT [PK_quadero_EMISIJE] PRIMARY KEY CLUSTERED ([EmisijaID]),
+	CONSTRAINT [FK_quadero_EMISIJE_UREDNIK] FOREIGN KEY ([UrednikID]) REFERENCES [dbo].[quadero_SUBJEKTI] ([SubjektID]),
+	CONSTRAINT [FK_quadero_EMISIJE_GLAVNIUREDNIK] FOREIGN KEY ([GlavniUrednikID]) REFERENCES [dbo].[quadero_SUBJEKTI] ([SubjektID]),
+	CONSTRAINT [FK_quadero_EMISIJE_company] FOREIGN KEY ([CompanyID]) REFERENCES [dbo].[master_company] ([CompanyID])
+)
+GO
+CREATE INDEX [IX_quadero_EMISIJE_Pocetak] ON [dbo].[quadero_EMISIJE] ([CompanyID], [Pocetak])
+GO
+CREATE TABLE [dbo].[quadero_DJELA_EMISIJE] (
+	[RBR] [int] NOT NULL,
+	[EmisijaID] [int] NOT NULL,
+	[DjeloID] [int] NOT NULL,
+	[Pocetak] [datetime] NOT NULL,
+	[Trajanje] [int] NOT NULL,
+	CONSTRAINT [PK_quadero_DJELA_EMISIJE] PRIMARY KEY CLUSTERED ([EmisijaID], [RBR]),
+	CONSTRAINT [FK_quadero_DJELA_EMISIJE_EMISIJE] FOREIGN KEY ([EmisijaID]) REFERENCES [dbo].[quadero_EMISIJE] ([EmisijaID]) ON DELETE CASCADE,
+	CONSTRAINT [FK_quadero_DJELA_EMISIJE_DJELA] FOREIGN KEY ([DjeloID]) REFERENCES [dbo].[quadero_DJELA] ([DjeloID])
+)
+GO
+CREATE PROCEDURE [dbo].[quadero_GetByEmisijaID_Svojstva]
+AS
+	SELECT SvojstvoID, Kod, NazivSvojstva FROM quadero_SVOJSTVA
+GO
+CREATE PROCEDURE [dbo].[quadero_GetByEmisijaID_Subjekti]
+	@EmisijaID int
+AS
+	SELECT SubjektID, Prezime, Ime, ImeInicijal, UmjetnickoIme, Svojstvo FROM quadero_SUBJEKTI
+	WHERE SubjektID IN (SELECT sd.SubjektID FROM quadero_SUBJEKTI_DJELA sd
+			INNER JOIN quadero_DJELA_EMISIJE de ON de.DjeloID = sd.DjeloID WHERE de.EmisijaID = @EmisijaID)
+		OR SubjektID IN (SELECT UrednikID FROM quadero_EMISIJE WHERE EmisijaID = @EmisijaID)
+		OR SubjektID IN (SELECT GlavniUrednikID FROM quadero_EMISIJE WHERE EmisijaID = @EmisijaID)
+GO
+CREATE PROCEDURE [dbo].[quadero_GetByEmisijaID_Izdavaci]
+	@EmisijaID int
+AS
+	SELECT IzdavacID, Naziv, Adresa FROM quadero_IZDAVACI
+	WHERE IzdavacID IN (SELECT i.IzdavacID FROM quadero_IZDANJA i
+		INNER JOIN quadero_DJELA d ON d.IzdanjeID = i.IzdanjeID
+		INNER JOIN quadero_DJELA_EMISIJE de ON de.DjeloID = d.DjeloID WHERE de.EmisijaID = @EmisijaID)
+GO
+CREATE PROCEDURE [dbo].[quadero_GetByEmisijaID_Izdanja]
+	@EmisijaID int
+AS
+	SELECT IzdanjeID, Naziv, KataloskiBroj, ISRC, GodinaIzdanja, IzdavacID FROM quadero_IZDANJA
+	WHERE IzdanjeID IN (SELECT d.IzdanjeID FROM quadero_DJELA d
+		INNER JOIN quadero_DJELA_EMISIJE de ON de.DjeloID = d.DjeloID WHERE de.EmisijaID = @EmisijaID)
+GO
+CREATE PROCEDURE [dbo].[quadero_GetByEmisijaID_Djela]
+	@EmisijaID int
+AS
+	SELECT DjeloID, NazivDjela, Trajanje, Zanr, ISWC, IzdanjeID, Izvodjac, RBRDjela FROM quadero_DJELA
+	WHERE DjeloID IN (SELECT DjeloID FROM quadero_DJELA_EMISIJE WHERE EmisijaID = @EmisijaID)
+GO
+CREATE PROCEDURE [dbo].[quadero_GetByEmisijaID_SubjektiDjela]
+	@EmisijaID int
+AS
+	SELECT SubjektID, SvojstvoID, DjeloID FROM quadero_SUBJEKTI_DJELA
+	WHERE DjeloID IN (SELECT DjeloID FROM quadero_DJELA_EMISIJE WHERE EmisijaID = @EmisijaID)
+GO
+CREATE PROCEDURE [dbo].[quadero_GetByEmisijaID_Emisija]
+	@EmisijaID int
+AS
+	SELECT EmisijaID, Naziv, Domaca, Pocetak, Zavrsetak, UrednikID, GlavniUrednikID, CompanyID FROM quadero_EMISIJE
+	WHERE EmisijaID = @EmisijaID
+GO
+CREATE PROCEDURE [dbo].[quadero_GetByEmisijaID_DjelaEmisija]
+	@EmisijaID int
+AS
+	SELECT RBR, EmisijaID, DjeloID, Pocetak, Trajanje FROM quadero_DJELA_EMISIJE
+	WHERE EmisijaID = @EmisijaID
+	ORDER BY RBR
+GO
+CREATE PROCEDURE [dbo].[quadero_GetBrowseEmisije]
+	@StartDateTime datetime,
+	@EndDateTime datetime,
+	@CompanyID int
+AS
+	SELECT e.EmisijaID, e.Pocetak, e.Zavrsetak,
+		e.Naziv + ISNULL(' - ' + LTRIM(ISNULL(u.Ime, '') + ' ' + ISNULL(u.Prezime, '')), '') AS FormatiraniNaziv
+	FROM quadero_EMISIJE e
+		LEFT JOIN quadero_SUBJEKTI u ON u.SubjektID = e.UrednikID
+	WHERE e.CompanyID = @CompanyID AND e.Pocetak < @EndDateTime AND e.Zavrsetak > @StartDateTime
+	ORDER BY e.Pocetak
+GO
+CREATE PROCEDURE [dbo].[quadero_DeleteEmisijeRange]
+	@StartDateTime datetime,
+	@EndDateTime datetime,
+	@CompanyID int
+AS
+	DELETE FROM quadero_EMISIJE
+	WHERE CompanyID = @CompanyID AND Pocetak >= @StartDateTime AND Pocetak < @EndDateTime
+GO
+CREATE PROCEDURE [dbo].[quadero_FindOrCreateUrednik]
+	@Ime nvarchar(100),
+	@Prezime nvarchar(100),
+	@SubjektID int OUTPUT
+AS
+	SELECT @SubjektID = MIN(SubjektID) FROM quadero_SUBJEKTI WHERE Ime = @Ime AND Prezime = @Prezime
+	IF @SubjektID IS NULL
+	BEGIN
+		INSERT INTO quadero_SUBJEKTI (Ime, Prezime) VALUES (@Ime, @Prezime)
+		SET @SubjektID = SCOPE_IDENTITY()
+	END
+GO
+CREATE PROCEDURE [dbo].[log_GetLogHoursTypeCount]
+	@StartDateTime datetime,
+	@EndDateTime datetime,
+	@CompanyID int
+AS
+	SELECT DATEADD(hour, DATEDIFF(hour, '19000101', l.PlaybackTime), '19000101') AS StartDateTime,
+		ISNULL(p.OverrideType, p.Type) AS Type, COUNT(*) AS PlaybackCount
+	FROM log_NormalizedLog l
+		INNER JOIN log_Paths p ON p.PathID = l.PathID
+	WHERE l.CompanyID = @CompanyID AND l.EventType = 200 AND l.PlaybackTime >= @StartDateTime AND l.PlaybackTime < @EndDateTime
+	GROUP BY DATEADD(hour, DATEDIFF(hour, '19000101', l.PlaybackTime), '19000101'), ISNULL(p.OverrideType, p.Type)
+GO
 UPDATE [dbo].[system_PARAMETERS] SET [ParamValue] = '4' WHERE [ParamKey] = 'db_version'
 GO
