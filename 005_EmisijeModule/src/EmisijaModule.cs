@@ -15,9 +15,6 @@ using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinTabControl;
 
 using BelveTro.Common;
-using BelveTro.Common.Controllers;
-using EmisijeModule.Reader;
-using EmisijeModule.Writer;
 using EmisijeModule.Controllers;
 using EmisijeModule.Data;
 using BelveTro;

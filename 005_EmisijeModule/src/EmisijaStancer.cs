@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.Threading;
 using System.Data.SqlClient;
+using BelveTro.Common.UI;
 
 namespace EmisijeModule
 {

@@ -4,6 +4,8 @@ using System.Data.SqlClient;
 using BelveTro.Common;
 using EmisijeModule;
 using EmisijeModule.Data;
+using EmisijeModule.UI;
+using CiscenjeModule;
 
 namespace EmisijeModule.Data
 {	

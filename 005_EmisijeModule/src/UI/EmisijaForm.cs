@@ -864,7 +864,8 @@ namespace EmisijeModule.UI
 			// Pocetak is shown with its date, while Zavrsetak shows only the time.
 			txtPocetak.Text = CurrentEmisija.Pocetak.ToString();
 			txtZavrsetak.Text = CurrentEmisija.Zavrsetak.ToLongTimeString();			
-			txtNaziv.Text = "";
+			if (CurrentEmisija.RowState == DataRowState.Added)
+				txtNaziv.Text = "";
 
             if (grdSinopsis.Rows.Count > 0)
 			{

@@ -282,7 +282,7 @@ namespace EmisijeModule.UI
 
 		private void ImportEmisijaFireOpsForm_Load(object sender, EventArgs e)
 		{
-			BazaPjesamaModule.Data.DataAccess dataAccess = new DataAccess(BelveTro.Context.Connection);
+			BazaPjesamaModule.Data.DataAccess dataAccess = new BazaPjesamaModule.Data.DataAccess(BelveTro.Context.Connection);
 
 			// Parametar tvrtke ne mora postojati. Urednik se prikazuje samo ako zapis s tim ID-om
 			// i dalje postoji.
