@@ -784,7 +784,7 @@ namespace EmisijeModule
         }
         private void prikazTjedna_BeforeAppointmentsDeleted(object sender, Infragistics.Win.UltraWinSchedule.BeforeAppointmentsDeletedEventArgs e)
         {
-            if (kalendarInfo.SelectedAppointments.Count > 0)
+            if (_canObrisiEmisiju && kalendarInfo.SelectedAppointments.Count > 0)
             {
                 DateTime startEmisija;
                 DateTime endEmisija;
@@ -844,7 +844,7 @@ namespace EmisijeModule
         private void NovaEmisija()
         {
             // Nothing is created unless the selection starts on or after the first visible day.
-            if (prikazTjedna.SelectedTimeSlotRange.StartDateTime >= prikazTjedna.VisibleDays[0].Date)
+            if (_canNovaEmisija && prikazTjedna.SelectedTimeSlotRange.StartDateTime >= prikazTjedna.VisibleDays[0].Date)
             {
                 int newEmisijaID = -1;
                 if (((EmisijeModule.Controllers.Emisije)_emisijaController).Add(out newEmisijaID, prikazTjedna.SelectedTimeSlotRange.StartDateTime, prikazTjedna.SelectedTimeSlotRange.EndDateTime.AddMinutes(1), BelveTro.ActiveCompany.CompanyID))
@@ -857,7 +857,7 @@ namespace EmisijeModule
         }
         private void IzmijeniEmisiju()
         {
-            if (kalendarInfo.SelectedAppointments.Count > 0)
+            if (_canIzmjeniEmisiju && kalendarInfo.SelectedAppointments.Count > 0)
             {
                 int emisijaID = int.Parse(kalendarInfo.SelectedAppointments[0].OwnerKey);
                 if (_emisijaController.Edit(emisijaID))

@@ -88,7 +88,8 @@ CREATE PROCEDURE [dbo].[quadero_GetBrowseEmisije]
 	@CompanyID int
 AS
 	SELECT e.EmisijaID, e.Pocetak, e.Zavrsetak,
-		e.Naziv + ISNULL(' - ' + LTRIM(ISNULL(u.Ime, '') + ' ' + ISNULL(u.Prezime, '')), '') AS FormatiraniNaziv
+		CASE WHEN u.SubjektID IS NULL THEN e.Naziv
+			ELSE e.Naziv + ' - ' + LTRIM(ISNULL(u.Ime, '') + ' ' + ISNULL(u.Prezime, '')) END AS FormatiraniNaziv
 	FROM quadero_EMISIJE e
 		LEFT JOIN quadero_SUBJEKTI u ON u.SubjektID = e.UrednikID
 	WHERE e.CompanyID = @CompanyID AND e.Pocetak < @EndDateTime AND e.Zavrsetak > @StartDateTime

@@ -339,11 +339,11 @@ namespace Infragistics.Win.UltraWinSchedule
 		public bool FlatMode { get; set; }
 	}
 
-	// A date picker whose Value is the boxed date.
+	// A date picker whose Value is the boxed date, today's until set.
 	public class UltraCalendarCombo : DateTimePicker, ISupportInitialize
 	{
 		readonly AppearanceSlot app;
-		public UltraCalendarCombo() { app = new AppearanceSlot(this); Format = DateTimePickerFormat.Short; }
+		public UltraCalendarCombo() { app = new AppearanceSlot(this); Format = DateTimePickerFormat.Short; base.Value = DateTime.Today; }
 		public Appearance Appearance { get { return app.Get(); } set { app.Set(value); } }
 		public new object Value { get { return base.Value; } set { if (value is DateTime) base.Value = (DateTime)value; } }
 		public DateButtonsCollection DateButtons { get; } = new DateButtonsCollection();
