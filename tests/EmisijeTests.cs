@@ -246,9 +246,16 @@ namespace Tests
 				grid.Selected.Rows.Clear();
 				grid.Rows[0].Selected = true;
 				UI.Find<Button>(f, "cmdDelete").PerformClick();
-				UI.Click(f, "cmdSave");
+				// the song now first is edited in its own dialog
+				UI.Click(f, "cmdEdit");
+			}),
+			UI.On("DjeloForm", f => { UI.SetText(f, "txtNaziv", naziv + " treća"); f.ValidateChildren(); UI.Click(f, "cmdSave"); }),
+			UI.On("EmisijaForm", f =>
+			{
+				Assert.Equal(naziv + " treća", UI.Find<UltraGrid>(f, "grdSinopsis").Rows[0].Cells["Naziv"].Value);
+				Press(f, "cmdSave");
 			}));
-			Assert.Equal("1 " + naziv + " pjesma 3 10:00:00; 2 " + naziv + " pjesma 2 10:02:00; ", Songs(id));
+			Assert.Equal("1 " + naziv + " treća 10:00:00; 2 " + naziv + " pjesma 2 10:02:00; ", Songs(id));
 		}
 
 		[Fact]

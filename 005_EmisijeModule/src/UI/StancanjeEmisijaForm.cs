@@ -233,8 +233,8 @@ namespace EmisijeModule.UI
 					break;				
 			}
 
-			// The progress form owns the task from here, and this dialog closes as soon as the
-			// task has started.
+			// The progress form owns the task from here and shows it over this dialog until it
+			// ends; then this dialog closes.
 			GenericProgressForm gpf 
 				= new GenericProgressForm(
 						new EmisijaStancer(BelveTro.Context.Connection, (DateTime) uccStart.Value, (DateTime) uccEnd.Value, interval, BelveTro.ActiveCompany.CompanyID));
