@@ -267,7 +267,8 @@ namespace Tests
 			Appointment(id).Selected = true;
 			Tool("obrisiEmisiju", Answer(DialogResult.No));
 			Assert.NotNull(Appointment(id));
-			Tool("obrisiEmisiju", Answer(DialogResult.Yes));
+			// the Delete key in the week view
+			UI.Drive(() => Call(View().prikazTjedna, "OnKeyDown", new KeyEventArgs(Keys.Delete)), Answer(DialogResult.Yes));
 			Assert.Null(Appointment(id));
 			Assert.Equal(0, Scalar("SELECT COUNT(*) FROM quadero_DJELA_EMISIJE WHERE EmisijaID = @p0", id));
 			Assert.Equal(0, Scalar("SELECT COUNT(*) FROM quadero_EMISIJE WHERE EmisijaID = @p0", id));

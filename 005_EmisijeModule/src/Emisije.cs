@@ -12,6 +12,7 @@ namespace EmisijeModule
 	public class Emisije : Modules.ModuleBase
 	{
 		static EmisijaModule _moduleForm = null;
+		static MainMenuForm _mainMenu = null;
 
 		static EmisijaModule ModuleForm
 		{
@@ -45,7 +46,12 @@ namespace EmisijeModule
 
 		public override PopupMenuTool MainMenu
 		{
-			get { return new MainMenuForm().MainMenu; }
+			get
+			{
+				if (_mainMenu == null)
+					_mainMenu = new MainMenuForm();
+				return _mainMenu.MainMenu;
+			}
 		}
 
 		public override Modules.ModuleController Controller
