@@ -314,6 +314,7 @@ namespace Tests
 			int duplikat = Insert("INSERT INTO quadero_SUBJEKTI (Prezime, Ime) VALUES (@p0, 'B')", tag);
 			int djelo = Insert("INSERT INTO quadero_DJELA (NazivDjela) VALUES (@p0)", tag);
 			Insert("INSERT INTO quadero_SUBJEKTI_DJELA (SubjektID, SvojstvoID, DjeloID) VALUES (@p0, 1, @p1)", duplikat, djelo);
+			int emisija = Insert("INSERT INTO quadero_EMISIJE (Naziv, Pocetak, Zavrsetak, UrednikID, GlavniUrednikID, CompanyID) VALUES (@p0, GETDATE(), GETDATE(), @p1, @p1, 1)", tag, duplikat);
 
 			UltraGrid grid = Browse("subjekti", "frmSubjekti", tag);
 			foreach (UltraGridRow row in grid.Rows)
@@ -331,6 +332,7 @@ namespace Tests
 			Application.DoEvents();
 
 			Assert.Equal(ostaje, Scalar("SELECT SubjektID FROM quadero_SUBJEKTI_DJELA WHERE DjeloID = @p0", djelo));
+			Assert.Equal(1, Scalar("SELECT COUNT(*) FROM quadero_EMISIJE WHERE EmisijaID = @p0 AND UrednikID = @p1 AND GlavniUrednikID = @p1", emisija, ostaje));
 			Assert.Null(Scalar("SELECT SubjektID FROM quadero_SUBJEKTI WHERE SubjektID = @p0", duplikat));
 			Assert.Equal(1, grid.Rows.Count);
 		}

@@ -75,6 +75,8 @@ AS
 	DELETE FROM quadero_SUBJEKTI_DJELA WHERE SubjektID = @DuplikatID AND EXISTS (SELECT * FROM quadero_SUBJEKTI_DJELA sd
 		WHERE sd.SubjektID = @SubjektID AND sd.SvojstvoID = quadero_SUBJEKTI_DJELA.SvojstvoID AND sd.DjeloID = quadero_SUBJEKTI_DJELA.DjeloID)
 	UPDATE quadero_SUBJEKTI_DJELA SET SubjektID = @SubjektID WHERE SubjektID = @DuplikatID
+	UPDATE quadero_EMISIJE SET UrednikID = @SubjektID WHERE UrednikID = @DuplikatID
+	UPDATE quadero_EMISIJE SET GlavniUrednikID = @SubjektID WHERE GlavniUrednikID = @DuplikatID
 	DELETE FROM quadero_SUBJEKTI WHERE SubjektID = @DuplikatID
 GO
 INSERT INTO [dbo].[quadero_SVOJSTVA] ([Kod], [NazivSvojstva]) VALUES ('C', 'Skladatelj')
