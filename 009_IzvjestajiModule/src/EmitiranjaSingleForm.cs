@@ -72,11 +72,11 @@ namespace IzvjestajiModule
 
             if (filter.TipEmitiranjaSingle == EmitiranjaSingleFilter.Tip_EmitiranjaSingle.PoUredniku)
             {
-                grdResults.DisplayLayout.Bands[0].Columns["urednik"].Hidden = false;
+                grdResults.DisplayLayout.Bands[0].Columns["Urednik"].Hidden = false;
             }
             else
             {
-                grdResults.DisplayLayout.Bands[0].Columns["urednik"].Hidden = true;
+                grdResults.DisplayLayout.Bands[0].Columns["Urednik"].Hidden = true;
 
             }
             // The report is rebuilt here only when its tab is already open. Otherwise it is built

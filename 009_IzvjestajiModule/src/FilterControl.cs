@@ -551,9 +551,9 @@ namespace IzvjestajiModule
 					tabFilter.SelectedTab = tabpFilterAutor.Tab;
 					_filterByType = Filter_By_Type.Autor;
 					GetAutorTypes();
-					// Preselects the tenth row of the freshly loaded Svojstva table. Row order
-					// comes from GetSvojstva, and fewer than ten rows throws here.
-					this.cmbTipAutora.Rows[9].Selected = true;
+					// Preselects the tenth row of the freshly loaded Svojstva table, or its last
+					// row when there are fewer. Row order comes from GetSvojstva.
+					this.cmbTipAutora.Rows[Math.Min(9, this.cmbTipAutora.Rows.Count - 1)].Selected = true;
 
 					break;
 				case "urednik":
@@ -697,11 +697,10 @@ namespace IzvjestajiModule
 					ESF.CompanyID = BelveTro.ActiveCompany.CompanyID;
 					ESF.DatumOd = (DateTime)calOd.Value;
 					ESF.DatumDo = (DateTime) calDo.Value;
-					// Granularity is the combo's index plus one because every granularity item
-					// carries an empty DataValue. The first item, Mjesecu, maps to enum value 1,
-					// Tjednu to 2 and Danu to 3, so reordering the designer items changes the
-					// meaning.
-					ESF.TipGranulacije = (EmitiranjaSingleFilter.Tip_Granulacije)(cmbGranulacija.SelectedIndex+1);
+					// Granularity is the combo's index because every granularity item carries an
+					// empty DataValue: Mjesecu, Tjednu and Danu are the enum's 0, 1 and 2, so
+					// reordering the designer items changes the meaning.
+					ESF.TipGranulacije = (EmitiranjaSingleFilter.Tip_Granulacije)cmbGranulacija.SelectedIndex;
 					switch (_filterByType)
 					{
 						case Filter_By_Type.Naslov:
@@ -715,10 +714,18 @@ namespace IzvjestajiModule
 							break;
 						case Filter_By_Type.Urednik:
 							ESF.TipEmitiranjaSingle = EmitiranjaSingleFilter.Tip_EmitiranjaSingle.PoUredniku;
-							// The editor role also comes from position plus one: Glavni urednik
-							// gives 1, Urednik 2 and Svi urednici 3. The item DataValues glavni,
-							// obicni and oba are not read here.
-							ESF.TipUrednikaID = cmbTipUrednika.SelectedIndex+1;
+							switch (cmbTipUrednika.Value.ToString())
+							{
+								case "glavni":
+									ESF.TipUrednikaID = (int)IzvjestajiModule.Filter.Tip_Urednika.GlavniUrednik;
+									break;
+								case "obicni":
+									ESF.TipUrednikaID = (int)IzvjestajiModule.Filter.Tip_Urednika.Urednik;
+									break;
+								default:
+									ESF.TipUrednikaID = (int)IzvjestajiModule.Filter.Tip_Urednika.Svi;
+									break;
+							}
 							ESF.UrednikID = itemID;
 							break;
 					}
@@ -747,17 +754,16 @@ namespace IzvjestajiModule
 				TopListaFilter TF = (TopListaFilter) Filter;
 				calDo.Value = TF.DatumDo;
 				calOd.Value = TF.DatumOd; 
-				cmbTipAutora.Value = TF.TipAutoraID;
 				if (TF.TipTopListe == TopListaFilter.Tip_TopListe.PoNaslovu)
 				{
-					// Only _filterByType is set here, so the option set, the visible tab and the
-					// controls shown are not refreshed to match.
-					_filterByType = FilterControl.Filter_By_Type.Naslov;
+					// The option set's handler switches the tab, the type and the Svojstva list.
+					optNaslovAutor.CheckedIndex = 0;
 				}
 				else
 				{
-					_filterByType = FilterControl.Filter_By_Type.Autor;
+					optNaslovAutor.CheckedIndex = 1;
 				}
+				cmbTipAutora.Value = TF.TipAutoraID;
 				cmbNaslovAutor.Text = ItemText;
 				itemID = ItemID;
 			}

@@ -361,6 +361,7 @@ namespace IzvjestajiModule
 			if(ctlFilter.FilterByType == FilterControl.Filter_By_Type.Urednik)
 			{
 				MessageBox.Show("Nije podržano", "Info", MessageBoxButtons.OK, MessageBoxIcon.Information);
+				return;
 			}
 
 			TopListaFilter tf = (TopListaFilter)ctlFilter.GetFilter() ;

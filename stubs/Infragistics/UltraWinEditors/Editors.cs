@@ -144,12 +144,12 @@ namespace Infragistics.Win.UltraWinEditors
 			else if (sel >= 0 && sel < base.Items.Count) SelectedIndex = sel;
 		}
 
+		// ReadOnly keeps the value, yet BeforeDropDown is raised: a read-only combo may open a chooser from it.
 		bool RaiseBeforeDropDown()
 		{
-			if (ReadOnly) return false;
 			CancelEventArgs c = new CancelEventArgs();
 			if (BeforeDropDown != null) BeforeDropDown(this, c);
-			return !c.Cancel;
+			return !c.Cancel && !ReadOnly;
 		}
 		protected override void OnMouseDown(MouseEventArgs e) { if (!DroppedDown && !RaiseBeforeDropDown()) return; base.OnMouseDown(e); }
 		protected override void OnKeyDown(KeyEventArgs e)

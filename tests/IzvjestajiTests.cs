@@ -1,0 +1,200 @@
+using System;
+using System.Data;
+using System.Data.SqlClient;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using BelveTro;
+using CrystalDecisions.CrystalReports.Engine;
+using CrystalDecisions.Windows.Forms;
+using Infragistics.Win.UltraWinEditors;
+using Infragistics.Win.UltraWinGrid;
+using Infragistics.Win.UltraWinSchedule;
+using Infragistics.Win.UltraWinTabControl;
+using Infragistics.Win.UltraWinToolbars;
+using IzvjestajiModule;
+using Xunit;
+
+namespace Tests
+{
+	/// <summary>
+	/// The reports module (009) as the shell loads it, on the played log lines of a company of
+	/// each test's own: top lists and the airplay of one song, author or editor.
+	/// </summary>
+	[Collection("App")]
+	public class IzvjestajiTests
+	{
+		static readonly DateTime Od = new DateTime(2024, 5, 30), Do = new DateTime(2024, 6, 4);
+
+		public IzvjestajiTests(AppFixture app)
+		{
+		}
+
+		/// <summary>
+		/// The module's main window from the shell's ModuleManager, shown.
+		/// </summary>
+		static Form View()
+		{
+			Form view = new Modules.ModuleManager().GetModuleForm("Izvještaji");
+			view.Show();
+			Application.DoEvents();
+			return view;
+		}
+
+		static void Tool(Form view, string key)
+		{
+			Modules.ModuleController controller = Field<Modules.ModuleController>(view, "moduleController");
+			controller.RaiseToolClicked(new ToolClickEventArgs(controller.Tools.Tools[key], null));
+			Application.DoEvents();
+		}
+
+		static T Field<T>(object o, string name)
+		{
+			return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
+		}
+
+		static object Scalar(string sql, params object[] values)
+		{
+			SqlCommand cmd = new SqlCommand(sql, Context.Connection);
+			for (int i = 0; i < values.Length; i++)
+				cmd.Parameters.AddWithValue("@p" + i, values[i]);
+			return cmd.ExecuteScalar();
+		}
+
+		static int Insert(string sql, params object[] values)
+		{
+			return Convert.ToInt32(Scalar(sql + "; SELECT SCOPE_IDENTITY()", values));
+		}
+
+		static void Play(string title, string performer, params DateTime[] times)
+		{
+			foreach (DateTime t in times)
+				Scalar("EXEC log_ImportItem @p0, @p1, 200, NULL, 180000, @p2, @p3, @p4", ActiveCompany.CompanyID, t, "C:\\MEDIA\\" + title + ".mp3", performer, title);
+		}
+
+		static int Svojstvo(string kod)
+		{
+			return (int)Scalar("SELECT MIN(SvojstvoID) FROM quadero_SVOJSTVA WHERE Kod = @p0", kod);
+		}
+
+		/// <summary>
+		/// The songs of a new active company and their plays: Prva 5 times in the period and once
+		/// on each side of it, Druga twice, Treća once. Composers: Xa of Prva and Treća, Za of
+		/// Prva, Ya of Druga; Ya also wrote the words of Prva.
+		/// </summary>
+		class Data
+		{
+			public readonly string Tag = Guid.NewGuid().ToString("N").Substring(0, 8);
+			public readonly int Prva, Druga, Treca, Xa, Ya, Za;
+
+			public Data()
+			{
+				ActiveCompany.CompanyID = Insert("INSERT INTO master_company (CompanyName) VALUES (@p0)", "Postaja " + Tag);
+				Prva = Song("Prva");
+				Druga = Song("Druga");
+				Treca = Song("Treća");
+				Xa = Person("Xa");
+				Ya = Person("Ya");
+				Za = Person("Za");
+				Author(Xa, "C", Prva); Author(Xa, "C", Treca); Author(Za, "C", Prva); Author(Ya, "C", Druga); Author(Ya, "A", Prva);
+				Play("Prva " + Tag, "Izvođač " + Tag, Od, new DateTime(2024, 5, 31, 12, 0, 0), new DateTime(2024, 6, 1, 9, 0, 0),
+					new DateTime(2024, 6, 3, 10, 0, 0), Do.AddDays(1).AddSeconds(-1), Od.AddSeconds(-1), Do.AddDays(1));
+				Play("Druga " + Tag, "Izvođač " + Tag, new DateTime(2024, 6, 2, 8, 0, 0), new DateTime(2024, 6, 2, 9, 0, 0));
+				Play("Treća " + Tag, "Izvođač " + Tag, new DateTime(2024, 6, 4, 8, 0, 0));
+				// the same title by another performer is another song, not in the catalogue
+				Play("Prva " + Tag, "Netko " + Tag, new DateTime(2024, 6, 2, 8, 0, 0));
+			}
+
+			int Song(string naziv)
+			{
+				return Insert("INSERT INTO quadero_DJELA (NazivDjela, Izvodjac, Trajanje) VALUES (@p0, @p1, 180000)", naziv + " " + Tag, "Izvođač " + Tag);
+			}
+
+			int Person(string prezime)
+			{
+				return Insert("INSERT INTO quadero_SUBJEKTI (Prezime, Ime) VALUES (@p0, 'Ana')", prezime + " " + Tag);
+			}
+
+			void Author(int subjekt, string kod, int djelo)
+			{
+				Scalar("INSERT INTO quadero_SUBJEKTI_DJELA (SubjektID, SvojstvoID, DjeloID) VALUES (@p0, @p1, @p2)", subjekt, Svojstvo(kod), djelo);
+			}
+		}
+
+		static void Period(Control filter, DateTime od, DateTime @do)
+		{
+			UI.Find<UltraCalendarCombo>(filter, "calOd").Value = od;
+			UI.Find<UltraCalendarCombo>(filter, "calDo").Value = @do;
+		}
+
+		static void Go(Control form, string button)
+		{
+			UI.Find<Infragistics.Win.Misc.UltraButton>(form, button).PerformClick();
+			Application.DoEvents();
+		}
+
+		static void SelectTab(Control form, string tabs, string page)
+		{
+			UltraTabControl tabControl = UI.Find<UltraTabControl>(form, tabs);
+			tabControl.SelectedTab = UI.Find<UltraTabPageControl>(form, page).Tab;
+			Application.DoEvents();
+		}
+
+		static string Report(Control form)
+		{
+			ReportDocument report = (ReportDocument)UI.Find<CrystalReportViewer>(form, "crw").ReportSource;
+			return new StreamReader(report.ExportToStream(CrystalDecisions.Shared.ExportFormatType.PortableDocFormat)).ReadToEnd();
+		}
+
+		static string Cells(UltraGrid grid, params string[] columns)
+		{
+			string s = "";
+			foreach (UltraGridRow row in grid.Rows)
+				foreach (string c in columns)
+					s += (row.Cells[c].Value is DateTime ? ((DateTime)row.Cells[c].Value).ToString("yyyy-MM-dd") : row.Cells[c].Value) + (c == columns[columns.Length - 1] ? ";" : " ");
+			return s;
+		}
+
+		/// <summary>
+		/// Right-clicks the grid's row and picks "Pregled izvođenja".
+		/// </summary>
+		static void Pregled(Form top, UltraGrid grid, int row)
+		{
+			System.Drawing.Rectangle r = ((DataGridView)grid).GetRowDisplayRectangle(row, false);
+			typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid,
+				new object[] { new MouseEventArgs(MouseButtons.Right, 1, r.X + 20, r.Y + r.Height / 2, 0) });
+			Field<MenuItem>(top, "ctxmnuPregled").PerformClick();
+			Application.DoEvents();
+		}
+
+		[Fact]
+		public void TopListCountsThePeriodsPlaysBySongOrByAuthorInTheGridAndTheReport()
+		{
+			Data d = new Data();
+			Form view = View();
+			Tool(view, "top_lista");
+			Assert.Equal(UI.Find<UltraTabPageControl>(view, "tabpTopLista").Tab, UI.Find<UltraTabControl>(view, "tabIzvjestaji").SelectedTab);
+			Form top = UI.Find<Form>(view, "TopListaForm");
+			Control filter = UI.Find<Control>(top, "ctlFilter");
+			Period(filter, Od, Do);
+			Go(top, "btnGo");
+			Assert.Equal("1 Prva " + d.Tag + " 5;2 Druga " + d.Tag + " 2;3 Treća " + d.Tag + " 1;", Cells(UI.Find<UltraGrid>(top, "grdResultsNaziv"), "Rbr", "NazivDjela", "BrojIzvodjenja"));
+			SelectTab(top, "tabTopLista", "tabpReport");
+			Assert.IsType<rptTopListaPoNaslovu>(UI.Find<CrystalReportViewer>(top, "crw").ReportSource);
+			Assert.Contains("Postaja\tPostaja " + d.Tag, Report(top));
+			SelectTab(top, "tabTopLista", "tabpTablica");
+
+			// by author: each play counts for every composer of the song
+			UI.Find<UltraOptionSet>(filter, "optNaslovAutor").CheckedIndex = 1;
+			UI.Find<UltraCombo>(filter, "cmbTipAutora").Value = Svojstvo("C");
+			Go(top, "btnGo");
+			UltraGrid autori = UI.Find<UltraGrid>(top, "grdResultsAutor");
+			Assert.True(autori.Visible);
+			Assert.Equal("1 Xa " + d.Tag + " Ana 6;2 Za " + d.Tag + " Ana 5;3 Ya " + d.Tag + " Ana 2;", Cells(autori, "Rbr", "Naziv", "BrojIzvodjenja"));
+			SelectTab(top, "tabTopLista", "tabpReport");
+			Assert.IsType<rptTopListaPoAutoru>(UI.Find<CrystalReportViewer>(top, "crw").ReportSource);
+			Assert.Contains("Xa " + d.Tag + " Ana\t6", Report(top));
+			view.Close();
+		}
+	}
+}
