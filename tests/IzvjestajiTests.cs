@@ -196,5 +196,114 @@ namespace Tests
 			Assert.Contains("Xa " + d.Tag + " Ana\t6", Report(top));
 			view.Close();
 		}
+
+		[Fact]
+		public void AirplayOfATopListRowByMonthWeekAndDayInTheGridTheChartAndTheReport()
+		{
+			Data d = new Data();
+			Form view = View();
+			Tool(view, "top_lista");
+			Form top = UI.Find<Form>(view, "TopListaForm");
+			Period(UI.Find<Control>(top, "ctlFilter"), Od, Do);
+			Go(top, "btnGo");
+			Pregled(top, UI.Find<UltraGrid>(top, "grdResultsNaziv"), 0);
+			Assert.Equal(UI.Find<UltraTabPageControl>(view, "tabpEmitiranjaSingle").Tab, UI.Find<UltraTabControl>(view, "tabIzvjestaji").SelectedTab);
+
+			Form single = UI.Find<Form>(view, "EmitiranjaSingleForm");
+			Control filter = UI.Find<Control>(single, "ctlFilter");
+			Assert.Equal("Prva " + d.Tag + " - Izvođač " + d.Tag, UI.Find<Control>(filter, "cmbNaslovAutor").Text);
+			UltraGrid grid = UI.Find<UltraGrid>(single, "grdResults");
+			UltraComboEditor granulacija = UI.Find<UltraComboEditor>(filter, "cmbGranulacija");
+			Go(single, "btnGO");
+			Assert.Equal("2024-05-01 2;2024-06-01 3;", Cells(grid, "Datum", "BrojIzvodjenja"));
+			Assert.True(grid.DisplayLayout.Bands[0].Columns["Urednik"].Hidden);
+			Dundas.Charting.WinControl.Chart chart = UI.Find<Dundas.Charting.WinControl.Chart>(single, "chtSingle");
+			Assert.Equal("IZVOĐENJA DJELA", chart.Titles[0].Text);
+			Assert.Equal("Broj izvođenja", chart.Series[0].Name);
+			Assert.Equal(2, chart.Series[0].Points.Count);
+			granulacija.SelectedIndex = 1;
+			Go(single, "btnGO");
+			Assert.Equal("2024-05-27 3;2024-06-03 2;", Cells(grid, "Datum", "BrojIzvodjenja"));
+			granulacija.SelectedIndex = 2;
+			Go(single, "btnGO");
+			Assert.Equal("2024-05-30 1;2024-05-31 1;2024-06-01 1;2024-06-03 1;2024-06-04 1;", Cells(grid, "Datum", "BrojIzvodjenja"));
+			SelectTab(single, "tabResults", "tabpReport");
+			Assert.IsType<rptEmitiranjaSinglePoNaslovu>(UI.Find<CrystalReportViewer>(single, "crw").ReportSource);
+			Assert.Contains("Podjela\tDanu", Report(single));
+
+			// an author's row: the airplay of the songs of which he holds that role
+			top.Show();
+			UI.Find<UltraOptionSet>(UI.Find<Control>(top, "ctlFilter"), "optNaslovAutor").CheckedIndex = 1;
+			UI.Find<UltraCombo>(UI.Find<Control>(top, "ctlFilter"), "cmbTipAutora").Value = Svojstvo("C");
+			Go(top, "btnGo");
+			Pregled(top, UI.Find<UltraGrid>(top, "grdResultsAutor"), 1);
+			Assert.Equal("Za " + d.Tag + " Ana", UI.Find<Control>(filter, "cmbNaslovAutor").Text);
+			SelectTab(single, "tabResults", "tabpGrid");
+			granulacija.SelectedIndex = 0;
+			Go(single, "btnGO");
+			Assert.Equal("2024-05-01 2;2024-06-01 3;", Cells(grid, "Datum", "BrojIzvodjenja"));
+			Assert.Equal("IZVOĐENJA AUTORA", chart.Titles[0].Text);
+			view.Close();
+		}
+
+		/// <summary>
+		/// Opens the filter's chooser with a click and picks the row found by the text.
+		/// </summary>
+		static void Choose(Control filter, string search)
+		{
+			Control combo = UI.Find<Control>(filter, "cmbNaslovAutor");
+			UI.Drive(() => typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(combo,
+				new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) }),
+				f =>
+				{
+					UI.SetText(f, "txtTrazilica", search);
+					UI.Click(f, "cmdOdaberi");
+				});
+		}
+
+		[Fact]
+		public void TheFilterChoosesTheSongPersonAndRoleAndTheLastReportIsOpenedAgain()
+		{
+			Data d = new Data();
+			Form view = View();
+			Tool(view, "pregled_emitiranja");
+			Assert.Equal("2", Context.UserConfig.GetValue("last_izvjestaj_module", typeof(string)));
+			Control filter = UI.Find<Control>(UI.Find<Form>(view, "EmitiranjaSingleForm"), "ctlFilter");
+			FilterControl ctl = (FilterControl)filter;
+			Choose(filter, "Druga " + d.Tag);
+			Assert.Equal("Druga " + d.Tag + " - Izvođač " + d.Tag, ctl.ItemText);
+			Assert.Equal(d.Druga, ctl.ItemID);
+
+			UI.Find<UltraOptionSet>(filter, "optNaslovAutor").CheckedIndex = 1;
+			Assert.Equal("", ctl.ItemText);
+			UltraCombo svojstva = UI.Find<UltraCombo>(filter, "cmbTipAutora");
+			Assert.NotNull(svojstva.Value);
+			svojstva.Value = Svojstvo("A");
+			Assert.Equal("Autor teksta (A)", ctl.TipAutoraText);
+			Choose(filter, "Ya " + d.Tag);
+			Assert.Equal("Ya " + d.Tag + " Ana", ctl.ItemText);
+			Assert.Equal(d.Ya, ((EmitiranjaSingleFilter)ctl.GetFilter()).AutorID);
+			Assert.Equal(Svojstvo("A"), ((EmitiranjaSingleFilter)ctl.GetFilter()).TipAutoraID);
+
+			UI.Find<UltraOptionSet>(filter, "optNaslovAutor").CheckedIndex = 2;
+			Choose(filter, "Za " + d.Tag);
+			Assert.Equal(d.Za, ((EmitiranjaSingleFilter)ctl.GetFilter()).UrednikID);
+			view.Close();
+
+			// the next window opens on that report; the start tab's link chooses the top list
+			view = View();
+			Assert.Equal(UI.Find<UltraTabPageControl>(view, "tabpEmitiranjaSingle").Tab, UI.Find<UltraTabControl>(view, "tabIzvjestaji").SelectedTab);
+			typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(UI.Find<Control>(view, "lblTopLista"), new object[] { EventArgs.Empty });
+			Assert.Equal("1", Context.UserConfig.GetValue("last_izvjestaj_module", typeof(string)));
+			view.Close();
+			Assert.Equal(UI.Find<UltraTabPageControl>(view = View(), "tabpTopLista").Tab, UI.Find<UltraTabControl>(view, "tabIzvjestaji").SelectedTab);
+
+			// a top list by editor is refused and not run
+			Form top = UI.Find<Form>(view, "TopListaForm");
+			UI.Find<UltraOptionSet>(UI.Find<Control>(top, "ctlFilter"), "optNaslovAutor").CheckedIndex = 2;
+			UI.Drive(() => Go(top, "btnGo"), msg => { Assert.Equal("Info", msg.Text); msg.Close(); });
+			Assert.Equal(0, UI.Find<UltraGrid>(top, "grdResultsNaziv").Rows.Count);
+			view.Close();
+		}
 	}
 }
