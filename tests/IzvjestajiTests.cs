@@ -175,6 +175,8 @@ namespace Tests
 			Tool(view, "top_lista");
 			Assert.Equal(UI.Find<UltraTabPageControl>(view, "tabpTopLista").Tab, UI.Find<UltraTabControl>(view, "tabIzvjestaji").SelectedTab);
 			Form top = UI.Find<Form>(view, "TopListaForm");
+			// the embedded form keeps its layout inside its tab
+			Assert.True(UI.Find<Control>(top, "tabTopLista").Right <= top.ClientSize.Width);
 			Control filter = UI.Find<Control>(top, "ctlFilter");
 			Period(filter, Od, Do);
 			Go(top, "btnGo");
@@ -288,6 +290,9 @@ namespace Tests
 			UI.Find<UltraOptionSet>(filter, "optNaslovAutor").CheckedIndex = 2;
 			Choose(filter, "Za " + d.Tag);
 			Assert.Equal(d.Za, ((EmitiranjaSingleFilter)ctl.GetFilter()).UrednikID);
+			// back to the author: the roles are read again and one is chosen
+			UI.Find<UltraOptionSet>(filter, "optNaslovAutor").CheckedIndex = 1;
+			Assert.NotNull(svojstva.Value);
 			view.Close();
 
 			// the next window opens on that report; the start tab's link chooses the top list

@@ -94,7 +94,9 @@ namespace Infragistics.Win.UltraWinGrid
 			refreshing = true;
 			try
 			{
-				object keep = pending ?? Value;
+				// a row the source has cleared away keeps no value
+				System.Data.DataRowView gone = SelectedRow == null ? null : SelectedRow.listObject as System.Data.DataRowView;
+				object keep = pending ?? (gone != null && gone.Row.RowState == System.Data.DataRowState.Detached ? null : Value);
 				BeginUpdate();
 				Items.Clear();
 				foreach (UltraGridRow r in data.Rows) Items.Add(new Item(r, this));
