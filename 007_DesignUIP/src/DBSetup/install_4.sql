@@ -1,5 +1,27 @@
 USE FireStat
 GO
+CREATE TABLE [dbo].[test_KLASE] (
+	[KlasaID] [int] IDENTITY (1, 1) NOT NULL,
+	[Klasa] [varchar] (50) NOT NULL,
+	CONSTRAINT [PK_test_KLASE] PRIMARY KEY CLUSTERED ([KlasaID])
+)
+GO
+CREATE TABLE [dbo].[test_KATEGORIJE] (
+	[KategorijaID] [int] IDENTITY (1, 1) NOT NULL,
+	[Kategorija] [varchar] (50) NOT NULL,
+	[KlasaID] [int] NULL,
+	CONSTRAINT [PK_test_KATEGORIJE] PRIMARY KEY CLUSTERED ([KategorijaID]),
+	CONSTRAINT [FK_test_KATEGORIJE_KLASE] FOREIGN KEY ([KlasaID]) REFERENCES [dbo].[test_KLASE] ([KlasaID])
+)
+GO
+CREATE TABLE [dbo].[test_PROIZVODI] (
+	[ProizvodID] [int] IDENTITY (1, 1) NOT NULL,
+	[Proizvod] [varchar] (50) NOT NULL,
+	[KategorijaID] [int] NULL,
+	CONSTRAINT [PK_test_PROIZVODI] PRIMARY KEY CLUSTERED ([ProizvodID]),
+	CONSTRAINT [FK_test_PROIZVODI_KATEGORIJE] FOREIGN KEY ([KategorijaID]) REFERENCES [dbo].[test_KATEGORIJE] ([KategorijaID])
+)
+GO
 -- 009_IzvjestajiModule
 -- Airplay is a played log line (EventType 200) of a song in the catalogue (same title and performer),
 -- from the first day of the period to the end of its last day; @Granulacija 0 month, 1 week (from
