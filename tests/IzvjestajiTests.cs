@@ -310,5 +310,38 @@ namespace Tests
 			Assert.Equal(0, UI.Find<UltraGrid>(top, "grdResultsNaziv").Rows.Count);
 			view.Close();
 		}
+
+		[Fact]
+		public void AirplayOfAnEditorCountsThePlaysInHisShowsOfTheChosenRole()
+		{
+			Data d = new Data();
+			string emisija = "INSERT INTO quadero_EMISIJE (Naziv, Domaca, Pocetak, Zavrsetak, UrednikID, GlavniUrednikID, CompanyID) VALUES (@p0, 1, @p1, @p2, @p3, @p4, @p5)";
+			Insert(emisija, "Jutro " + d.Tag, new DateTime(2024, 6, 1, 8, 0, 0), new DateTime(2024, 6, 1, 10, 0, 0), d.Xa, d.Ya, ActiveCompany.CompanyID);
+			Insert(emisija, "Podne " + d.Tag, new DateTime(2024, 6, 3, 9, 0, 0), new DateTime(2024, 6, 3, 11, 0, 0), d.Ya, d.Xa, ActiveCompany.CompanyID);
+			Form view = View();
+			Tool(view, "pregled_emitiranja");
+			Form single = UI.Find<Form>(view, "EmitiranjaSingleForm");
+			FilterControl filter = UI.Find<FilterControl>(single, "ctlFilter");
+			UI.Find<UltraOptionSet>(filter, "optNaslovAutor").CheckedIndex = 2;
+			filter.ItemID = d.Xa;
+			filter.ItemText = "Xa " + d.Tag;
+			Period(filter, Od, Do);
+			UI.Find<UltraComboEditor>(filter, "cmbGranulacija").SelectedIndex = 2;
+			UltraGrid grid = UI.Find<UltraGrid>(single, "grdResults");
+			UltraComboEditor uloga = UI.Find<UltraComboEditor>(filter, "cmbTipUrednika");
+			string[] expected = { "2024-06-03 1;", "2024-06-01 1;", "2024-06-01 1;2024-06-03 1;" };
+			for (int i = 0; i < 3; i++)
+			{
+				uloga.SelectedIndex = i;
+				Go(single, "btnGO");
+				Assert.Equal(expected[i], Cells(grid, "Datum", "BrojIzvodjenja"));
+			}
+			Assert.False(grid.DisplayLayout.Bands[0].Columns["Urednik"].Hidden);
+			Assert.Equal("Xa " + d.Tag + " Ana", grid.Rows[0].Cells["Urednik"].Value);
+			SelectTab(single, "tabResults", "tabpReport");
+			Assert.IsType<rptEmitiranjaSinglePoUredniku>(UI.Find<CrystalReportViewer>(single, "crw").ReportSource);
+			Assert.Contains("TipUrednika\tSvi urednici", Report(single));
+			view.Close();
+		}
 	}
 }
