@@ -12,6 +12,7 @@ using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinToolbars;
 using Xunit;
+using static Tests.Db;
 
 namespace Tests
 {
@@ -73,19 +74,6 @@ namespace Tests
 			return UI.Find<UltraGrid>(form, "grid");
 		}
 
-		static object Scalar(string sql, params object[] values)
-		{
-			SqlCommand cmd = new SqlCommand(sql, Context.Connection);
-			for (int i = 0; i < values.Length; i++)
-				cmd.Parameters.AddWithValue("@p" + i, values[i]);
-			return cmd.ExecuteScalar();
-		}
-
-		static int Insert(string sql, params object[] values)
-		{
-			return Convert.ToInt32(Scalar(sql + "; SELECT SCOPE_IDENTITY()", values));
-		}
-
 		/// <summary>
 		/// Leaves the fields typed in (their bindings take the text) and clicks "Snimi".
 		/// </summary>
@@ -114,11 +102,6 @@ namespace Tests
 			foreach (UltraGridRow row in grid.Rows)
 				if ((int)row.Cells["SvojstvoID"].Value == svojstvoID)
 					view.CurrentCell = view[view.Columns["NazivSvojstva"].Index, row.Index];
-		}
-
-		static T Field<T>(object o, string name)
-		{
-			return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
 		}
 
 		static string Tag()

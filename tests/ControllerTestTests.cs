@@ -8,6 +8,7 @@ using BelveTro.Common.UI;
 using ControllerTest;
 using KalendarNavigator;
 using Xunit;
+using static Tests.Db;
 
 namespace Tests
 {
@@ -20,19 +21,6 @@ namespace Tests
 		static string Unique(string name)
 		{
 			return name + " " + Guid.NewGuid().ToString("N").Substring(0, 8);
-		}
-
-		static object Scalar(string sql, params object[] values)
-		{
-			SqlCommand cmd = new SqlCommand(sql, Context.Connection);
-			for (int i = 0; i < values.Length; i++)
-				cmd.Parameters.AddWithValue("@p" + i, values[i]);
-			return cmd.ExecuteScalar();
-		}
-
-		static int Insert(string sql, params object[] values)
-		{
-			return Convert.ToInt32(Scalar(sql + "; SELECT SCOPE_IDENTITY()", values));
 		}
 
 		static void Click(Control parent, string name)

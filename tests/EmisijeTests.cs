@@ -11,6 +11,7 @@ using Infragistics.Win.UltraWinSchedule;
 using Infragistics.Win.UltraWinToolbars;
 using Modules;
 using Xunit;
+using static Tests.Db;
 
 namespace Tests
 {
@@ -52,24 +53,6 @@ namespace Tests
 			IModule m = Module("Emisije");
 			ToolBase tool = m.MainMenu.Tools.Exists(key) ? m.MainMenu.Tools[key] : View().moduleController.Tools.Tools[key];
 			UI.Drive(() => m.Controller.RaiseToolClicked(new ToolClickEventArgs(tool, null)), steps);
-		}
-
-		static object Scalar(string sql, params object[] values)
-		{
-			SqlCommand cmd = new SqlCommand(sql, Context.Connection);
-			for (int i = 0; i < values.Length; i++)
-				cmd.Parameters.AddWithValue("@p" + i, values[i]);
-			return cmd.ExecuteScalar();
-		}
-
-		static int Insert(string sql, params object[] values)
-		{
-			return Convert.ToInt32(Scalar(sql + "; SELECT SCOPE_IDENTITY()", values));
-		}
-
-		static T Field<T>(object o, string name)
-		{
-			return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
 		}
 
 		static void Call(object o, string method, params object[] args)

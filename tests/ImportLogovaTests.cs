@@ -11,6 +11,7 @@ using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinTree;
 using Modules;
 using Xunit;
+using static Tests.Db;
 
 namespace Tests
 {
@@ -33,14 +34,6 @@ namespace Tests
 		{
 			IModule m = Module();
 			UI.Drive(() => m.Controller.RaiseToolClicked(new ToolClickEventArgs(m.MainMenu.Tools[key], null)), steps);
-		}
-
-		static object Scalar(string sql, params object[] values)
-		{
-			SqlCommand cmd = new SqlCommand(sql, Context.Connection);
-			for (int i = 0; i < values.Length; i++)
-				cmd.Parameters.AddWithValue("@p" + i, values[i]);
-			return cmd.ExecuteScalar();
 		}
 
 		/// <summary>

@@ -10,6 +10,7 @@ using Infragistics.Win.UltraWinToolbars;
 using IxnoDex;
 using Modules;
 using Xunit;
+using static Tests.Db;
 
 namespace Tests
 {
@@ -56,14 +57,6 @@ namespace Tests
 		static bool Visible(string key)
 		{
 			return Controller.Tools.Tools[key].SharedProps.Visible;
-		}
-
-		static object Scalar(string sql, params object[] values)
-		{
-			SqlCommand cmd = new SqlCommand(sql, Context.Connection);
-			for (int i = 0; i < values.Length; i++)
-				cmd.Parameters.AddWithValue("@p" + i, values[i]);
-			return cmd.ExecuteScalar();
 		}
 
 		/// <summary>

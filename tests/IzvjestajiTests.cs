@@ -14,6 +14,7 @@ using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinToolbars;
 using IzvjestajiModule;
 using Xunit;
+using static Tests.Db;
 
 namespace Tests
 {
@@ -46,24 +47,6 @@ namespace Tests
 			Modules.ModuleController controller = Field<Modules.ModuleController>(view, "moduleController");
 			controller.RaiseToolClicked(new ToolClickEventArgs(controller.Tools.Tools[key], null));
 			Application.DoEvents();
-		}
-
-		static T Field<T>(object o, string name)
-		{
-			return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
-		}
-
-		static object Scalar(string sql, params object[] values)
-		{
-			SqlCommand cmd = new SqlCommand(sql, Context.Connection);
-			for (int i = 0; i < values.Length; i++)
-				cmd.Parameters.AddWithValue("@p" + i, values[i]);
-			return cmd.ExecuteScalar();
-		}
-
-		static int Insert(string sql, params object[] values)
-		{
-			return Convert.ToInt32(Scalar(sql + "; SELECT SCOPE_IDENTITY()", values));
 		}
 
 		static void Play(string title, string performer, params DateTime[] times)

@@ -13,6 +13,7 @@ using Infragistics.Win.UltraWinToolbars;
 using Modules;
 using ReklameModule.Data;
 using Xunit;
+using static Tests.Db;
 
 namespace Tests
 {
@@ -49,24 +50,6 @@ namespace Tests
 			m.CreateMainForm().Show();
 			Application.DoEvents();
 			return m;
-		}
-
-		static object Scalar(string sql, params object[] values)
-		{
-			SqlCommand cmd = new SqlCommand(sql, Context.Connection);
-			for (int i = 0; i < values.Length; i++)
-				cmd.Parameters.AddWithValue("@p" + i, values[i]);
-			return cmd.ExecuteScalar();
-		}
-
-		static int Insert(string sql, params object[] values)
-		{
-			return Convert.ToInt32(Scalar(sql + "; SELECT SCOPE_IDENTITY()", values));
-		}
-
-		static T Field<T>(object o, string name)
-		{
-			return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
 		}
 
 		static void Press(Form f, string text)
