@@ -155,50 +155,6 @@ namespace BazaPjesamaModule.Data
         }
 
         /// <summary>
-        /// Adapter that writes one Library table to its database table. A new row gets the
-        /// identity the database gave it, and the relations carry it on to its child rows.
-        /// </summary>
-        private SqlDataAdapter Adapter(DataTable Table, string DBTable, SqlTransaction Transaction)
-        {
-            string columns = "", values = "", sets = "", where = "", identity = null;
-            SqlCommand insert = new SqlCommand("", _Connection, Transaction);
-            SqlCommand update = new SqlCommand("", _Connection, Transaction);
-            SqlCommand delete = new SqlCommand("", _Connection, Transaction);
-            foreach (DataColumn column in Table.Columns)
-            {
-                if (column.ColumnName == "UsageCount")
-                    continue;
-                SqlDbType type = column.DataType == typeof(int) ? SqlDbType.Int : SqlDbType.NVarChar;
-                if (Array.IndexOf(Table.PrimaryKey, column) >= 0)
-                {
-                    where += (where == "" ? "" : " AND ") + column.ColumnName + " = @Original_" + column.ColumnName;
-                    update.Parameters.Add("@Original_" + column.ColumnName, type, 0, column.ColumnName).SourceVersion = DataRowVersion.Original;
-                    delete.Parameters.Add("@Original_" + column.ColumnName, type, 0, column.ColumnName).SourceVersion = DataRowVersion.Original;
-                }
-                if (column.AutoIncrement)
-                {
-                    identity = column.ColumnName;
-                    continue;
-                }
-                columns += (columns == "" ? "" : ", ") + column.ColumnName;
-                values += (values == "" ? "" : ", ") + "@" + column.ColumnName;
-                sets += (sets == "" ? "" : ", ") + column.ColumnName + " = @" + column.ColumnName;
-                insert.Parameters.Add("@" + column.ColumnName, type, 0, column.ColumnName);
-                update.Parameters.Add("@" + column.ColumnName, type, 0, column.ColumnName);
-            }
-            insert.CommandText = "INSERT INTO " + DBTable + " (" + columns + ") VALUES (" + values + ")";
-            if (identity != null)
-                insert.CommandText += "; SELECT " + identity + " FROM " + DBTable + " WHERE " + identity + " = SCOPE_IDENTITY()";
-            update.CommandText = "UPDATE " + DBTable + " SET " + sets + " WHERE " + where;
-            delete.CommandText = "DELETE FROM " + DBTable + " WHERE " + where;
-            SqlDataAdapter adapter = new SqlDataAdapter();
-            adapter.InsertCommand = insert;
-            adapter.UpdateCommand = update;
-            adapter.DeleteCommand = delete;
-            return adapter;
-        }
-
-        /// <summary>
         /// Writes every change of the Library in one transaction: deleted rows children first,
         /// then new and changed rows parents first.
         /// </summary>
@@ -210,9 +166,9 @@ namespace BazaPjesamaModule.Data
             try
             {
                 for (int i = tables.Length - 1; i >= 0; i--)
-                    Adapter(tables[i], dbTables[i], transaction).Update(tables[i].Select(null, null, DataViewRowState.Deleted));
+                    TableAdapter(tables[i], dbTables[i], transaction, "UsageCount").Update(tables[i].Select(null, null, DataViewRowState.Deleted));
                 for (int i = 0; i < tables.Length; i++)
-                    Adapter(tables[i], dbTables[i], transaction).Update(tables[i].Select(null, null, DataViewRowState.Added | DataViewRowState.ModifiedCurrent));
+                    TableAdapter(tables[i], dbTables[i], transaction, "UsageCount").Update(tables[i].Select(null, null, DataViewRowState.Added | DataViewRowState.ModifiedCurrent));
                 transaction.Commit();
             }
             catch

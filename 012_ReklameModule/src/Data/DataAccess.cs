@@ -89,35 +89,6 @@ namespace ReklameModule.Data
 		}
 
 		/// <summary>
-		/// Adapter that writes one Reklame table to its database table. A new row gets the
-		/// identity the database gave it (its first column).
-		/// </summary>
-		private SqlDataAdapter Adapter(DataTable Table, string DBTable, SqlTransaction Transaction)
-		{
-			string id = Table.Columns[0].ColumnName, columns = "", values = "", sets = "";
-			SqlCommand insert = new SqlCommand("", _Connection, Transaction);
-			SqlCommand update = new SqlCommand("", _Connection, Transaction);
-			for (int i = 1; i < Table.Columns.Count; i++)
-			{
-				DataColumn column = Table.Columns[i];
-				SqlDbType type = column.DataType == typeof(int) ? SqlDbType.Int : SqlDbType.NVarChar;
-				columns += (i == 1 ? "" : ", ") + column.ColumnName;
-				values += (i == 1 ? "" : ", ") + "@" + column.ColumnName;
-				sets += (i == 1 ? "" : ", ") + column.ColumnName + " = @" + column.ColumnName;
-				insert.Parameters.Add("@" + column.ColumnName, type, 0, column.ColumnName);
-				update.Parameters.Add("@" + column.ColumnName, type, 0, column.ColumnName);
-			}
-			insert.CommandText = "INSERT INTO " + DBTable + " (" + columns + ") VALUES (" + values + "); " +
-				"SELECT " + id + " FROM " + DBTable + " WHERE " + id + " = SCOPE_IDENTITY()";
-			update.CommandText = "UPDATE " + DBTable + " SET " + sets + " WHERE " + id + " = @" + id;
-			update.Parameters.Add("@" + id, SqlDbType.Int, 0, id);
-			SqlDataAdapter adapter = new SqlDataAdapter();
-			adapter.InsertCommand = insert;
-			adapter.UpdateCommand = update;
-			return adapter;
-		}
-
-		/// <summary>
 		/// Writes the new and changed agencies, clients and spots in one transaction, parents
 		/// first, so that a new spot refers to the IDs its agency and client got.
 		/// </summary>
@@ -129,7 +100,7 @@ namespace ReklameModule.Data
 			try
 			{
 				for (int i = 0; i < tables.Length; i++)
-					Adapter(tables[i], dbTables[i], transaction).Update(tables[i].Select(null, null, DataViewRowState.Added | DataViewRowState.ModifiedCurrent));
+					TableAdapter(tables[i], dbTables[i], transaction).Update(tables[i].Select(null, null, DataViewRowState.Added | DataViewRowState.ModifiedCurrent));
 				transaction.Commit();
 			}
 			catch
