@@ -340,9 +340,17 @@ INSERT INTO [dbo].[master_company_parameters] ([CompanyID], [ParamKey], [ParamVa
 INSERT INTO [dbo].[master_company_parameters] ([CompanyID], [ParamKey], [ParamValue]) VALUES (1, 'huzip_mail_reply', 'radio@localhost')
 GO
 -- 009_IzvjestajiModule
--- Airplay is a played log line (EventType 200) of a song in the catalogue (same title and performer),
--- from the first day of the period to the end of its last day; @Granulacija 0 month, 1 week (from
--- Monday), 2 day.
+-- Airplay is a played log line (EventType 200) of a song in the catalogue (same title and performer).
+CREATE VIEW [dbo].[report_IZVODJENJA] AS
+	SELECT l.CompanyID, l.PlaybackTime, d.DjeloID
+	FROM log_NormalizedLog l
+		INNER JOIN log_Titles t ON t.TitleID = l.TitleID
+		LEFT JOIN log_Performers pf ON pf.PerformerID = l.PerformerID
+		INNER JOIN quadero_DJELA d ON d.NazivDjela = t.Title AND ISNULL(d.Izvodjac, '') = ISNULL(pf.Performer, '')
+	WHERE l.EventType = 200
+GO
+-- The reports count the airplay from the first day of the period to the end of its last day;
+-- @Granulacija 0 month, 1 week (from Monday), 2 day.
 CREATE PROCEDURE [dbo].[report_GetTopListaPoNaslovu]
 	@CompanyID int,
 	@DatumOd datetime,
@@ -351,11 +359,9 @@ CREATE PROCEDURE [dbo].[report_GetTopListaPoNaslovu]
 AS
 	SELECT TOP (@Top) ROW_NUMBER() OVER (ORDER BY COUNT(*) DESC, d.NazivDjela) AS Rbr, d.NazivDjela, d.Izvodjac,
 		COUNT(*) AS BrojIzvodjenja, d.DjeloID
-	FROM log_NormalizedLog l
-		INNER JOIN log_Titles t ON t.TitleID = l.TitleID
-		LEFT JOIN log_Performers pf ON pf.PerformerID = l.PerformerID
-		INNER JOIN quadero_DJELA d ON d.NazivDjela = t.Title AND ISNULL(d.Izvodjac, '') = ISNULL(pf.Performer, '')
-	WHERE l.CompanyID = @CompanyID AND l.EventType = 200 AND l.PlaybackTime >= @DatumOd AND l.PlaybackTime < DATEADD(day, 1, @DatumDo)
+	FROM report_IZVODJENJA l
+		INNER JOIN quadero_DJELA d ON d.DjeloID = l.DjeloID
+	WHERE l.CompanyID = @CompanyID AND l.PlaybackTime >= @DatumOd AND l.PlaybackTime < DATEADD(day, 1, @DatumDo)
 	GROUP BY d.DjeloID, d.NazivDjela, d.Izvodjac
 	ORDER BY Rbr
 GO
@@ -368,13 +374,11 @@ CREATE PROCEDURE [dbo].[report_GetTopListaPoAutoru]
 AS
 	SELECT TOP (@Top) ROW_NUMBER() OVER (ORDER BY COUNT(*) DESC, s.Prezime, s.Ime) AS Rbr,
 		LTRIM(RTRIM(ISNULL(s.Prezime, '') + ' ' + ISNULL(s.Ime, '')) + ISNULL(' (' + s.UmjetnickoIme + ')', '')) AS Naziv, COUNT(*) AS BrojIzvodjenja, s.SubjektID
-	FROM log_NormalizedLog l
-		INNER JOIN log_Titles t ON t.TitleID = l.TitleID
-		LEFT JOIN log_Performers pf ON pf.PerformerID = l.PerformerID
-		INNER JOIN quadero_DJELA d ON d.NazivDjela = t.Title AND ISNULL(d.Izvodjac, '') = ISNULL(pf.Performer, '')
+	FROM report_IZVODJENJA l
+		INNER JOIN quadero_DJELA d ON d.DjeloID = l.DjeloID
 		INNER JOIN quadero_SUBJEKTI_DJELA sd ON sd.DjeloID = d.DjeloID AND sd.SvojstvoID = @TipAutoraID
 		INNER JOIN quadero_SUBJEKTI s ON s.SubjektID = sd.SubjektID
-	WHERE l.CompanyID = @CompanyID AND l.EventType = 200 AND l.PlaybackTime >= @DatumOd AND l.PlaybackTime < DATEADD(day, 1, @DatumDo)
+	WHERE l.CompanyID = @CompanyID AND l.PlaybackTime >= @DatumOd AND l.PlaybackTime < DATEADD(day, 1, @DatumDo)
 	GROUP BY s.SubjektID, s.Prezime, s.Ime, s.UmjetnickoIme
 	ORDER BY Rbr
 GO
@@ -391,11 +395,8 @@ AS
 			WHEN 0 THEN DATEADD(month, DATEDIFF(month, '19000101', l.PlaybackTime), '19000101')
 			WHEN 1 THEN DATEADD(day, DATEDIFF(day, '19000101', l.PlaybackTime) / 7 * 7, '19000101')
 			ELSE DATEADD(day, DATEDIFF(day, '19000101', l.PlaybackTime), '19000101') END AS Datum
-		FROM log_NormalizedLog l
-			INNER JOIN log_Titles t ON t.TitleID = l.TitleID
-			LEFT JOIN log_Performers pf ON pf.PerformerID = l.PerformerID
-			INNER JOIN quadero_DJELA d ON d.NazivDjela = t.Title AND ISNULL(d.Izvodjac, '') = ISNULL(pf.Performer, '')
-		WHERE l.CompanyID = @CompanyID AND l.EventType = 200 AND l.PlaybackTime >= @DatumOd AND l.PlaybackTime < DATEADD(day, 1, @DatumDo) AND d.DjeloID = @DjeloID) x
+		FROM report_IZVODJENJA l
+		WHERE l.CompanyID = @CompanyID AND l.PlaybackTime >= @DatumOd AND l.PlaybackTime < DATEADD(day, 1, @DatumDo) AND l.DjeloID = @DjeloID) x
 	GROUP BY x.Datum
 	ORDER BY x.Datum
 GO
@@ -413,12 +414,9 @@ AS
 			WHEN 0 THEN DATEADD(month, DATEDIFF(month, '19000101', l.PlaybackTime), '19000101')
 			WHEN 1 THEN DATEADD(day, DATEDIFF(day, '19000101', l.PlaybackTime) / 7 * 7, '19000101')
 			ELSE DATEADD(day, DATEDIFF(day, '19000101', l.PlaybackTime), '19000101') END AS Datum
-		FROM log_NormalizedLog l
-			INNER JOIN log_Titles t ON t.TitleID = l.TitleID
-			LEFT JOIN log_Performers pf ON pf.PerformerID = l.PerformerID
-			INNER JOIN quadero_DJELA d ON d.NazivDjela = t.Title AND ISNULL(d.Izvodjac, '') = ISNULL(pf.Performer, '')
-			INNER JOIN quadero_SUBJEKTI_DJELA sd ON sd.DjeloID = d.DjeloID AND sd.SubjektID = @AutorID AND sd.SvojstvoID = @TipAutoraID
-		WHERE l.CompanyID = @CompanyID AND l.EventType = 200 AND l.PlaybackTime >= @DatumOd AND l.PlaybackTime < DATEADD(day, 1, @DatumDo)) x
+		FROM report_IZVODJENJA l
+			INNER JOIN quadero_SUBJEKTI_DJELA sd ON sd.DjeloID = l.DjeloID AND sd.SubjektID = @AutorID AND sd.SvojstvoID = @TipAutoraID
+		WHERE l.CompanyID = @CompanyID AND l.PlaybackTime >= @DatumOd AND l.PlaybackTime < DATEADD(day, 1, @DatumDo)) x
 	GROUP BY x.Datum
 	ORDER BY x.Datum
 GO
@@ -438,11 +436,8 @@ AS
 			WHEN 0 THEN DATEADD(month, DATEDIFF(month, '19000101', l.PlaybackTime), '19000101')
 			WHEN 1 THEN DATEADD(day, DATEDIFF(day, '19000101', l.PlaybackTime) / 7 * 7, '19000101')
 			ELSE DATEADD(day, DATEDIFF(day, '19000101', l.PlaybackTime), '19000101') END AS Datum
-		FROM log_NormalizedLog l
-			INNER JOIN log_Titles t ON t.TitleID = l.TitleID
-			LEFT JOIN log_Performers pf ON pf.PerformerID = l.PerformerID
-			INNER JOIN quadero_DJELA d ON d.NazivDjela = t.Title AND ISNULL(d.Izvodjac, '') = ISNULL(pf.Performer, '')
-		WHERE l.CompanyID = @CompanyID AND l.EventType = 200 AND l.PlaybackTime >= @DatumOd AND l.PlaybackTime < DATEADD(day, 1, @DatumDo)
+		FROM report_IZVODJENJA l
+		WHERE l.CompanyID = @CompanyID AND l.PlaybackTime >= @DatumOd AND l.PlaybackTime < DATEADD(day, 1, @DatumDo)
 			AND EXISTS (SELECT * FROM quadero_EMISIJE e WHERE e.CompanyID = @CompanyID
 				AND l.PlaybackTime >= e.Pocetak AND l.PlaybackTime < e.Zavrsetak
 				AND ((@TipUrednika <> 1 AND e.UrednikID = @UrednikID) OR (@TipUrednika <> 0 AND e.GlavniUrednikID = @UrednikID)))) x
