@@ -14,13 +14,15 @@ namespace DesignUIP.DBSetup
         public override void Install(IDictionary stateSaver)
         {
             base.Install(stateSaver);
-            new DBSetupForm(stateSaver, DBSetupForm.Mode.Install).ShowDialog();
+            using (DBSetupForm form = new DBSetupForm(stateSaver, DBSetupForm.Mode.Install))
+                form.ShowDialog();
         }
 
         public override void Uninstall(IDictionary savedState)
         {
             base.Uninstall(savedState);
-            new DBSetupForm(savedState, DBSetupForm.Mode.Uninstall).ShowDialog();
+            using (DBSetupForm form = new DBSetupForm(savedState, DBSetupForm.Mode.Uninstall))
+                form.ShowDialog();
         }
     }
 }
