@@ -87,6 +87,14 @@ namespace Tests
 			File.AppendAllText(Path.Combine(folder, "2024-05-07.log"), "2024-05-07 11:00:00\tStart\t\t30000\tC:\\MEDIA\\REKLAME\\Mlijeko.wav\t\tMlijeko\nneispravan redak\n");
 			Import();
 			Assert.Equal(12, Count("1 = 1"));
+
+			// a last line still being written is read once it is whole
+			File.AppendAllText(Path.Combine(folder, "2024-05-07.log"), "2024-05-07 12:00:00\tStart\t\t30000\tC:\\MEDIA\\REKLAME\\Sok.wav\t\tS");
+			Import();
+			File.AppendAllText(Path.Combine(folder, "2024-05-07.log"), "ok\n");
+			Import();
+			Assert.Equal(1, Count("t.Title = N'Sok'"));
+			Assert.Equal(13, Count("1 = 1"));
 		}
 
 		[Fact]

@@ -179,7 +179,10 @@ namespace ImportLogovaModule
 			cmd.Parameters.AddWithValue("@CompanyID", companyID);
 			cmd.Parameters.AddWithValue("@FileName", fileName);
 			object imported = cmd.ExecuteScalar();
-			string[] lines = File.ReadAllLines(fileName, Encoding.UTF8);
+			// a last line without its line end is still being written: the next import reads it whole
+			string text = File.ReadAllText(fileName, Encoding.UTF8);
+			string[] lines = text.Substring(0, text.LastIndexOf('\n') + 1).Split(new string[] { "\r\n", "\n" }, StringSplitOptions.None);
+			Array.Resize(ref lines, lines.Length - 1);
 			int start = imported == null ? 0 : (int)imported;
 			if (start >= lines.Length)
 				return 0;
