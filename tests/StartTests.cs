@@ -45,7 +45,12 @@ namespace Tests
 				bool failed = false;
 				probe.Paint += (s, e) => { if (!failed) { failed = true; throw new InvalidOperationException("probna pogreška"); } };
 				UI.Drive(() => probe.ShowDialog(),
-					UI.On("BugSorryForm", f => { UI.SetText(f, "txtBug", "otvarao sam prozor"); UI.Click(f, "cmdOK"); }),
+					UI.On("BugSorryForm", f =>
+					{
+						Assert.True(f.ClientRectangle.Contains(UI.Find<Control>(f, "cmdOK").Bounds));
+						UI.SetText(f, "txtBug", "otvarao sam prozor");
+						UI.Click(f, "cmdOK");
+					}),
 					f => f.Close());
 				text = smtp.Mail("probna");
 			}

@@ -153,6 +153,9 @@ namespace BelveTro.Exceptions
       // Required for Windows Form Designer support
       //
       InitializeComponent();
+      // under Mono a fixed border without a control box leaves the client area short of the
+      // designed height: the dialog grows to hold the button
+      AutoSize = true;
     }
 
     /// <summary>
