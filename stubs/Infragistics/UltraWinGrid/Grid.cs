@@ -146,6 +146,8 @@ namespace Infragistics.Win.UltraWinGrid
 			try
 			{
 				if (list != null && (listRow == null ? CurrentCell == null || RowAt(CurrentCell.RowIndex) != null : !Valid(listRow))) CloseList(false);
+				// An open edit of rows that are gone (another data source, a reload) is dropped with them.
+				if (IsCurrentCellInEditMode && editRow != null && !Valid(editRow)) CancelEdit();
 				SyncColumns();
 				List<UltraGridRow> rs = data.Rows;
 				selected.RemoveAll(r => !Valid(r));
