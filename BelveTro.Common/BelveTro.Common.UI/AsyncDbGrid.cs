@@ -33,6 +33,7 @@ namespace BelveTro.Common.UI
 
 		public AsyncDbGrid()
 		{
+			this.DisplayLayout.Override.AllowUpdate = Infragistics.Win.DefaultableBoolean.False;
 			this.AfterRowActivate += new EventHandler(AsyncDbGrid_AfterRowActivate);
 		}
 
