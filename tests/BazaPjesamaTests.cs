@@ -258,6 +258,24 @@ namespace Tests
 		}
 
 		[Fact]
+		public void AfterARenameEveryBrowseRowShowsItsOwnRecord()
+		{
+			string tag = Tag();
+			Insert("INSERT INTO quadero_IZDAVACI (Naziv, Adresa) VALUES (@p0, 'Zagreb')", "Croatia Records " + tag);
+			Insert("INSERT INTO quadero_IZDAVACI (Naziv, Adresa) VALUES (@p0, 'Split')", "Aquarius Records " + tag);
+			UltraGrid grid = Browse("izdavaci", "frmIzdavaci", tag);
+			// the user clicks Croatia's name, then Aquarius' (sorted first), and renames Aquarius
+			DataGridView view = grid;
+			view.CurrentCell = view[view.Columns["Naziv"].Index, 1];
+			view.CurrentCell = view[view.Columns["Naziv"].Index, 0];
+			Tool("izdavaci", "editIzdavac", f => { UI.SetText(f, "txtNaziv", "Zvuk Records " + tag); Save(f); });
+			Assert.Equal(2, grid.Rows.Count);
+			foreach (UltraGridRow row in grid.Rows)
+				Assert.Equal(Scalar("SELECT Naziv + ' | ' + Adresa FROM quadero_IZDAVACI WHERE IzdavacID = @p0", row.Cells["IzdavacID"].Value),
+					row.Cells["Naziv"].Value + " | " + row.Cells["Adresa"].Value);
+		}
+
+		[Fact]
 		public void RolesAreAddedAndOnlyARoleNotInUseIsDeleted()
 		{
 			string tag = Tag();
