@@ -294,6 +294,43 @@ namespace Tests
 			view.Close();
 		}
 
+		/// <summary>
+		/// Clicks the option set's item of that text where it shows: the item found at a point of
+		/// the set's client area, and lying wholly inside the set.
+		/// </summary>
+		static void ClickItem(UltraOptionSet set, string text)
+		{
+			for (int y = 0; y < set.ClientSize.Height; y++)
+				for (int x = 0; x < set.ClientSize.Width; x++)
+				{
+					Control item = set.GetChildAtPoint(new System.Drawing.Point(x, y));
+					if (item != null && item.Text == text)
+					{
+						Assert.True(set.ClientRectangle.Contains(item.Bounds), text + " " + item.Bounds + " outside " + set.ClientRectangle);
+						((RadioButton)item).PerformClick();
+						return;
+					}
+				}
+			throw new Exception("no item " + text + " inside " + set.Name);
+		}
+
+		[Fact]
+		public void EachItemOfTheFiltersOptionSetShowsInsideItAndItsClickChoosesTheKindOfReport()
+		{
+			Form view = View();
+			Tool(view, "pregled_emitiranja");
+			FilterControl filter = UI.Find<FilterControl>(UI.Find<Form>(view, "EmitiranjaSingleForm"), "ctlFilter");
+			string[] items = { "Urednik", "Autor", "Naslov" };
+			EmitiranjaSingleFilter.Tip_EmitiranjaSingle[] kinds = { EmitiranjaSingleFilter.Tip_EmitiranjaSingle.PoUredniku, EmitiranjaSingleFilter.Tip_EmitiranjaSingle.PoAutoru, EmitiranjaSingleFilter.Tip_EmitiranjaSingle.PoNaslovu };
+			for (int i = 0; i < items.Length; i++)
+			{
+				ClickItem(UI.Find<UltraOptionSet>(filter, "optNaslovAutor"), items[i]);
+				filter.ItemID = 1;
+				Assert.Equal(kinds[i], ((EmitiranjaSingleFilter)filter.GetFilter()).TipEmitiranjaSingle);
+			}
+			view.Close();
+		}
+
 		[Fact]
 		public void AirplayOfAnEditorCountsThePlaysInHisShowsOfTheChosenRole()
 		{

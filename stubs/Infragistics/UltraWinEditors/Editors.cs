@@ -242,18 +242,31 @@ namespace Infragistics.Win.UltraWinEditors
 			building = true;
 			SuspendLayout();
 			Controls.Clear();
-			int y = ItemOrigin.Y;
 			for (int i = 0; i < Items.Count; i++)
 			{
 				ValueListItem item = Items[i];
 				int index = i;
-				RadioButton r = new RadioButton { Text = item.DisplayText, AutoSize = true, Location = new Point(ItemOrigin.X, y), Checked = i == checkedIndex, Image = item.Appearance.GetImage(), TextImageRelation = TextImageRelation.ImageBeforeText };
+				RadioButton r = new RadioButton { Text = item.DisplayText, AutoSize = true, Checked = i == checkedIndex, Image = item.Appearance.GetImage(), TextImageRelation = TextImageRelation.ImageBeforeText };
 				r.CheckedChanged += (s, e) => { if (!building && ((RadioButton)s).Checked) CheckedIndex = index; };
 				Controls.Add(r);
-				y += r.PreferredSize.Height + ItemSpacingVertical;
 			}
 			ResumeLayout();
 			building = false;
+		}
+
+		// Items as high as their text or image go down from ItemOrigin; those past the height go on in a further column.
+		protected override void OnLayout(LayoutEventArgs e)
+		{
+			base.OnLayout(e);
+			int x = ItemOrigin.X, y = ItemOrigin.Y, width = 0;
+			foreach (RadioButton r in Controls)
+			{
+				Size size = new Size(r.PreferredSize.Width, Math.Max(TextRenderer.MeasureText(r.Text, r.Font).Height, r.Image == null ? 0 : r.Image.Height));
+				if (y > ItemOrigin.Y && y + size.Height > ClientSize.Height) { x += width + ItemSpacingHorizontal; y = ItemOrigin.Y; width = 0; }
+				r.Bounds = new Rectangle(new Point(x, y), size);
+				y += size.Height + ItemSpacingVertical;
+				width = Math.Max(width, size.Width);
+			}
 		}
 
 		public void BeginInit() { }
