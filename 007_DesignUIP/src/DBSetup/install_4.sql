@@ -137,6 +137,9 @@ AS
 		SET @SubjektID = SCOPE_IDENTITY()
 	END
 GO
+-- the ODBC connection string of the FireOps database that the show import reads, {0} its file
+INSERT INTO [dbo].[system_PARAMETERS] ([ParamKey], [ParamValue]) VALUES ('fireops_odbc', 'Driver={MDBTools};DBQ={0}')
+GO
 CREATE PROCEDURE [dbo].[log_GetLogHoursTypeCount]
 	@StartDateTime datetime,
 	@EndDateTime datetime,
