@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Data.Odbc;
 using System.Data.SqlClient;
 using System.IO;
 using System.Reflection;
@@ -328,6 +329,56 @@ namespace Tests
 			int jutro = (int)Scalar("SELECT EmisijaID FROM quadero_EMISIJE WHERE CompanyID = @p0 AND Pocetak = @p1", ActiveCompany.CompanyID, Ponedjeljak.AddHours(6));
 			Assert.Equal("1 Ritam kiše 08:00:00; 2 More 08:04:15; ", Songs(jutro));
 			Assert.NotNull(Appointment(jutro));
+		}
+
+		[Fact]
+		public void ImportFromFireOpsMakesTheShowsOfThePeriodWithTheirEditors()
+		{
+			NewCompany(true);
+			string tag = Tag();
+			int urednik = Insert("INSERT INTO quadero_SUBJEKTI (Prezime, Ime) VALUES (@p0, 'Ana')", "Urednica " + tag);
+			ActiveCompany.Parameters.SetValue("DefaultUrednik", urednik);
+			ActiveCompany.Parameters.SetValue("DefaultGlavniUrednik", urednik);
+			// the FireOps database stand-in, an SQLite file read through the SQLite3 ODBC driver
+			string baza = Path.Combine(Path.GetTempPath(), "fireops-" + tag + ".db");
+			Context.SystemConfig.SetValue("fireops_odbc", "Driver={SQLite3};Database={0}");
+			using (OdbcConnection c = new OdbcConnection("Driver={SQLite3};Database=" + baza))
+			{
+				c.Open();
+				new OdbcCommand("CREATE TABLE Emisije (Naziv varchar(100), Pocetak datetime, Zavrsetak datetime, Urednik varchar(100))", c).ExecuteNonQuery();
+				object[][] emisije = {
+					new object[] { "Jutro " + tag, Ponedjeljak.AddHours(8), "Novi " + tag },
+					new object[] { "Sat " + tag, Ponedjeljak.AddDays(1).AddHours(10), "Marko" },
+					new object[] { "Kasnije " + tag, Ponedjeljak.AddDays(3).AddHours(10), "Novi " + tag } };
+				foreach (object[] e in emisije)
+				{
+					OdbcCommand cmd = new OdbcCommand("INSERT INTO Emisije VALUES (?, ?, ?, ?)", c);
+					cmd.Parameters.AddWithValue("naziv", e[0]);
+					cmd.Parameters.AddWithValue("pocetak", e[1]);
+					cmd.Parameters.AddWithValue("zavrsetak", ((DateTime)e[1]).AddHours(1));
+					cmd.Parameters.AddWithValue("urednik", e[2]);
+					cmd.ExecuteNonQuery();
+				}
+			}
+			Tool("ImportEmisijaFireOps", UI.On("ImportEmisijaFireOpsForm", f =>
+				{
+					UI.SetText(f, "txtBaza", baza);
+					UI.Find<UltraCalendarCombo>(f, "uccStart").Value = Ponedjeljak;
+					UI.Find<UltraCalendarCombo>(f, "uccEnd").Value = Ponedjeljak.AddDays(2);
+					UI.Click(f, "cmdImport");
+				}),
+				UI.On("GenericProgressForm", f =>
+				{
+					while (f.Visible)
+						Application.DoEvents();
+				}));
+			int jutro = (int)Scalar("SELECT e.EmisijaID FROM quadero_EMISIJE e JOIN quadero_SUBJEKTI s ON s.SubjektID = e.UrednikID WHERE e.CompanyID = @p0 AND e.Naziv = @p1 AND e.Pocetak = @p2 AND e.Zavrsetak = @p3 AND s.Ime = 'Novi' AND s.Prezime = @p4 AND e.GlavniUrednikID = @p5",
+				ActiveCompany.CompanyID, "Jutro " + tag, Ponedjeljak.AddHours(8), Ponedjeljak.AddHours(9), tag, urednik);
+			Assert.Equal("1 Ritam kiše 08:00:00; 2 More 08:04:15; ", Songs(jutro));
+			int sat = (int)Scalar("SELECT EmisijaID FROM quadero_EMISIJE WHERE CompanyID = @p0 AND Naziv = @p1 AND UrednikID = @p2 AND GlavniUrednikID = @p2",
+				ActiveCompany.CompanyID, "Sat " + tag, urednik);
+			Assert.Equal("1 Ritam kiše 10:00:00; ", Songs(sat));
+			Assert.Equal(2, Scalar("SELECT COUNT(*) FROM quadero_EMISIJE WHERE CompanyID = @p0", ActiveCompany.CompanyID));
 		}
 
 		[Fact]
