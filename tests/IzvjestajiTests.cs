@@ -295,23 +295,20 @@ namespace Tests
 		}
 
 		/// <summary>
-		/// Clicks the option set's item of that text where it shows: the item found at a point of
-		/// the set's client area, and lying wholly inside the set.
+		/// Clicks the option set's item of that text where it shows: wholly inside the set, and the
+		/// item found at its own middle.
 		/// </summary>
 		static void ClickItem(UltraOptionSet set, string text)
 		{
-			for (int y = 0; y < set.ClientSize.Height; y++)
-				for (int x = 0; x < set.ClientSize.Width; x++)
+			foreach (Control item in set.Controls)
+				if (item.Text == text)
 				{
-					Control item = set.GetChildAtPoint(new System.Drawing.Point(x, y));
-					if (item != null && item.Text == text)
-					{
-						Assert.True(set.ClientRectangle.Contains(item.Bounds), text + " " + item.Bounds + " outside " + set.ClientRectangle);
-						((RadioButton)item).PerformClick();
-						return;
-					}
+					Assert.True(set.ClientRectangle.Contains(item.Bounds), text + " " + item.Bounds + " outside " + set.ClientRectangle);
+					Assert.Same(item, set.GetChildAtPoint(new System.Drawing.Point(item.Left + item.Width / 2, item.Top + item.Height / 2)));
+					((RadioButton)item).PerformClick();
+					return;
 				}
-			throw new Exception("no item " + text + " inside " + set.Name);
+			throw new Exception("no item " + text + " in " + set.Name);
 		}
 
 		[Fact]
