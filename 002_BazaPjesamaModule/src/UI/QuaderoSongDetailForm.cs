@@ -532,7 +532,8 @@ namespace BazaPjesamaModule.UI
 			// ultraGrid2
 			// 
 			this.ultraGrid2.Cursor = System.Windows.Forms.Cursors.Default;
-			this.ultraGrid2.DataMember = "Izdanja.Izdanja_Djelo.Djelo_SubjektiSvojstva";
+			this.ultraGrid2.DataMember = "Izdanja.IzdanjaDjelo.Djelo_SubjektiSvojstva";
+			this.ultraGrid2.DataSource = this.library;
 			ultraGridColumn22.Header.VisiblePosition = 0;
 			ultraGridColumn22.Style = Infragistics.Win.UltraWinGrid.ColumnStyle.DropDownList;
 			ultraGridColumn23.Header.VisiblePosition = 1;
@@ -659,7 +660,8 @@ namespace BazaPjesamaModule.UI
 			// Cells[0] is the hidden DjeloID column, the first one added to the Djelo band. The
 			// unboxing cast needs a non-null int value, and only the first of several selected
 			// rows is reported.
-			OnSongChanged((Library)library, (int)grdSongs.Selected.Rows[0].Cells[0].Value);
+			if (OnSongChanged != null)
+				OnSongChanged((Library)library, (int)grdSongs.Selected.Rows[0].Cells[0].Value);
 		}
 
 	}
