@@ -268,6 +268,10 @@ namespace BazaPjesamaModule.UI
 		private void cmdDelete_Click(object sender, EventArgs e)
 		{
 			//podatke pribavlja iz grida svojstva jer je ovo modal forma
+			if(this.grdSvojstva.ActiveRow == null)
+			{
+				return;
+			}
 			if(MessageBox.Show("Želite obrisati odabrano svojstvo ?", "Upozorenje.", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
 			{
 				DataRow[] updateRows;
