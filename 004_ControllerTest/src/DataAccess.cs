@@ -43,6 +43,8 @@ namespace ControllerTest
 		public void GetProizvodByID(TestData Data, int ProizvodID)
 		{
 			ConstraintsOff(Data);
+			try
+			{
 
 			_adapters.daProizvodi.SelectCommand.Parameters["@ProizvodID"].Value = ProizvodID;
 			_adapters.daProizvodi.Fill(Data);
@@ -57,12 +59,18 @@ namespace ControllerTest
 				GetKategorijaByID(Data, Data.Proizvodi.FindByProizvodID(ProizvodID).KategorijaID);
 			}
 			
-			ConstraintsOn(Data);
+			}
+			finally
+			{
+				ConstraintsOn(Data);
+			}
 		}
 
 		public void GetKategorijaByID(TestData Data, int KategorijaID)
 		{
 			ConstraintsOff(Data);
+			try
+			{
 
 			_adapters.daKategorije.SelectCommand.Parameters["@KategorijaID"].Value = KategorijaID;
 			_adapters.daKategorije.Fill(Data);
@@ -76,7 +84,11 @@ namespace ControllerTest
 				GetKlasaByID(Data, Data.Kategorije.FindByKategorijaID(KategorijaID).KlasaID);
 			}
 
-			ConstraintsOn(Data);
+			}
+			finally
+			{
+				ConstraintsOn(Data);
+			}
 		}
 
 		/// <summary>
