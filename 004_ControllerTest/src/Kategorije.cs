@@ -73,8 +73,8 @@ namespace ControllerTest
 		}
 
 		/// <summary>
-		/// Handlers are only ever added, so each save notifies every caller registered by earlier
-		/// Add and Edit calls.
+		/// Each Add or Edit call replaces the handlers, so a save notifies only the caller of the
+		/// latest Add or Edit call.
 		/// </summary>
 		private event Controller.OnObjectAdded _objectAdded;
 		private event Controller.OnObjectUpdated _objectUpdated;
@@ -87,7 +87,8 @@ namespace ControllerTest
 			DataAccess Access = new DataAccess(_connection);
 			Access.CreateNewKategorija(Detail.testData);
 
-			_objectAdded += ObjectAdded;
+			_objectAdded = ObjectAdded;
+			_objectUpdated = null;
 
 			Detail.Show();
 			Detail.BringToFront();
@@ -134,7 +135,8 @@ namespace ControllerTest
 
 			Detail.KlaseController = Klase.GetController(_connection);
 
-			_objectUpdated += ObjectUpdated;
+			_objectUpdated = ObjectUpdated;
+			_objectAdded = null;
 
 			Detail.Show();
 		}
