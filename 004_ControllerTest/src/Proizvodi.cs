@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Windows.Forms;
 using System.Data;
@@ -71,8 +72,8 @@ namespace ControllerTest
 
         #region IController2 Members
 
-        event BelveTro.Common.Controller.OnObjectAdded _objectAdded;
-        event BelveTro.Common.Controller.OnObjectUpdated _objectUpdated;
+        private Dictionary<Form, BelveTro.Common.Controller.OnObjectAdded> _addedHandlers = new Dictionary<Form, BelveTro.Common.Controller.OnObjectAdded>();
+        private Dictionary<Form, BelveTro.Common.Controller.OnObjectUpdated> _updatedHandlers = new Dictionary<Form, BelveTro.Common.Controller.OnObjectUpdated>();
         
         public void Add(BelveTro.Common.Controller.OnObjectAdded ObjectAdded)
         {
@@ -81,9 +82,9 @@ namespace ControllerTest
             f.KategorijeController = Kategorije.GetController(this._connection);
             DataAccess da = new DataAccess(this._connection);
             da.CreateNewProizvod(f.testData);
-            // Handlers accumulate on this controller and are never removed, so every later save
-            // raises all of them.
-            this._objectAdded += ObjectAdded;
+            // Each form keeps its own handler, released when that form closes.
+            this._addedHandlers[f] = ObjectAdded;
+            f.FormClosed += delegate { this._addedHandlers.Remove(f); };
             // Show returns at once; the save happens later through FormUpdate.
             f.Show();
         }
@@ -101,12 +102,13 @@ namespace ControllerTest
             // The ID is read after Update from the first Proizvodi row, so added and updated
             // handlers both receive the ID of the saved row.
             int objectID = ((TestData)Data).Proizvodi[0].ProizvodID;
-            // Both events fire on every save when they have handlers, whether the form was opened
-            // by Add or Edit.
-            if (this._objectAdded != null)
-                this._objectAdded(objectID);
-            if (this._objectUpdated != null)
-                this._objectUpdated(objectID);
+            // Only the handler registered for the form that saved is raised.
+            BelveTro.Common.Controller.OnObjectAdded added;
+            BelveTro.Common.Controller.OnObjectUpdated updated;
+            if (Sender != null && this._addedHandlers.TryGetValue(Sender, out added) && added != null)
+                added(objectID);
+            if (Sender != null && this._updatedHandlers.TryGetValue(Sender, out updated) && updated != null)
+                updated(objectID);
 
         }
 
@@ -124,7 +126,8 @@ namespace ControllerTest
             DataAccess da = new DataAccess(this._connection);
             da.GetProizvodByID(f.testData, ObjectID);
             f.KategorijeController = Kategorije.GetController(this._connection);
-            this._objectUpdated += ObjectUpdated;
+            this._updatedHandlers[f] = ObjectUpdated;
+            f.FormClosed += delegate { this._updatedHandlers.Remove(f); };
             f.Show();
         }
 
