@@ -38,8 +38,6 @@ namespace EmisijeModule.Data
         //---------------------------------------------------------------------
         private void ConstraintsOn( DataSet Data)
         {
-            // An exception between Off and On leaves the counter raised for the life of this
-            // object, because no call uses try/finally.
             _constraintsDisable--;
             if(_constraintsDisable == 0)
                 Data.EnforceConstraints = true;
@@ -49,11 +47,17 @@ namespace EmisijeModule.Data
         public void GetCompany(  EmisijaData Emisija)
         {
             ConstraintsOff(Emisija);
+            try
+            {
 
             Emisija.Company.Clear();
             _adapters.Company.Fill(Emisija);
 
-            ConstraintsOn(Emisija);
+            }
+            finally
+            {
+                ConstraintsOn(Emisija);
+            }
         }
 
         public int FindOrCreateUrednik( string Urednik )
@@ -76,8 +80,9 @@ namespace EmisijeModule.Data
         public void GetByEmisijaID(EmisijaData Emisija, int EmisijaID)
         {
             // This first fill runs before @EmisijaID is added, so the properties procedure takes
-            // no broadcast ID. The parameter is added to the shared command every time this method
-            // is called.
+            // no broadcast ID. A parameter left by an earlier call is removed first.
+            if( _adapters.ByEmisijaID.SelectCommand.Parameters.Contains("@EmisijaID"))
+                _adapters.ByEmisijaID.SelectCommand.Parameters.RemoveAt("@EmisijaID");
             _adapters.ByEmisijaID.SelectCommand.CommandText =
                 "[quadero_GetByEmisijaID_Svojstva]";
             _adapters.ByEmisijaID.Fill(Emisija.Svojstva);
@@ -123,6 +128,8 @@ namespace EmisijeModule.Data
                                 int EmisijaID)
         {
             ConstraintsOff(Emisija);
+            try
+            {
 
             GetCompany(Emisija);
             _adapters.Emisije.SelectCommand.Parameters["@EmisijaID"].Value
@@ -130,7 +137,11 @@ namespace EmisijeModule.Data
             _adapters.Emisije.Fill(Emisija);
             GetDjelaEmisijaByID(Emisija, EmisijaID);
 
-            ConstraintsOn(Emisija);
+            }
+            finally
+            {
+                ConstraintsOn(Emisija);
+            }
         }
 
         //---------------------------------------------------------------------
@@ -207,6 +218,8 @@ namespace EmisijeModule.Data
         {
             
             ConstraintsOff(Emisija);
+            try
+            {
 
             //EMISIJA
             _adapters.DjelaEmisije.SelectCommand.Parameters["@EmisijaID"].Value = 
@@ -243,7 +256,11 @@ namespace EmisijeModule.Data
             // false, incoming values overwrite current ones.
             Emisija.Merge( Library, false, MissingSchemaAction.Ignore);
             
-            ConstraintsOn(Emisija);
+            }
+            finally
+            {
+                ConstraintsOn(Emisija);
+            }
             
         }
 
@@ -276,7 +293,7 @@ namespace EmisijeModule.Data
                 NewRow.Pocetak = Emisija.Emisija[0].Pocetak;
             else
                 NewRow.Pocetak = 
-                    Emisija.StavkaEmisije[InsertRBR -1].Pocetak;
+                    Emisija.StavkaEmisije[InsertRBR -2].Pocetak;
             // The song must already be loaded into Djelo, or FindByDjeloID returns null.
             NewRow.Trajanje= Emisija.Djelo.FindByDjeloID(DjeloID).Trajanje;
 
