@@ -118,6 +118,8 @@ namespace EmisijeModule
 
 			// The last block can run past the end. With 6-hour blocks from 00:00 to 10:00, the
 			// second block is 06:00 to 12:00.
+			try
+			{
 			while(current < _endDateTime && !_shouldStop)
 			{
 				// Works for the block are created before the show for that same block.
@@ -143,8 +145,15 @@ namespace EmisijeModule
 				// 48.
 				_current += HoursForInterval(_interval);
 			}
-
-			_running = false;
+			}
+			catch (Exception ex)
+			{
+				Trace.WriteLine(ex.ToString());
+			}
+			finally
+			{
+				_running = false;
+			}
 		}		
 	}
 }
