@@ -206,8 +206,8 @@ namespace Tests
 				}));
 			int id = (int)Scalar("SELECT EmisijaID FROM quadero_EMISIJE WHERE Naziv = @p0 AND UrednikID = @p1 AND CompanyID = @p2 AND Pocetak = @p3 AND Zavrsetak = @p4",
 				"Emisija " + tag, urednik, ActiveCompany.CompanyID, Ponedjeljak.AddHours(10), Ponedjeljak.AddHours(12));
-			// a song goes in before the active one
-			Assert.Equal("1 Druga " + tag + " 10:00:00; 2 Prva " + tag + " 10:03:20; ", Songs(id));
+			// a song goes in after the active one
+			Assert.Equal("1 Prva " + tag + " 10:00:00; 2 Druga " + tag + " 10:03:00; ", Songs(id));
 			Assert.True(Appointment(id).Selected);
 		}
 

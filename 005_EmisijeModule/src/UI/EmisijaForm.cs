@@ -962,12 +962,12 @@ namespace EmisijeModule.UI
 				{
 					// With no active row the new song goes after the last row. With an active row
 					// it goes right after that row. For example, with active index 2 InsertPoint
-					// is 3, and the new row at index 2 is selected.
+					// is 4, and the new row at index 3 is selected.
 					InsertPoint = this.grdSinopsis.Rows.Count +1;
 				}
 				else
 				{
-					InsertPoint = this.grdSinopsis.ActiveRow.Index + 1;
+					InsertPoint = this.grdSinopsis.ActiveRow.Index + 2;
 				}
 				
 				// The chosen song's data is merged before the row is inserted, because
