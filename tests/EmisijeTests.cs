@@ -362,6 +362,14 @@ namespace Tests
 			}
 			Tool("ImportEmisijaFireOps", UI.On("ImportEmisijaFireOpsForm", f =>
 				{
+					// an end not after the start is refused, and the dialog stays open
+					UI.Find<UltraCalendarCombo>(f, "uccStart").Value = Ponedjeljak;
+					UI.Find<UltraCalendarCombo>(f, "uccEnd").Value = Ponedjeljak;
+					UI.Click(f, "cmdImport");
+				}),
+				f => f.Close(),
+				UI.On("ImportEmisijaFireOpsForm", f =>
+				{
 					UI.SetText(f, "txtBaza", baza);
 					UI.Find<UltraCalendarCombo>(f, "uccStart").Value = Ponedjeljak;
 					UI.Find<UltraCalendarCombo>(f, "uccEnd").Value = Ponedjeljak.AddDays(2);

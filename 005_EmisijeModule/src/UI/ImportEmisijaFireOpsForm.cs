@@ -141,7 +141,6 @@ namespace EmisijeModule.UI
             // 
             // cmdImport
             // 
-            this.cmdImport.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.cmdImport.Location = new System.Drawing.Point(232, 124);
             this.cmdImport.Name = "cmdImport";
             this.cmdImport.Size = new System.Drawing.Size(76, 23);
