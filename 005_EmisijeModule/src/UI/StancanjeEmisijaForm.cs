@@ -150,7 +150,6 @@ namespace EmisijeModule.UI
 			// 
 			// cmdStancanje
 			// 
-			this.cmdStancanje.DialogResult = System.Windows.Forms.DialogResult.OK;
 			this.cmdStancanje.Location = new System.Drawing.Point(48, 120);
 			this.cmdStancanje.Name = "cmdStancanje";
 			this.cmdStancanje.Size = new System.Drawing.Size(72, 23);
@@ -211,7 +210,7 @@ namespace EmisijeModule.UI
 			EmisijaInterval interval = EmisijaInterval.OneHour;
 			// Maps the combo values 1, 2, 3, 6, 12 and 24 to blocks of that many hours; any other
 			// value keeps the one-hour default.
-			switch ((int) ucInterval.Value)
+			switch (ucInterval.Value is int ? (int) ucInterval.Value : 0)
 			{
 				case  1:
 					interval = EmisijaInterval.OneHour;
