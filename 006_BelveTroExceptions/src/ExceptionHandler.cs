@@ -73,7 +73,15 @@ namespace BelveTro.Exceptions
       text.Append("\n\nStack trace:\n");
       text.Append(ex.StackTrace);
 
-      log.WriteEntry(text.ToString(), EventLogEntryType.Error);
+      try
+      {
+        log.WriteEntry(text.ToString(), EventLogEntryType.Error);
+      }
+      catch (System.Security.SecurityException)
+      {
+        // The source cannot be registered without admin rights; the trace output below still
+        // records the report.
+      }
 
       Trace.WriteLine(text.ToString());
     }
