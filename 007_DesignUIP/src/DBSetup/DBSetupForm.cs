@@ -135,6 +135,7 @@ namespace DesignUIP.DBSetup
                         }
                     }
 
+                    btnNext.Enabled = false;
                     // We have managed to salvage something from the saved state
                     if (conn != "")
                         UninstallDB(conn);
@@ -142,10 +143,14 @@ namespace DesignUIP.DBSetup
                         UninstallDB(connstr);
                 }
                 else
+                {
+                    btnNext.Enabled = false;
                     InstallDB(connstr);
+                }
                 // The Finished tab is shown whether or not the scripts succeeded.
                 tabSetupScreens.SelectedTab = tabpFinished.Tab;
                 btnNext.Text = "Done";
+                btnNext.Enabled = true;
             }
             else if (tabSetupScreens.SelectedTab == tabpUninstall.Tab)
             {
