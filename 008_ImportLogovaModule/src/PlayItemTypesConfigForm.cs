@@ -394,7 +394,16 @@ namespace ImportLogovaModule
 			if (openFileDialog.ShowDialog() == DialogResult.OK)
 			{
 				// Kreiranje novog
-				Bitmap icona = new Bitmap(openFileDialog.FileName);
+				Bitmap icona;
+				try
+				{
+					icona = new Bitmap(openFileDialog.FileName);
+				}
+				catch (ArgumentException)
+				{
+					MessageBox.Show("Odabrana datoteka nije slika!", "Greška", MessageBoxButtons.OK, MessageBoxIcon.Information);
+					return;
+				}
 				// The top-left pixel is taken as the background colour and made transparent.
 				Color c = icona.GetPixel(0, 0);
 				icona.MakeTransparent(c);
