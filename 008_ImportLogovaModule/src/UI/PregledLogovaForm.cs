@@ -737,7 +737,7 @@ namespace ImportLogovaModule.UI
 			{
 				this.r.SetParameterValue("OdDatuma", filter.StartDateTime);
 				this.r.SetParameterValue("DoDatuma", filter.EndDateTime);
-				this.r.SetParameterValue("Filter", filter.Type);
+				this.r.SetParameterValue("Filter", filter.Type != null ? filter.Type : " ");
 			}
 			else
 			{
