@@ -35,9 +35,9 @@ namespace IzvjestajiModule
 
         public DrawPhase GetPhasesToFilter(ref Infragistics.Win.UIElementDrawParams drawParams)
         {
-            // Only the BeforeDrawBorders phase is filtered, so DrawElement runs once per element,
-            // before its borders are drawn.
-            return DrawPhase.BeforeDrawBorders;
+            // Only the BeforeDrawImageBackground phase is filtered, so DrawElement runs once per element,
+            // before its background image is drawn.
+            return DrawPhase.BeforeDrawImageBackground;
         }
         #endregion
 
