@@ -236,14 +236,21 @@ namespace Tests
 		/// </summary>
 		static void Choose(Control filter, string search)
 		{
-			Control combo = UI.Find<Control>(filter, "cmbNaslovAutor");
-			UI.Drive(() => typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(combo,
-				new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) }),
-				f =>
+			Chooser(filter, f =>
 				{
 					UI.SetText(f, "txtTrazilica", search);
 					UI.Click(f, "cmdOdaberi");
 				});
+		}
+
+		/// <summary>
+		/// Opens the filter's chooser with a click and takes the step on it.
+		/// </summary>
+		static void Chooser(Control filter, Action<Form> step)
+		{
+			Control combo = UI.Find<Control>(filter, "cmbNaslovAutor");
+			UI.Drive(() => typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(combo,
+				new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) }), step);
 		}
 
 		[Fact]
@@ -258,6 +265,9 @@ namespace Tests
 			Choose(filter, "Druga " + d.Tag);
 			Assert.Equal("Druga " + d.Tag + " - Izvođač " + d.Tag, ctl.ItemText);
 			Assert.Equal(d.Druga, ctl.ItemID);
+			// a cancelled chooser keeps the song chosen before
+			Chooser(filter, f => UI.Click(f, "cmdOdustani"));
+			Assert.Equal(d.Druga, ((EmitiranjaSingleFilter)ctl.GetFilter()).DjeloID);
 
 			UI.Find<UltraOptionSet>(filter, "optNaslovAutor").CheckedIndex = 1;
 			Assert.Equal("", ctl.ItemText);

@@ -594,10 +594,11 @@ namespace IzvjestajiModule
 
 		/// <summary>
 		/// Replaces the drop-down with a modal chooser. On success, Choose fills dsLibrary and sets
-		/// itemID to the picked key; otherwise itemID stays 0, not -1.
+		/// itemID to the picked key; otherwise itemID keeps its previous value.
 		/// </summary>
 		private void cmbNaslovAutor_BeforeDropDown(object sender, System.ComponentModel.CancelEventArgs e)
 		{
+			int prevID = itemID;
 			switch (_filterByType)
 			{
 				case Filter_By_Type.Naslov:
@@ -608,6 +609,10 @@ namespace IzvjestajiModule
 					{
 						SetDjeloText();
 					}
+					else
+					{
+						itemID = prevID;
+					}
 					break;
 				case Filter_By_Type.Autor:
 					itemID = 0;
@@ -617,6 +622,10 @@ namespace IzvjestajiModule
 					{
 						SetAutorUrednikText();
 					}
+					else
+					{
+						itemID = prevID;
+					}
 					break;
 				case Filter_By_Type.Urednik:
 					itemID = 0;
@@ -625,6 +634,10 @@ namespace IzvjestajiModule
 					if (autor.Choose(ref itemID, dsLibrary))
 					{
 						SetAutorUrednikText();
+					}
+					else
+					{
+						itemID = prevID;
 					}
 					break;
 			}
