@@ -140,6 +140,7 @@ namespace IzvjestajiModule
 		public Filter (int AutorID, int TipAutoraID, DateTime DatumOd, DateTime DatumDo, int CompanyID)
 		{
 			this._autorID = AutorID;
+			this._tipAutoraID = TipAutoraID;
 			this._datumOd = DatumOd;
 			this._datumDo = DatumDo;
 			this._companyID = CompanyID;
