@@ -135,6 +135,9 @@ namespace Tests
 			Assert.Equal(1, grid.Rows.Count);
 			Assert.Equal("1:23", grid.Rows[0].Cells["SpotDuration"].Value);
 			Assert.Equal("Agencija " + tag, grid.Rows[0].Cells["Agencija"].Value);
+			// the chosen spot shows its own tab's tools, not those of the other tabs
+			Assert.True(m.Controller.Tools.Tools["editSpot"].SharedProps.Visible);
+			Assert.False(m.Controller.Tools.Tools["editAgencija"].SharedProps.Visible);
 			Tool(m, "editSpot", f =>
 			{
 				Assert.Equal("001:23.456", UI.Find<Control>(f, "txtTrajanje").Text);

@@ -594,13 +594,13 @@ namespace ReklameModule.UI
 
         /// <summary>
         /// Any of the three browse forms can raise this, and it receives only the flag and a key,
-        /// not the sender. So the flag goes to the matching button of every tab whose form is
-        /// already loaded. Only the keys "edit" and "delete" are acted on; any other key leaves the
+        /// not the sender. So the flag goes to the matching button of the selected tab, whose form
+        /// is already loaded. Only the keys "edit" and "delete" are acted on; any other key leaves the
         /// toolbar unchanged.
         /// </summary>
         private void GenericBrowse_OnToolChange(bool visible, string key)
         {
-            if (_isAgencijeLoaded)
+            if (_isAgencijeLoaded && tabReklame.SelectedTab != null && tabReklame.SelectedTab.Key == "agencije")
             {
                 if (key == "delete")
                 {
@@ -611,7 +611,7 @@ namespace ReklameModule.UI
                     toolbar.Tools["editAgencija"].SharedProps.Visible = visible;
                 }
             }
-            if (_isKlijentiLoaded)
+            if (_isKlijentiLoaded && tabReklame.SelectedTab != null && tabReklame.SelectedTab.Key == "klijenti")
             {
                 if (key == "delete")
                 {
@@ -622,7 +622,7 @@ namespace ReklameModule.UI
                     toolbar.Tools["editKlijent"].SharedProps.Visible = visible;
                 }
             }
-            if (_isSpotoviLoaded)
+            if (_isSpotoviLoaded && tabReklame.SelectedTab != null && tabReklame.SelectedTab.Key == "spotovi")
             {
                 if (key == "delete")
                 {
