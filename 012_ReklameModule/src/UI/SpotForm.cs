@@ -358,7 +358,7 @@ namespace ReklameModule.UI
 			_cm = (CurrencyManager)BindingContext[reklame, "SPOTOVI"];
 
 			// Bind spot duration value
-			Binding b = new System.Windows.Forms.Binding("Text", reklame.SPOTOVI, "SpotDuration");
+			Binding b = new System.Windows.Forms.Binding("Text", reklame, "SPOTOVI.SpotDuration");
 			b.Format += new ConvertEventHandler(b_Format);
 			b.Parse  += new ConvertEventHandler(b_Parse);
 			txtTrajanje.DataBindings.Add(b);
