@@ -258,7 +258,8 @@ namespace Tests
 			Assert.Equal("2031-10-31", x("period/@datumDo"));
 			Assert.Equal("PT1H0M0S", x("period/emisija/opisEmisije/trajanje/text()"));
 			Assert.Equal("Ana", x("period/emisija/opisEmisije/urednik/ime/text()"));
-			Assert.Equal(3, xml.SelectNodes("//emitiranjeDjela").Count);
+			// one entry a song, with each of its plays
+			Assert.Equal(2, xml.SelectNodes("//emitiranjeDjela").Count);
 			string prvo = "period/emisija/emitiranjeDjela[1]/";
 			Assert.Equal("555", x(prvo + "djelo/indexDjela[@indexBase='2']/@indexValue"));
 			Assert.Equal("PT0H3M35S", x(prvo + "djelo/@trajanje"));

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Xml;
 
 namespace IxnoDex
@@ -114,11 +115,15 @@ namespace IxnoDex
                     eEmisija.AppendChild(eOpisEmisije);
                     CreateOpisEmisije(er, eOpisEmisije);
 
-                    // One emitiranjeDjela is produced per airing row. CreateIzvodjenja selects
+                    // One emitiranjeDjela is produced per work. CreateIzvodjenja selects
                     // every airing of the same work in the show, so a work aired twice produces
-                    // two entries, each listing both airings.
+                    // one entry listing both airings.
+                    List<int> obradenaDjela = new List<int>();
                     foreach (FireStatExportDS.Djela_EmisijeRow djr in dsFireStat.Djela_Emisije.Select("EmisijaID = " + er.EmisijaID))
                     {
+                        if (obradenaDjela.Contains(djr.DjeloID))
+                            continue;
+                        obradenaDjela.Add(djr.DjeloID);
                         XmlElement eEmitiranjeDjela = doc.CreateElement("emitiranjeDjela");
                         eEmisija.AppendChild(eEmitiranjeDjela);
                         XmlElement eDjelo = doc.CreateElement("djelo");
