@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Diagnostics;
 using System.Data.Odbc;
 using System.Threading;
 using System.Data.SqlClient;
@@ -77,6 +78,8 @@ namespace EmisijeModule.Model
 			_shouldStop = false;
 			_current = 0;
 
+			try
+			{
 			// The system setting fireops_odbc is the ODBC connection string, {0} the file (replaced,
 			// not formatted: the driver's name stands in braces too). The MDBTools driver takes no
 			// parameters, so the period is applied below.
@@ -122,8 +125,15 @@ namespace EmisijeModule.Model
 				}
 				_current++;
 			}
-
-			_running = false;
+			}
+			catch (Exception ex)
+			{
+				Trace.WriteLine(ex.ToString());
+			}
+			finally
+			{
+				_running = false;
+			}
 		}
 	}
 }
