@@ -773,9 +773,9 @@ namespace ImportLogovaModule.UI
 
 		public Infragistics.Win.DrawPhase GetPhasesToFilter(ref Infragistics.Win.UIElementDrawParams drawParams)
 		{
-			// The filter runs only after the background image phase, so the image drawn above is
-			// not covered by it.
-			return Infragistics.Win.DrawPhase.AfterDrawImageBackground;
+			// Only the background image phase is filtered, so the image drawn above takes the place
+			// of the grid's own.
+			return Infragistics.Win.DrawPhase.BeforeDrawImageBackground;
 		}
 
 		#endregion
