@@ -10,7 +10,7 @@ cd "$(dirname "$0")"
 PORT=${SQL_PORT:-1433}
 DATA=${SQL_DATA:-$PWD/data}
 SA_PASSWORD=${SA_PASSWORD:-radio}
-BIN=007_DesignUIP/bin/Debug
+BIN=DesignUIP/bin/Debug
 
 [ -f "$BIN/DesignUIP.exe" ] || dotnet build DesignUIP.sln
 if ! (exec 3<>"/dev/tcp/127.0.0.1/$PORT") 2>/dev/null; then
@@ -26,6 +26,6 @@ export MONO_EVENTLOG_TYPE=${MONO_EVENTLOG_TYPE:-local:$DATA/eventlog}
 case "${1:-}" in
   install)   exec mono /usr/lib/mono/4.5/installutil.exe "$BIN/DesignUIP.exe" ;;
   uninstall) exec csharp -r:"$BIN/DesignUIP.exe" -e 'new DesignUIP.DBSetup.DBInstaller().Uninstall(null);' ;;
-  controllertest) cp "$BIN/FireStat.cfg" 004_ControllerTest/bin/Debug/ && exec mono 004_ControllerTest/bin/Debug/ControllerTest.exe ;;
+  controllertest) cp "$BIN/FireStat.cfg" ControllerTest/bin/Debug/ && exec mono ControllerTest/bin/Debug/ControllerTest.exe ;;
   *)         exec mono "$BIN/DesignUIP.exe" ;;
 esac

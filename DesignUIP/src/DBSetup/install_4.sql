@@ -22,7 +22,7 @@ CREATE TABLE [dbo].[test_PROIZVODI] (
 	CONSTRAINT [FK_test_PROIZVODI_KATEGORIJE] FOREIGN KEY ([KategorijaID]) REFERENCES [dbo].[test_KATEGORIJE] ([KategorijaID])
 )
 GO
--- 005_EmisijeModule
+-- EmisijeModule
 CREATE TABLE [dbo].[quadero_EMISIJE] (
 	[EmisijaID] [int] IDENTITY (1, 1) NOT NULL,
 	[Naziv] [nvarchar] (100) NOT NULL,
@@ -152,7 +152,7 @@ AS
 	WHERE l.CompanyID = @CompanyID AND l.EventType = 200 AND l.PlaybackTime >= @StartDateTime AND l.PlaybackTime < @EndDateTime
 	GROUP BY DATEADD(hour, DATEDIFF(hour, '19000101', l.PlaybackTime), '19000101'), ISNULL(p.OverrideType, p.Type)
 GO
--- 014_IxnoDex
+-- IxnoDex
 CREATE TABLE [dbo].[quadero_REPORTI] (
 	[ReportID] [int] IDENTITY (1, 1) NOT NULL,
 	[CompanyID] [int] NOT NULL,
@@ -342,7 +342,7 @@ INSERT INTO [dbo].[master_company_parameters] ([CompanyID], [ParamKey], [ParamVa
 INSERT INTO [dbo].[master_company_parameters] ([CompanyID], [ParamKey], [ParamValue]) VALUES (1, 'huzip_mail_display', 'Radio stanica')
 INSERT INTO [dbo].[master_company_parameters] ([CompanyID], [ParamKey], [ParamValue]) VALUES (1, 'huzip_mail_reply', 'radio@localhost')
 GO
--- 009_IzvjestajiModule
+-- IzvjestajiModule
 -- Airplay is a played log line (EventType 200) of a song in the catalogue (same title and performer).
 CREATE VIEW [dbo].[report_IZVODJENJA] AS
 	SELECT l.CompanyID, l.PlaybackTime, d.DjeloID

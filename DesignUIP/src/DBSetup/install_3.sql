@@ -216,7 +216,7 @@ INSERT INTO [dbo].[log_PlayItemTypes] ([Code], [Naziv], [Ikona], [Boja]) VALUES 
 INSERT INTO [dbo].[system_PARAMETERS] ([ParamKey], [ParamValue]) VALUES ('log_auto_import', '0')
 INSERT INTO [dbo].[system_PARAMETERS] ([ParamKey], [ParamValue]) VALUES ('log_last_auto_import', '2000-01-01')
 GO
--- 012_ReklameModule
+-- ReklameModule
 CREATE TABLE [dbo].[reklame_AGENCIJE] (
 	[AgencyID] [int] IDENTITY (1, 1) NOT NULL,
 	[Agency] [nvarchar] (100) NOT NULL,
