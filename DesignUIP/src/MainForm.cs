@@ -840,7 +840,7 @@ namespace DesignUIP
 					UltraExplorerBar moduleCommandBar = new Infragistics.Win.UltraWinExplorerBar.UltraExplorerBar();
 					// The bar is registered before formatting so GetCommandsForForm and
 					// ResolveCommandVisibility can find it by module name.
-					_commandBars[Module.ModuleName] = (object)moduleCommandBar;
+					_commandBars[Module.ModuleName] = moduleCommandBar;
 					moduleCommandGroup.Container.Controls.Add(moduleCommandBar);
 
 					FormatCommandExplorerBar(moduleCommandBar);
@@ -1023,7 +1023,7 @@ namespace DesignUIP
 								// Every item in a plain group was added by GetCommandsForForm,
 								// which always records its button in _itemTools.
 								Infragistics.Win.UltraWinToolbars.ButtonTool tool = _itemTools[item] as Infragistics.Win.UltraWinToolbars.ButtonTool;
-								item.Visible = ((Infragistics.Win.UltraWinToolbars.ToolBase)tool).SharedProps.Visible;
+								item.Visible = tool.SharedProps.Visible;
 								anyVisible = anyVisible || item.Visible;
 							}
 							grp.Visible = anyVisible;

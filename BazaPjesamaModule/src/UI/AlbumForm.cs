@@ -658,7 +658,7 @@ namespace BazaPjesamaModule.UI
 		/// </summary>
 		private void timer_Elapsed(object sender, System.Timers.ElapsedEventArgs e)
 		{
-			int id = CurrentIzdanje.IsIzdavacIDNull() ? -1 : (int)CurrentIzdanje.IzdavacID;
+			int id = CurrentIzdanje.IsIzdavacIDNull() ? -1 : CurrentIzdanje.IzdavacID;
 			if(IzdavaciController.Choose(ref id, library))
 			{
 				CurrentIzdanje.IzdavacID = id;

@@ -661,7 +661,7 @@ namespace BazaPjesamaModule.UI
 			// unboxing cast needs a non-null int value, and only the first of several selected
 			// rows is reported.
 			if (OnSongChanged != null)
-				OnSongChanged((Library)library, (int)grdSongs.Selected.Rows[0].Cells[0].Value);
+				OnSongChanged(library, (int)grdSongs.Selected.Rows[0].Cells[0].Value);
 		}
 
 	}

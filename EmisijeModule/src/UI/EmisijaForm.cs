@@ -885,7 +885,7 @@ namespace EmisijeModule.UI
 
 			// The form acts as the grid's draw filter so the background image can be drawn at a
 			// fixed offset.
-			this.grdSinopsis.DrawFilter = this as Infragistics.Win.IUIElementDrawFilter;
+			this.grdSinopsis.DrawFilter = this;
 		}
 		
 		private void grdSinopsis_InitializeRow(object sender, Infragistics.Win.UltraWinGrid.InitializeRowEventArgs e)				
@@ -1167,7 +1167,7 @@ namespace EmisijeModule.UI
 			{
 				// The show row is the one at the currency manager's position, so _cmEmisije must
 				// already be set from Load.
-				return (EmisijaData.EmisijaRow)this.emisijaData.Emisija[this._cmEmisije.Position];
+				return this.emisijaData.Emisija[this._cmEmisije.Position];
 			}
 		}
 
