@@ -697,24 +697,24 @@ namespace EmisijeModule
                 // after the dialog closes, whatever its result.
                 case "Štancanje emisija":
                     {
-                        StancanjeEmisijaForm frm = new StancanjeEmisijaForm();
-                        frm.ShowDialog();
+                        using (StancanjeEmisijaForm frm = new StancanjeEmisijaForm())
+                            frm.ShowDialog();
                         ModuleManager.RefreshModuleView("Emisije", null);
                         ModuleManager.RefreshModuleView("Quadero", null);
                         break;
                     }
                 case "Široko brisanje":
                     {
-                        EmisijeModule.UI.SirokoBrisanjeForm frm = new SirokoBrisanjeForm();
-                        frm.ShowDialog();
+                        using (EmisijeModule.UI.SirokoBrisanjeForm frm = new SirokoBrisanjeForm())
+                            frm.ShowDialog();
                         ModuleManager.RefreshModuleView("Emisije", null);
                         ModuleManager.RefreshModuleView("Quadero", null);
                         break;
                     }
                 case "ImportEmisijaFireOps":
                     {
-                        EmisijeModule.UI.ImportEmisijaFireOpsForm frm = new ImportEmisijaFireOpsForm();
-                        frm.ShowDialog();
+                        using (EmisijeModule.UI.ImportEmisijaFireOpsForm frm = new ImportEmisijaFireOpsForm())
+                            frm.ShowDialog();
                         ModuleManager.RefreshModuleView("Emisije", null);
                         ModuleManager.RefreshModuleView("Quadero", null);
                         break;
