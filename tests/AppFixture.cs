@@ -21,6 +21,10 @@ namespace Tests
 		public static readonly string Root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", ".."));
 		public readonly string DataDir = Path.Combine(Path.GetTempPath(), "radio-tests-" + Guid.NewGuid().ToString("N"));
 		public readonly int Port;
+		/// <summary>
+		/// The state that the installer host keeps from the custom action's Install.
+		/// </summary>
+		public readonly Hashtable InstallState = new Hashtable();
 		readonly Process _server;
 
 		public AppFixture()
@@ -55,7 +59,7 @@ namespace Tests
 		/// </summary>
 		public void Install()
 		{
-			UI.Drive(() => new DesignUIP.DBSetup.DBInstaller().Install(new Hashtable()),
+			UI.Drive(() => new DesignUIP.DBSetup.DBInstaller().Install(InstallState),
 				f =>
 				{
 					UI.SetText(f, "txtServer", "127.0.0.1," + Port);

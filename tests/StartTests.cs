@@ -22,6 +22,11 @@ namespace Tests
 		public void InstallLeavesTheDatabaseAtVersion4()
 		{
 			Assert.Equal("4", Context.SystemConfig["db_version", typeof(string)]);
+			// the state kept for the uninstall does not give the sa password back by itself
+			var saved = new DesignUIP.DBSetup.RijndaelCryptography { Key = (byte[])_app.InstallState["key"], IV = (byte[])_app.InstallState["IV"] };
+			string conn = "";
+			Record.Exception(() => conn = saved.Decrypt((byte[])_app.InstallState["conStr"]));
+			Assert.DoesNotContain(AppFixture.SaPassword, conn);
 		}
 
 		[Fact]

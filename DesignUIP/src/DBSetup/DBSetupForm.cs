@@ -4,6 +4,7 @@ using System.Data;
 using System.IO;
 using System.Reflection;
 using System.Resources;
+using System.Security.Cryptography;
 using System.Text.RegularExpressions;
 using System.Threading;
 using System.Data.SqlClient;
@@ -128,7 +129,7 @@ namespace DesignUIP.DBSetup
                             if (installState.Contains("conStr"))
                             {
                                 RijndaelCryptography decrypt = new RijndaelCryptography();
-                                decrypt.Key = (Byte[])installState["key"];
+                                decrypt.Key = ProtectedData.Unprotect((Byte[])installState["key"], null, DataProtectionScope.LocalMachine);
                                 decrypt.IV = (Byte[])installState["IV"];
                                 conn = decrypt.Decrypt((Byte[])installState["conStr"]);
                             }
@@ -220,8 +221,10 @@ namespace DesignUIP.DBSetup
             cg.GenKey();
             cg.Encrypt(connstr);
             // These are read back under the same keys by the uninstall branch of btnNext_Click.
+            // The key is kept protected by the machine (DPAPI), so the saved state alone does not
+            // give the connection string back.
             // IDictionary.Add throws ArgumentException if a key is already present.
-            installState.Add("key", cg.Key);
+            installState.Add("key", ProtectedData.Protect(cg.Key, null, DataProtectionScope.LocalMachine));
             installState.Add("IV", cg.IV);
             installState.Add("conStr", cg.Encrypted);
 
