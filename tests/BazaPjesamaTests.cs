@@ -229,10 +229,22 @@ namespace Tests
 				f => UI.Click(f, "cmdCancel"),
 				f => UI.Click(f, "cmdDodajDjelo"),
 				f => { UI.SetText(f, "txtNaziv", "Druga " + naziv); UI.SetText(f, "txtTrajanje", "00:01:00.000"); Save(f); },
-				f => Save(f));
+				f => UI.Click(f, "cmdDodajDjelo"),
+				f => { UI.SetText(f, "txtNaziv", "Treća " + naziv); Save(f); },
+				f => UI.Click(f, "cmdDodajDjelo"),
+				f => { UI.SetText(f, "txtNaziv", "Četvrta " + naziv); Save(f); },
+				f =>
+				{
+					// the first and the third song are selected and deleted before the album is saved
+					foreach (UltraGridRow row in UI.Find<UltraGrid>(f, "grdDjela").Rows)
+						row.Selected = row.Cells["NazivDjela"].Value.ToString().StartsWith("Prva") || row.Cells["NazivDjela"].Value.ToString().StartsWith("Treća");
+					UI.Find<Button>(f, "cmdDelete").PerformClick();
+					Save(f);
+				});
 			Assert.Equal("2001", Scalar("SELECT GodinaIzdanja FROM quadero_IZDANJA WHERE Naziv = @p0", naziv));
-			Assert.Equal(2, Scalar("SELECT RBRDjela FROM quadero_DJELA d JOIN quadero_IZDANJA i ON i.IzdanjeID = d.IzdanjeID " +
+			Assert.Equal(1, Scalar("SELECT RBRDjela FROM quadero_DJELA d JOIN quadero_IZDANJA i ON i.IzdanjeID = d.IzdanjeID " +
 				"WHERE i.Naziv = @p0 AND d.Trajanje = 60000", naziv));
+			Assert.Equal(2, Scalar("SELECT RBRDjela FROM quadero_DJELA WHERE NazivDjela = @p0", "Četvrta " + naziv));
 			Assert.Equal(2, Scalar("SELECT COUNT(*) FROM quadero_DJELA d JOIN quadero_IZDANJA i ON i.IzdanjeID = d.IzdanjeID WHERE i.Naziv = @p0", naziv));
 		}
 

@@ -767,10 +767,11 @@ namespace BazaPjesamaModule.UI
 				return;
 
 			// Rows are found by track number, not by DjeloID. Only rows still in Added state are
-			// removed.
-			int rbr = (int)grdDjela.Selected.Rows[0].Cells["RBRDjela"].Value;
-			for (int count = grdDjela.Selected.Rows.Count, i=0; i<count; i++)
+			// removed. The selection is walked from its end and each number read when its row is
+			// reached, as a deletion renumbers the rows after it.
+			for (int i = grdDjela.Selected.Rows.Count-1; i>=0; i--)
 			{
+				int rbr = (int)grdDjela.Selected.Rows[i].Cells["RBRDjela"].Value;
 				Library.DjeloRow rDjelo = null;
 				rDjelo = (Library.DjeloRow)library.Djelo.Select("RBRDjela="+rbr)[0];
 
