@@ -708,7 +708,7 @@ namespace BazaPjesamaModule.UI
 
 			// This binding is created in code so that the millisecond/time conversion handlers can
 			// be attached to it.
-			Binding b = new Binding("Text", library.Djelo, "Trajanje");
+			Binding b = new Binding("Text", library, "Djelo.Trajanje");
 			b.Format += new ConvertEventHandler(b_Format);
 			b.Parse += new ConvertEventHandler(b_Parse);
 			txtTrajanje.DataBindings.Add(b);
